@@ -1,0 +1,10 @@
+namespace MileLio.Common.BL.ParamObjects
+{
+    public enum EstadoVale
+    {
+        DISPONIBLE,
+        UTILIZADO,
+        CANCELADO,
+        VENCIDO
+    }
+}

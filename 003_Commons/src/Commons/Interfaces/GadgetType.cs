@@ -1,0 +1,11 @@
+using System.Windows.Controls;
+
+namespace MileLio.Commons.Interfaces
+{
+    public enum GadgetType
+    {
+        SERVER,
+        BRANCH,
+        BOTH
+    }
+}

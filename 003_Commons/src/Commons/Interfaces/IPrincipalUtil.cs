@@ -1,0 +1,9 @@
+using System;
+
+namespace MileLio.Commons.Interfaces
+{
+    public interface IPrincipalUtil
+    {
+        Version AppUpdateingVersion { get; }
+    }
+}

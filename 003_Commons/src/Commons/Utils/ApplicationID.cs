@@ -1,0 +1,11 @@
+namespace MileLio.Commons.Utils
+{
+    public enum ApplicationID
+    {
+        MileLioManager,
+        MileLioSales,
+        Promociones,
+        RegistroHoras,
+        Unknown
+    }
+}

@@ -1,0 +1,10 @@
+namespace MileLio.Commons.Utils
+{
+    public enum EstadoChequeEmitido
+    {
+        CARTERA,
+        DEPOSITADO,
+        CUSTODIA,
+        COBRADO
+    }
+}

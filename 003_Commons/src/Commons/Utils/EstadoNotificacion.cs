@@ -1,0 +1,12 @@
+namespace MileLio.Commons.Utils
+{
+    public enum EstadoNotificacion
+    {
+        ACEPTADA,
+        CERRADA,
+        REABIERTA,
+        ENVIADA,
+        NUEVA,
+        RECHAZADA
+    }
+}

@@ -1,0 +1,12 @@
+namespace MileLio.Commons.Utils
+{
+    public enum EstadoPedido
+    {
+        NUEVO,
+        CONFIRMADO_SOLICITANTE,
+        PENDIENTE,
+        REMITIDO,
+        CANCELADO,
+        CERRADO
+    }
+}

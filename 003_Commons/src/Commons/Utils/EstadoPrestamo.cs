@@ -1,0 +1,10 @@
+namespace MileLio.Commons.Utils
+{
+    public enum EstadoPrestamo
+    {
+        RESERVADO,
+        PRESTADO,
+        DEVUELTO,
+        FACTURADO
+    }
+}

@@ -1,0 +1,11 @@
+namespace MileLio.Commons.Utils
+{
+    public enum MapeCodigosSistemaTipoEntidad
+    {
+        TARJETA_CREDITO,
+        TIPO_MEDIO_PAGO,
+        TIPO_DOCUMENTO,
+        MONEDA
+    }
+
+}

@@ -1,0 +1,9 @@
+namespace MileLio.Commons.Utils
+{
+    public enum MessageOKType
+    {
+        INFORMATION,
+        ERROR,
+        CRITICAL_ERROR
+    }
+}

@@ -1,0 +1,9 @@
+namespace MileLio.Commons.Utils
+{
+    public enum ModoImpresion
+    {
+        IMPRIME,
+        NO_IMPRIME,
+        IMPRIME_EN_FACTURA
+    }
+}

@@ -1,0 +1,7 @@
+namespace MileLio.Commons.Utils
+{
+    public enum SearchMode
+    {
+        STARTWITH, ENDWITH, CONTAINS, EQUALS
+    }
+}

@@ -1,0 +1,8 @@
+namespace MileLio.Commons.Utils
+{
+    public enum Sexo
+    {
+        MASCULINO, 
+        FEMENINO
+    }
+}

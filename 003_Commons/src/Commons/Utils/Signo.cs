@@ -1,0 +1,7 @@
+namespace MileLio.Commons.Utils
+{
+    public enum Signo
+    {
+        POSITIVO, NEGATIVO
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace MileLio.Entities
+{
+    public interface INotifyComplexPropertyChanging
+    {
+        event EventHandler ComplexPropertyChanging;
+    }
+}

@@ -1,0 +1,7 @@
+namespace MileLio.Entities
+{
+    public interface IObjectWithChangeTracker
+    {
+        ObjectChangeTracker ChangeTracker { get; }
+    }
+}

@@ -1,0 +1,24 @@
+/// <summary>
+/// Exception raised by the parser.
+/// </summary>
+public class ParserException : System.Exception
+{
+	private string messa;
+	
+	/// <summary>
+	/// Creates a parser exception with the given message.
+	/// </summary>
+	/// <param name="msg">the error message. </param>
+	public ParserException(string msg)
+	{
+		messa = msg;
+	}
+	public override string Message
+	{
+		get 
+		{ 
+			return messa; 
+		}
+	}
+
+}

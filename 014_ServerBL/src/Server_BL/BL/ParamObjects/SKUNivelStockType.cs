@@ -1,0 +1,4 @@
+namespace MileLio.Server.BL.ParamObjects
+{
+    public enum SKUNivelStockType { PUNTO_PEDIDO, MAX_STOCK, MIN_STOCK }
+}
