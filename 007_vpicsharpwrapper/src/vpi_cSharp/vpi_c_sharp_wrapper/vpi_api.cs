@@ -243,7 +243,7 @@ namespace vpiCSharpWrapper
             [MarshalAs(UnmanagedType.LPStr)]
             public string cuit;
 
-            [MarshalAs(UnmanagedType.I1)]
+            // one byte by the struct's CharSet.Ansi (Mono cannot marshal a char as MarshalAs I1)
             public char lineMode;
         }
 
@@ -270,7 +270,7 @@ namespace vpiCSharpWrapper
             public string merchantName;
             [MarshalAs(UnmanagedType.LPStr)]
             public string ciut;
-            [MarshalAs(UnmanagedType.I1)]
+            // one byte by the struct's CharSet.Ansi (Mono cannot marshal a char as MarshalAs I1)
             public char lineMode;
         }
 
