@@ -4,7 +4,6 @@ using Brilania.PromocionesCommons;
 using Brilania.PromocionesCommons.Interfaces;
 using System.Collections.Generic;
 using MileLio.Commons.ClassExplorerUtils;
-using Brilania.PromocionesCommons.DTOs;
 using Brilania.PromocionesCommons.Exceptions;
 using System.Linq;
 using System.Globalization;
