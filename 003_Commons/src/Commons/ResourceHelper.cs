@@ -30,7 +30,7 @@ namespace MileLio.Commons.Utils
             try
             {
                 String resource = "ExceptionsMsgs";
-                ResourceManager sp = new ResourceManager( "MileLio.Commons.Properties." + resource, Assembly.Load( "Commons" ) );
+                ResourceManager sp = new ResourceManager( "MileLio.Commons.Properties." + resource, typeof( ResourceHelper ).Assembly );
                 resourceVal = sp.GetString( key );
             }
             catch ( Exception )
@@ -57,7 +57,7 @@ namespace MileLio.Commons.Utils
             try
             {
                 String resource = "EntitiesFields";
-                ResourceManager sp = new ResourceManager( "MileLio.Commons.Properties." + resource, Assembly.Load( "Commons" ) );
+                ResourceManager sp = new ResourceManager( "MileLio.Commons.Properties." + resource, typeof( ResourceHelper ).Assembly );
                 resourceVal = sp.GetString( key );
             }
             catch ( Exception )

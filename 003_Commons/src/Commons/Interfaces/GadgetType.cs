@@ -7,5 +7,6 @@ namespace MileLio.Commons.Interfaces
         SERVER,
         BRANCH,
         BOTH
+        , Facturar = 3, GadgetConfig = 4, UserProgrammed = 5, COMMON = 6
     }
 }

@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using System.Security.Permissions;
-using MileLio.Common.Utils;
 
 namespace MileLio.Commons.Interfaces
 {

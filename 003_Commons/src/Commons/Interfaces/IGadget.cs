@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows;
 using System.Windows.Controls;
-using MileLio.Common.Utils;
 using MileLio.Commons.Utils;
 
 namespace MileLio.Commons.Interfaces

@@ -1,4 +1,3 @@
-using MileLio.Common.Utils;
 
 namespace MileLio.Commons.Interfaces
 {

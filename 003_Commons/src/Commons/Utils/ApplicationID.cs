@@ -7,5 +7,6 @@ namespace MileLio.Commons.Utils
         Promociones,
         RegistroHoras,
         Unknown
+        , Comercio = 5, Sales = MileLioSales
     }
 }

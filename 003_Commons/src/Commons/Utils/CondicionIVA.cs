@@ -5,5 +5,6 @@ namespace MileLio.Commons.Utils
         NO_APLICA,
         NO_INSCRIPTO,
         INSCRIPTO
+        , CONSUMIDOR_FINAL = 3, RI = INSCRIPTO
     }
 }

@@ -5,5 +5,6 @@ namespace MileLio.Commons.Utils
         NO_RELLENAR,
         RELLENAR_DELANTE,
         RELLENAR_FINAL
+        , Centro = 3, Ninguno = NO_RELLENAR, Izquierda = RELLENAR_DELANTE
     }
 }

@@ -6,5 +6,6 @@ namespace MileLio.Commons.Utils
         EMPRESA,
         SUCURSAL,
         DEPOSITO
+        , GrupoComercial = GRUPO_COMERCIAL, Empresa = EMPRESA, Sucursal = SUCURSAL, Deposito = DEPOSITO
     }
 }

@@ -4,5 +4,6 @@ namespace MileLio.Commons.Utils
     {
         PENDIENTE_AUTORIZACION,
         AUTORIZADA
+        , MODIFICABLE = 2
     }
 }

@@ -8,5 +8,6 @@ namespace MileLio.Commons.Utils
         ENVIADA,
         NUEVA,
         RECHAZADA
+        , Pendiente = 6, Abierta = 7, SIN_ASIGNAR = 8, Nueva = NUEVA, Cerrada = CERRADA
     }
 }

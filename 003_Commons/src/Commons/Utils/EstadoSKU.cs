@@ -4,5 +4,6 @@ namespace MileLio.Commons.Utils
     {
         HABILITADO,
         BLOQUEADO_VENTA
+        , BloqueadoVenta = BLOQUEADO_VENTA
     }
 }

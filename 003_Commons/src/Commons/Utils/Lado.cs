@@ -4,5 +4,6 @@ namespace MileLio.Commons.Utils
     {
         DERECHA,
         IZQUIERDA
+        , Derecha = DERECHA, Izquierda = IZQUIERDA
     }
 }

@@ -75,6 +75,8 @@ namespace MileLio.Commons.Utils
         public static bool CheckWSLicenceSync()
         {
             bool retorno = false;
+            bgWorker = new BackgroundWorker();
+            bgWorker.DoWork += new DoWorkEventHandler(bgWorker_DoWork);
             bgWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerExpiredLicence_RunWorkerCompleted);
             bgWorker.RunWorkerAsync();
 

@@ -6,6 +6,7 @@ namespace MileLio.Commons.Utils
         TIPO_MEDIO_PAGO,
         TIPO_DOCUMENTO,
         MONEDA
+        , TipoDocumento = TIPO_DOCUMENTO, Moneda = MONEDA
     }
 
 }

@@ -1,4 +1,3 @@
-using MileLio.Commons.Entities.Models;
 using MileLio.Commons.Exceptions;
 using System;
 using System.Collections.Generic;

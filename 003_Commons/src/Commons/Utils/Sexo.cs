@@ -4,5 +4,6 @@ namespace MileLio.Commons.Utils
     {
         MASCULINO, 
         FEMENINO
+        , Masculino = MASCULINO
     }
 }

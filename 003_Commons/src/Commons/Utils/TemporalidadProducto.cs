@@ -5,5 +5,6 @@ namespace MileLio.Commons.Utils
         MODA_CONTINUO = 0,
         BASICO = 1,
         MODA = 2
+        , Estacional = 3
     }
 }

@@ -8,5 +8,6 @@ namespace MileLio.Commons.Utils
         REAPERTURA,
         PROCESAMIENTO,
         MODIFICACION
+        , AsignarUsuarioNotificacion = ASIGNACION, CierreNotificacion = CERRADO, ReaperturaNotificacion = REAPERTURA, DesasignarUsuarioNotificacion = DESASIGACION
     }
 }

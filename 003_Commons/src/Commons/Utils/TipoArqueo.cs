@@ -6,5 +6,6 @@ namespace MileLio.Commons.Utils
         CIERRE_CAJA,
         VISTO,
         CIEGO
+        , Parcial = 4, Caja = 5, CierreCaja = CIERRE_CAJA, Apertura = APERTURA_CAJA, AperturaCaja = APERTURA_CAJA, Cierre = CIERRE_CAJA
     }
 }

@@ -1,0 +1,14 @@
+namespace MileLio.Commons.Utils
+{
+    public enum TipoCuponCredito
+    {
+        ONLINE,
+        OFFLINE,
+        MANUAL,
+        SISTEMA_EXTERNO,
+        ManualExterno,
+        MaquinaExterna,
+        ManualInterna,
+        MaquinaInterna
+    }
+}

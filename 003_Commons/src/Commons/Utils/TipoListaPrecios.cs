@@ -1,0 +1,10 @@
+namespace MileLio.Commons.Utils
+{
+    public enum TipoListaPrecios
+    {
+        PUBLICO,
+        MAYORISTA,
+        COSTO,
+        Relativa
+    }
+}

@@ -1,0 +1,10 @@
+namespace MileLio.Commons.Utils
+{
+    public enum TipoSucursal
+    {
+        EXCLUSIVO,
+        OTRO,
+        OUTLET,
+        MULTIMARCA
+    }
+}

@@ -1,0 +1,9 @@
+namespace MileLio.Commons.Utils
+{
+    public enum TipoVariableNegocio
+    {
+        TEXTO,
+        NUMERICA,
+        FECHA
+    }
+}
