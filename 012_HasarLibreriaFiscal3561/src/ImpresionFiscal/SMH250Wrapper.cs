@@ -4,7 +4,6 @@ using hfl.argentina.HasarImpresoraFiscalRG3561;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MileLio.Commons.Database;
 using System.Diagnostics;
 using MileLio.Commons.Exceptions;
 using Hasar;

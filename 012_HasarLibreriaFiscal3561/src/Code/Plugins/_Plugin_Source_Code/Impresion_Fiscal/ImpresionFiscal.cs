@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using hfl.argentina;
+using HasarImpresoraFiscalRG3561 = hfl.argentina.HasarImpresoraFiscalRG3561;
+using Hasar_Funcs = hfl.argentina.Hasar_Funcs;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
@@ -48,7 +50,7 @@ namespace MileLio.ImpresionFiscal
         {
             return new List<Tuple<string, ImprimibleCustomPropertyType>>
             {
-                new Tuple<string, ImprimibleCustomPropertyType>("Display [0/1/2]", ImprimibleCustomPropertyType.String)
+                new Tuple<string, ImprimibleCustomPropertyType>("Display [0/1/2]", ImprimibleCustomPropertyType.STRING)
             };
         }
 
@@ -88,9 +90,9 @@ namespace MileLio.ImpresionFiscal
 
                     HasarImpresoraFiscalRG3561.TiposComprobante tipoComprobante = GetTipoComprobanteFacturaAEmitir(factura);
 
-                    if (factura.TipoDocumentoCondicionIVA == CondicionIVA.ResponsableInscripto && StringUtils.IsNullOrWhiteSpace(factura.NumRegImpositivo))
+                    if (factura.TipoDocumentoCondicionIVA == CondicionIVA.INSCRIPTO && StringUtils.IsNullOrWhiteSpace(factura.NumRegImpositivo))
                         throw new ErrorDeProgramacionException("No se controló ingreso el numero de registro impositivo en un documento a Resp. Inscripto");
-                    if (factura.TipoDocumentoCondicionIVA != CondicionIVA.ResponsableInscripto && !StringUtils.IsNullOrWhiteSpace(factura.NumRegImpositivo))
+                    if (factura.TipoDocumentoCondicionIVA != CondicionIVA.INSCRIPTO && !StringUtils.IsNullOrWhiteSpace(factura.NumRegImpositivo))
                         throw new ErrorDeProgramacionException("No se puede ingresar el número de registro impositivo en un documento a NO Resp. Inscripto");
 
                     if (!StringUtils.IsNullOrWhiteSpace(factura.ClienteString) || !StringUtils.IsNullOrWhiteSpace(factura.NumRegImpositivo))
@@ -328,12 +330,12 @@ namespace MileLio.ImpresionFiscal
 
                     if (!factura.TipoDocumentoEsDevolucion)
                     {
-                        if (factura.TipoDocumentoCondicionIVA == CondicionIVA.ResponsableInscripto)
+                        if (factura.TipoDocumentoCondicionIVA == CondicionIVA.INSCRIPTO)
                             return new RetornoPrintFactura { Numero = status.UltimaFacturaA, Serie = nroPos.ToString().PadLeft(4, '0') };
                         return new RetornoPrintFactura { Numero = status.UltimaFacturaB, Serie = nroPos.ToString().PadLeft(4, '0') };
                     }
 
-                    if (factura.TipoDocumentoCondicionIVA == CondicionIVA.ResponsableInscripto)
+                    if (factura.TipoDocumentoCondicionIVA == CondicionIVA.INSCRIPTO)
                         return new RetornoPrintFactura { Numero = status.UltimaNCA, Serie = nroPos.ToString().PadLeft(4, '0') };
                     return new RetornoPrintFactura { Numero = status.UltimaNCB, Serie = nroPos.ToString().PadLeft(4, '0') };
                 }
@@ -418,12 +420,12 @@ namespace MileLio.ImpresionFiscal
         {
             if (!factura.TipoDocumentoEsDevolucion)
             {
-                if (factura.TipoDocumentoCondicionIVA == CondicionIVA.ResponsableInscripto)
+                if (factura.TipoDocumentoCondicionIVA == CondicionIVA.INSCRIPTO)
                     return HasarImpresoraFiscalRG3561.TiposComprobante.TIQUE_FACTURA_A;
                 return HasarImpresoraFiscalRG3561.TiposComprobante.TIQUE_FACTURA_B;
             }
 
-            if (factura.TipoDocumentoCondicionIVA == CondicionIVA.ResponsableInscripto)
+            if (factura.TipoDocumentoCondicionIVA == CondicionIVA.INSCRIPTO)
                 return HasarImpresoraFiscalRG3561.TiposComprobante.TIQUE_NOTA_CREDITO_A;
             return HasarImpresoraFiscalRG3561.TiposComprobante.TIQUE_NOTA_CREDITO_B;
         }
@@ -619,7 +621,7 @@ namespace MileLio.ImpresionFiscal
                         if (status.ErrorImpresora != Hasar.FiscalError.SIN_ERROR)
                             throw new BusinessException(StringUtils.FormatString("Error en impresora Fiscal: {0}", new object[] { status.ErrorImpresora }), ExceptionType.Error);
                     }
-                    return !status.UltimoDocCancelado && !status.DocumentoAbierto;
+                    return !status.CanceladoAnteriorSiDocCerrado && !status.DocumentoAbierto;
                 }
                 catch (Exception ex)
                 {
@@ -708,14 +710,14 @@ namespace MileLio.ImpresionFiscal
             string numero = "";
             if (!esDevolucion)
             {
-                if (condicionIVA == CondicionIVA.ResponsableInscripto)
+                if (condicionIVA == CondicionIVA.INSCRIPTO)
                     numero = status.UltimaFacturaA;
                 else
                     numero = status.UltimaFacturaB;
             }
             else
             {
-                if (condicionIVA == CondicionIVA.ResponsableInscripto)
+                if (condicionIVA == CondicionIVA.INSCRIPTO)
                     numero = status.UltimaNCA;
                 else
                     numero = status.UltimaNCB;

@@ -135,7 +135,7 @@ namespace MileLio.ImpresionFiscal
         }
         internal override Hasar.InitDataResponse GetInitData()
         {
-            return GetInitData();
+            return impr.GetInitData();
         }
         internal override string GetPrinterVersion()
         {
