@@ -58,7 +58,7 @@ namespace MileLio.CreditValidation.TransAct
                 string codigoMileLio = StringUtils.TrimOrEmpty(mapeo.CodigoMileLio);
                 if (StringUtils.IsNullOrWhiteSpace(codigoMileLio))
                     continue;
-                if (mapeo.Entidad == MapeCodigosSistemaTipoEntidad.TarjetaCredito)
+                if (mapeo.Entidad == MapeCodigosSistemaTipoEntidad.TARJETA_CREDITO)
                 {
                     MapeoTarjetasCreditoKey.Add(codigoMileLio.ToUpper(), codigoExterno);
                     if (MapeoTarjetasCreditoValue.ContainsKey(codigoExterno))
@@ -173,7 +173,7 @@ namespace MileLio.CreditValidation.TransAct
                 ISOTransAct.ModificarMoneda = config.ModificarMoneda;
                 ISOTransAct.ModificarOperacion = config.ModificarOperacion;
                 ISOTransAct.ModificarPlan = config.ModificarPlan;
-                ISOTransAct.ModificarCuota = config.ModificarPlan;
+                ISOTransAct.ModificarCuota = config.ModificarCuota;
 
                 ISOTransAct.IniciarComponente();
             }

@@ -5,5 +5,6 @@ namespace MileLio.Commons.Utils
         MASCULINO, 
         FEMENINO
         , Masculino = MASCULINO
+        , Indefinido = 2
     }
 }

@@ -21,6 +21,12 @@ namespace MileLio.Commons.Exceptions.Validation
             PropertyName = propertyName;
         }
 
+        public InvalidPropertyValueException(object entity, string propertyName, object value)
+            : base(entity, "{0}: el valor '{2}' de {1} es inválido.".FormatString(EntityName(entity), propertyName, value))
+        {
+            PropertyName = propertyName;
+        }
+
         public InvalidPropertyValueException(object entity, string propertyName, object value, object condition)
             : base(entity, "{0}: el valor '{2}' de {1} no cumple {3}.".FormatString(EntityName(entity), propertyName, value, condition))
         {
