@@ -24,7 +24,6 @@ namespace MileLio.Entities
                 return _documentoSet;
             }
         }
-        private ObjectQuery<Documento> _documentoSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -39,7 +38,6 @@ namespace MileLio.Entities
                 return _All_documentoSet;
             }
         }
-        private ObjectQuery<Documento> _All_documentoSet;
         public ObjectQuery<Documento> _EmptyDocumentoSet
         {
             get {
@@ -50,7 +48,6 @@ namespace MileLio.Entities
                 return _EmptyAll_documentoSet;
             }
         }
-        private ObjectQuery<Documento> _EmptyAll_documentoSet;
 
         public ObjectQuery<DocumentoFormulario> EmptyDocumentoFormularioSet
         {
@@ -62,7 +59,6 @@ namespace MileLio.Entities
                 return _empty_documentoFormularioSet;
             }
         }
-        private ObjectQuery<DocumentoFormulario> _empty_documentoFormularioSet;
 
         public ObjectQuery<DocumentoFormulario> DocumentoFormularioSet
         {
@@ -74,7 +70,6 @@ namespace MileLio.Entities
                 return _documentoFormularioSet;
             }
         }
-        private ObjectQuery<DocumentoFormulario> _documentoFormularioSet;
 
         public ObjectQuery<Empresa> EmptyEmpresaSet
         {
@@ -87,7 +82,6 @@ namespace MileLio.Entities
                 return _empty_empresaSet;
             }
         }
-        private ObjectQuery<Empresa> _empty_empresaSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -103,7 +97,6 @@ namespace MileLio.Entities
                 return _empresaSet;
             }
         }
-        private ObjectQuery<Empresa> _empresaSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -118,7 +111,6 @@ namespace MileLio.Entities
                 return _All_empresaSet;
             }
         }
-        private ObjectQuery<Empresa> _All_empresaSet;
         public ObjectQuery<Empresa> _EmptyEmpresaSet
         {
             get {
@@ -129,7 +121,6 @@ namespace MileLio.Entities
                 return _EmptyAll_empresaSet;
             }
         }
-        private ObjectQuery<Empresa> _EmptyAll_empresaSet;
 
         public ObjectQuery<Encuesta> EmptyEncuestaSet
         {
@@ -141,7 +132,6 @@ namespace MileLio.Entities
                 return _empty_encuestaSet;
             }
         }
-        private ObjectQuery<Encuesta> _empty_encuestaSet;
 
         public ObjectQuery<Encuesta> EncuestaSet
         {
@@ -153,7 +143,6 @@ namespace MileLio.Entities
                 return _encuestaSet;
             }
         }
-        private ObjectQuery<Encuesta> _encuestaSet;
 
         public ObjectQuery<EncuestaPregRespuesta> EmptyEncuestaPregRespuestaSet
         {
@@ -165,7 +154,6 @@ namespace MileLio.Entities
                 return _empty_encuestaPregRespuestaSet;
             }
         }
-        private ObjectQuery<EncuestaPregRespuesta> _empty_encuestaPregRespuestaSet;
 
         public ObjectQuery<EncuestaPregRespuesta> EncuestaPregRespuestaSet
         {
@@ -177,7 +165,6 @@ namespace MileLio.Entities
                 return _encuestaPregRespuestaSet;
             }
         }
-        private ObjectQuery<EncuestaPregRespuesta> _encuestaPregRespuestaSet;
 
         public ObjectQuery<EncuestaPregunta> EmptyEncuestaPreguntaSet
         {
@@ -189,7 +176,6 @@ namespace MileLio.Entities
                 return _empty_encuestaPreguntaSet;
             }
         }
-        private ObjectQuery<EncuestaPregunta> _empty_encuestaPreguntaSet;
 
         public ObjectQuery<EncuestaPregunta> EncuestaPreguntaSet
         {
@@ -201,7 +187,6 @@ namespace MileLio.Entities
                 return _encuestaPreguntaSet;
             }
         }
-        private ObjectQuery<EncuestaPregunta> _encuestaPreguntaSet;
 
         public ObjectQuery<EncuestaResultPreg> EmptyEncuestaResultPregSet
         {
@@ -213,7 +198,6 @@ namespace MileLio.Entities
                 return _empty_encuestaResultPregSet;
             }
         }
-        private ObjectQuery<EncuestaResultPreg> _empty_encuestaResultPregSet;
 
         public ObjectQuery<EncuestaResultPreg> EncuestaResultPregSet
         {
@@ -225,7 +209,6 @@ namespace MileLio.Entities
                 return _encuestaResultPregSet;
             }
         }
-        private ObjectQuery<EncuestaResultPreg> _encuestaResultPregSet;
 
         public ObjectQuery<EncuestaResultado> EmptyEncuestaResultadoSet
         {
@@ -237,7 +220,6 @@ namespace MileLio.Entities
                 return _empty_encuestaResultadoSet;
             }
         }
-        private ObjectQuery<EncuestaResultado> _empty_encuestaResultadoSet;
 
         public ObjectQuery<EncuestaResultado> EncuestaResultadoSet
         {
@@ -249,7 +231,6 @@ namespace MileLio.Entities
                 return _encuestaResultadoSet;
             }
         }
-        private ObjectQuery<EncuestaResultado> _encuestaResultadoSet;
 
         public ObjectQuery<EncuestaTipoPregunta> EmptyEncuestaTipoPreguntaSet
         {
@@ -261,7 +242,6 @@ namespace MileLio.Entities
                 return _empty_encuestaTipoPreguntaSet;
             }
         }
-        private ObjectQuery<EncuestaTipoPregunta> _empty_encuestaTipoPreguntaSet;
 
         public ObjectQuery<EncuestaTipoPregunta> EncuestaTipoPreguntaSet
         {
@@ -273,7 +253,6 @@ namespace MileLio.Entities
                 return _encuestaTipoPreguntaSet;
             }
         }
-        private ObjectQuery<EncuestaTipoPregunta> _encuestaTipoPreguntaSet;
 
         public ObjectQuery<EntradaSalida> EmptyEntradaSalidaSet
         {
@@ -285,7 +264,6 @@ namespace MileLio.Entities
                 return _empty_entradaSalidaSet;
             }
         }
-        private ObjectQuery<EntradaSalida> _empty_entradaSalidaSet;
 
         public ObjectQuery<EntradaSalida> EntradaSalidaSet
         {
@@ -297,7 +275,6 @@ namespace MileLio.Entities
                 return _entradaSalidaSet;
             }
         }
-        private ObjectQuery<EntradaSalida> _entradaSalidaSet;
 
         public ObjectQuery<EnvioVenta> EmptyEnvioVentaSet
         {
@@ -309,7 +286,6 @@ namespace MileLio.Entities
                 return _empty_envioVentaSet;
             }
         }
-        private ObjectQuery<EnvioVenta> _empty_envioVentaSet;
 
         public ObjectQuery<EnvioVenta> EnvioVentaSet
         {
@@ -321,7 +297,6 @@ namespace MileLio.Entities
                 return _envioVentaSet;
             }
         }
-        private ObjectQuery<EnvioVenta> _envioVentaSet;
 
         public ObjectQuery<EstructuraUnidadGestion> EmptyEstructuraUnidadGestionSet
         {
@@ -333,7 +308,6 @@ namespace MileLio.Entities
                 return _empty_estructuraUnidadGestionSet;
             }
         }
-        private ObjectQuery<EstructuraUnidadGestion> _empty_estructuraUnidadGestionSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -348,7 +322,6 @@ namespace MileLio.Entities
                 return _estructuraUnidadGestionSet;
             }
         }
-        private ObjectQuery<EstructuraUnidadGestion> _estructuraUnidadGestionSet;
 
         public ObjectQuery<FacturaLinea> EmptyFacturaLineaSet
         {
@@ -360,7 +333,6 @@ namespace MileLio.Entities
                 return _empty_facturaLineaSet;
             }
         }
-        private ObjectQuery<FacturaLinea> _empty_facturaLineaSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -375,7 +347,6 @@ namespace MileLio.Entities
                 return _facturaLineaSet;
             }
         }
-        private ObjectQuery<FacturaLinea> _facturaLineaSet;
 
         public ObjectQuery<FacturaMedioPago> EmptyFacturaMedioPagoSet
         {
@@ -387,7 +358,6 @@ namespace MileLio.Entities
                 return _empty_facturaMedioPagoSet;
             }
         }
-        private ObjectQuery<FacturaMedioPago> _empty_facturaMedioPagoSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -402,7 +372,6 @@ namespace MileLio.Entities
                 return _facturaMedioPagoSet;
             }
         }
-        private ObjectQuery<FacturaMedioPago> _facturaMedioPagoSet;
 
         public ObjectQuery<FallaMercaderia> EmptyFallaMercaderiaSet
         {
@@ -415,7 +384,6 @@ namespace MileLio.Entities
                 return _empty_fallaMercaderiaSet;
             }
         }
-        private ObjectQuery<FallaMercaderia> _empty_fallaMercaderiaSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -431,7 +399,6 @@ namespace MileLio.Entities
                 return _fallaMercaderiaSet;
             }
         }
-        private ObjectQuery<FallaMercaderia> _fallaMercaderiaSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -446,7 +413,6 @@ namespace MileLio.Entities
                 return _All_fallaMercaderiaSet;
             }
         }
-        private ObjectQuery<FallaMercaderia> _All_fallaMercaderiaSet;
         public ObjectQuery<FallaMercaderia> _EmptyFallaMercaderiaSet
         {
             get {
@@ -457,7 +423,6 @@ namespace MileLio.Entities
                 return _EmptyAll_fallaMercaderiaSet;
             }
         }
-        private ObjectQuery<FallaMercaderia> _EmptyAll_fallaMercaderiaSet;
 
         public ObjectQuery<FidelizacionCliente> EmptyFidelizacionClienteSet
         {
@@ -470,7 +435,6 @@ namespace MileLio.Entities
                 return _empty_fidelizacionClienteSet;
             }
         }
-        private ObjectQuery<FidelizacionCliente> _empty_fidelizacionClienteSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -486,7 +450,6 @@ namespace MileLio.Entities
                 return _fidelizacionClienteSet;
             }
         }
-        private ObjectQuery<FidelizacionCliente> _fidelizacionClienteSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -501,7 +464,6 @@ namespace MileLio.Entities
                 return _All_fidelizacionClienteSet;
             }
         }
-        private ObjectQuery<FidelizacionCliente> _All_fidelizacionClienteSet;
         public ObjectQuery<FidelizacionCliente> _EmptyFidelizacionClienteSet
         {
             get {
@@ -512,7 +474,6 @@ namespace MileLio.Entities
                 return _EmptyAll_fidelizacionClienteSet;
             }
         }
-        private ObjectQuery<FidelizacionCliente> _EmptyAll_fidelizacionClienteSet;
 
         public ObjectQuery<Financiera> EmptyFinancieraSet
         {
@@ -524,7 +485,6 @@ namespace MileLio.Entities
                 return _empty_financieraSet;
             }
         }
-        private ObjectQuery<Financiera> _empty_financieraSet;
 
         public ObjectQuery<Financiera> FinancieraSet
         {
@@ -536,7 +496,6 @@ namespace MileLio.Entities
                 return _financieraSet;
             }
         }
-        private ObjectQuery<Financiera> _financieraSet;
 
         public ObjectQuery<Funcion> EmptyFuncionSet
         {
@@ -548,7 +507,6 @@ namespace MileLio.Entities
                 return _empty_funcionSet;
             }
         }
-        private ObjectQuery<Funcion> _empty_funcionSet;
 
         public ObjectQuery<Funcion> FuncionSet
         {
@@ -560,7 +518,6 @@ namespace MileLio.Entities
                 return _funcionSet;
             }
         }
-        private ObjectQuery<Funcion> _funcionSet;
 
         public ObjectQuery<FuncionAgrupador> EmptyFuncionAgrupadorSet
         {
@@ -572,7 +529,6 @@ namespace MileLio.Entities
                 return _empty_funcionAgrupadorSet;
             }
         }
-        private ObjectQuery<FuncionAgrupador> _empty_funcionAgrupadorSet;
 
         public ObjectQuery<FuncionAgrupador> FuncionAgrupadorSet
         {
@@ -584,7 +540,6 @@ namespace MileLio.Entities
                 return _funcionAgrupadorSet;
             }
         }
-        private ObjectQuery<FuncionAgrupador> _funcionAgrupadorSet;
 
         public ObjectQuery<GadgetUsuario> EmptyGadgetUsuarioSet
         {
@@ -596,7 +551,6 @@ namespace MileLio.Entities
                 return _empty_gadgetUsuarioSet;
             }
         }
-        private ObjectQuery<GadgetUsuario> _empty_gadgetUsuarioSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -611,7 +565,6 @@ namespace MileLio.Entities
                 return _gadgetUsuarioSet;
             }
         }
-        private ObjectQuery<GadgetUsuario> _gadgetUsuarioSet;
 
         public ObjectQuery<GadgetWindowUsuario> EmptyGadgetWindowUsuarioSet
         {
@@ -623,7 +576,6 @@ namespace MileLio.Entities
                 return _empty_gadgetWindowUsuarioSet;
             }
         }
-        private ObjectQuery<GadgetWindowUsuario> _empty_gadgetWindowUsuarioSet;
 
         public ObjectQuery<GadgetWindowUsuario> GadgetWindowUsuarioSet
         {
@@ -635,7 +587,6 @@ namespace MileLio.Entities
                 return _gadgetWindowUsuarioSet;
             }
         }
-        private ObjectQuery<GadgetWindowUsuario> _gadgetWindowUsuarioSet;
 
         public ObjectQuery<GrupoComercial> EmptyGrupoComercialSet
         {
@@ -647,7 +598,6 @@ namespace MileLio.Entities
                 return _empty_grupoComercialSet;
             }
         }
-        private ObjectQuery<GrupoComercial> _empty_grupoComercialSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -662,7 +612,6 @@ namespace MileLio.Entities
                 return _grupoComercialSet;
             }
         }
-        private ObjectQuery<GrupoComercial> _grupoComercialSet;
 
         public ObjectQuery<GrupoSucursales> EmptyGrupoSucursalesSet
         {
@@ -674,7 +623,6 @@ namespace MileLio.Entities
                 return _empty_grupoSucursalesSet;
             }
         }
-        private ObjectQuery<GrupoSucursales> _empty_grupoSucursalesSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -689,7 +637,6 @@ namespace MileLio.Entities
                 return _grupoSucursalesSet;
             }
         }
-        private ObjectQuery<GrupoSucursales> _grupoSucursalesSet;
 
         public ObjectQuery<Imagen> EmptyImagenSet
         {
@@ -701,7 +648,6 @@ namespace MileLio.Entities
                 return _empty_imagenSet;
             }
         }
-        private ObjectQuery<Imagen> _empty_imagenSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -716,7 +662,6 @@ namespace MileLio.Entities
                 return _imagenSet;
             }
         }
-        private ObjectQuery<Imagen> _imagenSet;
 
         public ObjectQuery<FormularioNumerador> EmptyFormularioNumeradorSet
         {
@@ -728,7 +673,6 @@ namespace MileLio.Entities
                 return _empty_formularioNumeradorSet;
             }
         }
-        private ObjectQuery<FormularioNumerador> _empty_formularioNumeradorSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -743,7 +687,6 @@ namespace MileLio.Entities
                 return _formularioNumeradorSet;
             }
         }
-        private ObjectQuery<FormularioNumerador> _formularioNumeradorSet;
 
         public ObjectQuery<Impuesto> EmptyImpuestoSet
         {
@@ -756,7 +699,6 @@ namespace MileLio.Entities
                 return _empty_impuestoSet;
             }
         }
-        private ObjectQuery<Impuesto> _empty_impuestoSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -772,7 +714,6 @@ namespace MileLio.Entities
                 return _impuestoSet;
             }
         }
-        private ObjectQuery<Impuesto> _impuestoSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -787,7 +728,6 @@ namespace MileLio.Entities
                 return _All_impuestoSet;
             }
         }
-        private ObjectQuery<Impuesto> _All_impuestoSet;
         public ObjectQuery<Impuesto> _EmptyImpuestoSet
         {
             get {
@@ -798,7 +738,6 @@ namespace MileLio.Entities
                 return _EmptyAll_impuestoSet;
             }
         }
-        private ObjectQuery<Impuesto> _EmptyAll_impuestoSet;
 
         public ObjectQuery<Indice> EmptyIndiceSet
         {
@@ -810,7 +749,6 @@ namespace MileLio.Entities
                 return _empty_indiceSet;
             }
         }
-        private ObjectQuery<Indice> _empty_indiceSet;
 
         public ObjectQuery<Indice> IndiceSet
         {
@@ -822,7 +760,6 @@ namespace MileLio.Entities
                 return _indiceSet;
             }
         }
-        private ObjectQuery<Indice> _indiceSet;
 
         public ObjectQuery<IndiceValor> EmptyIndiceValorSet
         {
@@ -834,7 +771,6 @@ namespace MileLio.Entities
                 return _empty_indiceValorSet;
             }
         }
-        private ObjectQuery<IndiceValor> _empty_indiceValorSet;
 
         public ObjectQuery<IndiceValor> IndiceValorSet
         {
@@ -846,7 +782,6 @@ namespace MileLio.Entities
                 return _indiceValorSet;
             }
         }
-        private ObjectQuery<IndiceValor> _indiceValorSet;
 
         public ObjectQuery<Inventario> EmptyInventarioSet
         {
@@ -858,7 +793,6 @@ namespace MileLio.Entities
                 return _empty_inventarioSet;
             }
         }
-        private ObjectQuery<Inventario> _empty_inventarioSet;
 
         public ObjectQuery<Inventario> InventarioSet
         {
@@ -870,7 +804,6 @@ namespace MileLio.Entities
                 return _inventarioSet;
             }
         }
-        private ObjectQuery<Inventario> _inventarioSet;
 
         public ObjectQuery<InventarioSKU> EmptyInventarioSKUSet
         {
@@ -882,7 +815,6 @@ namespace MileLio.Entities
                 return _empty_inventarioSKUSet;
             }
         }
-        private ObjectQuery<InventarioSKU> _empty_inventarioSKUSet;
 
         public ObjectQuery<InventarioSKU> InventarioSKUSet
         {
@@ -894,7 +826,6 @@ namespace MileLio.Entities
                 return _inventarioSKUSet;
             }
         }
-        private ObjectQuery<InventarioSKU> _inventarioSKUSet;
 
         public ObjectQuery<InventarioSKUUnidadFisica> EmptyInventarioSKUUnidadFisicaSet
         {
@@ -906,7 +837,6 @@ namespace MileLio.Entities
                 return _empty_inventarioSKUUnidadFisicaSet;
             }
         }
-        private ObjectQuery<InventarioSKUUnidadFisica> _empty_inventarioSKUUnidadFisicaSet;
 
         public ObjectQuery<InventarioSKUUnidadFisica> InventarioSKUUnidadFisicaSet
         {
@@ -918,7 +848,6 @@ namespace MileLio.Entities
                 return _inventarioSKUUnidadFisicaSet;
             }
         }
-        private ObjectQuery<InventarioSKUUnidadFisica> _inventarioSKUUnidadFisicaSet;
 
         public ObjectQuery<Liquidacion> EmptyLiquidacionSet
         {
@@ -930,7 +859,6 @@ namespace MileLio.Entities
                 return _empty_liquidacionSet;
             }
         }
-        private ObjectQuery<Liquidacion> _empty_liquidacionSet;
 
         public ObjectQuery<Liquidacion> LiquidacionSet
         {
@@ -942,7 +870,6 @@ namespace MileLio.Entities
                 return _liquidacionSet;
             }
         }
-        private ObjectQuery<Liquidacion> _liquidacionSet;
 
         public ObjectQuery<LiquidacionProducto> EmptyLiquidacionProductoSet
         {
@@ -954,7 +881,6 @@ namespace MileLio.Entities
                 return _empty_liquidacionProductoSet;
             }
         }
-        private ObjectQuery<LiquidacionProducto> _empty_liquidacionProductoSet;
 
         public ObjectQuery<LiquidacionProducto> LiquidacionProductoSet
         {
@@ -966,7 +892,6 @@ namespace MileLio.Entities
                 return _liquidacionProductoSet;
             }
         }
-        private ObjectQuery<LiquidacionProducto> _liquidacionProductoSet;
 
         public ObjectQuery<LiquidacionSKU> EmptyLiquidacionSKUSet
         {
@@ -978,7 +903,6 @@ namespace MileLio.Entities
                 return _empty_liquidacionSKUSet;
             }
         }
-        private ObjectQuery<LiquidacionSKU> _empty_liquidacionSKUSet;
 
         public ObjectQuery<LiquidacionSKU> LiquidacionSKUSet
         {
@@ -990,7 +914,6 @@ namespace MileLio.Entities
                 return _liquidacionSKUSet;
             }
         }
-        private ObjectQuery<LiquidacionSKU> _liquidacionSKUSet;
 
         public ObjectQuery<ListaPrecio> EmptyListaPrecioSet
         {
@@ -1003,7 +926,6 @@ namespace MileLio.Entities
                 return _empty_listaPrecioSet;
             }
         }
-        private ObjectQuery<ListaPrecio> _empty_listaPrecioSet;
 
         public ObjectQuery<ListaPrecio> ListaPrecioSet
         {
@@ -1016,7 +938,6 @@ namespace MileLio.Entities
                 return _listaPrecioSet;
             }
         }
-        private ObjectQuery<ListaPrecio> _listaPrecioSet;
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
@@ -1031,7 +952,6 @@ namespace MileLio.Entities
                 return _All_listaPrecioSet;
             }
         }
-        private ObjectQuery<ListaPrecio> _All_listaPrecioSet;
         public ObjectQuery<ListaPrecio> _EmptyListaPrecioSet
         {
             get {
@@ -1042,7 +962,6 @@ namespace MileLio.Entities
                 return _EmptyAll_listaPrecioSet;
             }
         }
-        private ObjectQuery<ListaPrecio> _EmptyAll_listaPrecioSet;
 
         public ObjectQuery<ListaPrecioBase> EmptyListaPrecioBaseSet
         {
@@ -1054,7 +973,6 @@ namespace MileLio.Entities
                 return _empty_listaPrecioBaseSet;
             }
         }
-        private ObjectQuery<ListaPrecioBase> _empty_listaPrecioBaseSet;
 
         public ObjectQuery<ListaPrecioBase> ListaPrecioBaseSet
         {
@@ -1066,7 +984,6 @@ namespace MileLio.Entities
                 return _listaPrecioBaseSet;
             }
         }
-        private ObjectQuery<ListaPrecioBase> _listaPrecioBaseSet;
 
         #endregion
     }

@@ -19,7 +19,7 @@ namespace MileLio.Entities
     [KnownType(typeof(Talle))]
     [KnownType(typeof(Temporada))]
     [KnownType(typeof(ValorCategoria))]
-    public class SKU : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class SKU : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity
     {
         public override int GetHashCode()
         {

@@ -12,7 +12,7 @@ namespace MileLio.Entities
 
     [DataContract(IsReference = true)]
     [KnownType(typeof(Empresa))]
-    public class GrupoComercial : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class GrupoComercial : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
     

@@ -12,7 +12,7 @@ namespace MileLio.Entities
 
     [DataContract(IsReference = true)]
     [KnownType(typeof(Sucursal))]
-    public class GrupoSucursales : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class GrupoSucursales : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
     

@@ -21,7 +21,7 @@ namespace MileLio.Entities
     [KnownType(typeof(CategoriaProducto))]
     [KnownType(typeof(ValorCategoria))]
     [DataContract(IsReference = true)]
-    public class EstructuraUnidadGestion : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class EstructuraUnidadGestion : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
 
         #region Primitive Properties
@@ -90,6 +90,38 @@ namespace MileLio.Entities
             }
         }
         private bool _defineSKU;
+
+        [DataMember]
+        public bool DefineX
+        {
+            get { return _defineX; }
+            set
+            {
+                if (_defineX != value)
+                {
+                    ChangeTracker.RecordOriginalValue("DefineX", _defineX);
+                    _defineX = value;
+                    OnPropertyChanged("DefineX");
+                }
+            }
+        }
+        private bool _defineX;
+
+        [DataMember]
+        public long? IDTipoProducto
+        {
+            get { return _iDTipoProducto; }
+            set
+            {
+                if (_iDTipoProducto != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDTipoProducto", _iDTipoProducto);
+                    _iDTipoProducto = value;
+                    OnPropertyChanged("IDTipoProducto");
+                }
+            }
+        }
+        private long? _iDTipoProducto;
     
         [DataMember]
         public bool TodosValores

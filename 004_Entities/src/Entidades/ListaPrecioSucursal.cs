@@ -16,7 +16,7 @@ namespace MileLio.Entities
     [DataContract(IsReference=true)]
     [KnownType(typeof(Sucursal))]
     [KnownType(typeof(ListaPrecio))]
-    public class ListaPrecioSucursal : IObjectWithChangeTracker, System.ComponentModel.INotifyPropertyChanged, ISTAuditableEntity
+    public class ListaPrecioSucursal : IObjectWithChangeTracker, System.ComponentModel.INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
 
 

@@ -12,7 +12,7 @@ namespace MileLio.Entities
     [KnownType(typeof(Remito))]
     [KnownType(typeof(Surtido))]
     [KnownType(typeof(Carton))]
-    public class PackingListLinea: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public partial class PackingListLinea: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
     {
         #region Primitive Properties
     

@@ -11,7 +11,6 @@ namespace MileLio.Entities
   using System.Runtime.Serialization;
   using MileLio.Commons.Utils;
   using MileLio.Commons.Interfaces;
-  using MileLio.Commons.Exceptions.Enums;
   using MileLio.Commons.Exceptions.Validation;
   
   [KnownType(typeof(Impuesto))]

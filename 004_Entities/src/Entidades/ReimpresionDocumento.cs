@@ -12,6 +12,7 @@ using MileLio.Commons;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
+using UniqueConstraint = MileLio.Commons.Utils.UniqueConstraint;
 
 namespace MileLio.Entities
 {
@@ -757,7 +758,7 @@ namespace MileLio.Entities
 
         public override bool Equals(object o)
         {
-            return MileLio.Commons.Utils.STEntityExtensions.IsEntityEqual(this, o);
+            return STEntityExtensions.IsEntityEqual(this, o);
         }
 
         public override string ToString()

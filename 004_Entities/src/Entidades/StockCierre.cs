@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Collections.Specialized;
 using System.Runtime.Serialization;
 using System.Linq;
-using MileLio.Commons.DataAccessUtils.Extensions;
 using MileLio.Entities;
 using MileLio.Commons.Utils;
 
@@ -14,7 +13,7 @@ namespace MileLio.Entities
     [KnownType(typeof(StockCierreSKU))]
 	[KnownType(typeof(Deposito))]
 	[DataContract(IsReference = true)]
-	public class StockCierre: IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
+	public class StockCierre: IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity
 	{
 
 		#region Primitive Properties

@@ -1567,6 +1567,14 @@ namespace MileLio.Entities
         }
 
         /// <summary>
+        /// Devuelve, de la lista dada, esta unidad de gestión y las que derivan de ella (hijas directas o indirectas)
+        /// </summary>
+        public List<UnidadGestion> Derivadas(List<UnidadGestion> unidadesGestion)
+        {
+            return unidadesGestion.Where(x => x.EsHijaOIgual(this)).ToList();
+        }
+
+        /// <summary>
         /// Este campo setea si el filtro SKU esta disponible con el check on/off o no
         /// </summary>
         public bool EnabledForSKUFilter

@@ -14,7 +14,7 @@ namespace MileLio.Entities
     [KnownType(typeof(Pedido))]
     [DataContract(IsReference=true)]
     [KnownType(typeof(PackingListLinea))]
-    public class Surtido: IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
+    public partial class Surtido: IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
     {
         #region Primitive Properties
         [DataMember]

@@ -7,7 +7,6 @@ namespace MileLio.Entities
 	using System.Collections.Generic;
     using MileLio.Commons.Utils;
     using MileLio.Commons.Exceptions.Validation;
-    using MileLio.Commons.Utils.DB;
     using MileLio.Commons.Interfaces;
 
     [DataContract(IsReference=true)]

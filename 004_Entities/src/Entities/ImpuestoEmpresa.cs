@@ -11,7 +11,6 @@ namespace MileLio.Entities
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
 
-    using MileLio.Entities.Helpers;
 
     using MileLio.Commons.Utils;    
     using MileLio.Commons.Interfaces;

@@ -761,6 +761,15 @@ namespace MileLio.Entities
 		// parcial InventarioSKUUnidadFisica.cs que se encuentra en ECM_MileLio
 		#pragma warning restore 0252, 0253
 		
+		public void Validate()
+        {
+        }
+
+        public System.Collections.Generic.List<MileLio.Commons.Utils.UniqueConstraint> GetUniqueKeyProperties()
+        {
+            return new System.Collections.Generic.List<MileLio.Commons.Utils.UniqueConstraint>();
+        }
+
 		public override int GetHashCode()
         {
             return base.GetHashCode();

@@ -3,16 +3,16 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.Serialization;
-using IPoint.Commons.Interfaces;
+using MileLio.Commons.Interfaces;
 
-namespace IPoint.Entities
+namespace MileLio.Entities
 {
     [DataContract(IsReference = true)]
     [KnownType(typeof(Carton))]
     [KnownType(typeof(DepositoUbicacion))]
     [KnownType(typeof(SKUEmpresa))]
     [KnownType(typeof(Surtido))]
-    public class SurtidoLinea: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public partial class SurtidoLinea: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
     {
         #region Primitive Properties
 

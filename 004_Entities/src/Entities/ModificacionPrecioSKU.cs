@@ -12,7 +12,7 @@ namespace MileLio.Entities
     [DataContract(IsReference = true)]
     [KnownType(typeof(SKUEmpresa))]
     [KnownType(typeof(ListaPrecio))]
-    public class ModificacionPrecioSKU : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class ModificacionPrecioSKU : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity
     {
         #region Primitive Properties
     

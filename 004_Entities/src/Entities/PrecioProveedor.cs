@@ -9,7 +9,7 @@ namespace MileLio.Entities
 	using System.ComponentModel;
 	using System.Collections.Generic;
 	using MileLio.Commons.Utils;
-	using MileLio.Entities.Interfaces;
+	using UniqueConstraint = MileLio.Commons.Utils.UniqueConstraint;
 	using MileLio.Commons.Exceptions.Validation;
 	using MileLio.Commons.Exceptions;
 	using MileLio.Commons.Interfaces;
@@ -20,7 +20,7 @@ namespace MileLio.Entities
 	[KnownType(typeof(Proveedor))]
 	[KnownType(typeof(SKUEmpresa))]
 	[DataContract(IsReference=true)]
-	public class PrecioProveedor : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+	public class PrecioProveedor : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity
 	{
 		
 		#region Primitive Properties

@@ -6,7 +6,6 @@ using System.Runtime.Serialization;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
-using MileLio.Commisions.Engine.Interfaces;
 
 namespace MileLio.Entities
 {

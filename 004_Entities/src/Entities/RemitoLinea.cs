@@ -20,7 +20,7 @@ namespace MileLio.Entities
 	[KnownType(typeof(Usuario))]
 	[KnownType(typeof(ReservaMercaderiaSKU))]
 	[KnownType(typeof(MovimientoStock))]
-    public class RemitoLinea: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class RemitoLinea: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity
     { 
 		#region Constantes
 		private const int CIFRAS_REDONDEO = 2;

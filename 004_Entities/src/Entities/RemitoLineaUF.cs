@@ -9,7 +9,7 @@ namespace MileLio.Entities
     [KnownType(typeof (MileLio.Entities.RemitoLinea))]
     [KnownType(typeof (MileLio.Entities.UnidadFisica))]
     [DataContract(IsReference=true)]
-    public class RemitoLineaUF : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public partial class RemitoLineaUF : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
     {
         [DataMember]
         public long ID

@@ -10,6 +10,7 @@ namespace MileLio.Entities
 	using System.Runtime.Serialization;
 	using MileLio.Commons.Interfaces;
     using MileLio.Commons.Utils;
+    using UniqueConstraint = MileLio.Commons.Utils.UniqueConstraint;
 
 	[DataContract(IsReference = true)]
 	[KnownType(typeof(CurvaTallesItem))]

@@ -4,9 +4,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Runtime.Serialization;
-using MileLio.Entities.RelationshipIds;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Exceptions.Database;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions.Validation;
 

@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Utils.History; 
 using MileLio.Commons;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Exceptions;

@@ -7,6 +7,7 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
+using MileLio.Entities.Utils;
 
 
 namespace MileLio.Entities
@@ -15,7 +16,7 @@ namespace MileLio.Entities
 	/// <summary>
 	/// No Metadata Documentation available.
 	/// </summary>
-	public class VWNotificaciones: IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
+	public partial class VWNotificaciones: IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
 	{
         #region Primitive Properties
     

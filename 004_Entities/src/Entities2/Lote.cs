@@ -7,12 +7,10 @@ using System.Data.Objects.DataClasses;
 using System.Data.Objects;
 using System.Collections.Specialized;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Exceptions.Null;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Utils;
+using UniqueConstraint = MileLio.Commons.Utils.UniqueConstraint;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Extensiones;
-using MileLio.Entities.Extensions;
  
 
 namespace MileLio.Entities
@@ -20,7 +18,7 @@ namespace MileLio.Entities
 [KnownType(typeof(UnidadFisica))]
 [KnownType(typeof(SKUEmpresa))]
 [DataContract(IsReference=true)]
-public class Lote: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+public class Lote: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
 {
 #region Primitive Properties
 

@@ -8,7 +8,7 @@ namespace MileLio.Entities
     [KnownType(typeof(Orden))]
     [KnownType(typeof(OrdenInsumoConsumido))]
     [KnownType(typeof(SKUEmpresa))]
-    public class OrdenInsumo : IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
+    public partial class OrdenInsumo : IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
     {
         #region Primitive Properties
         [DataMember]

@@ -8,7 +8,7 @@ namespace MileLio.Entities
     [KnownType(typeof(Remito))]
     [KnownType(typeof(ReservaMercaderiaSKU))]
     [KnownType(typeof(Sucursal))]
-    public class ReservaMercaderia : IObjectWithChangeTracker, global::System.ComponentModel.INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
+    public partial class ReservaMercaderia : IObjectWithChangeTracker, global::System.ComponentModel.INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
     {
         private long _iDReservaMercaderia;
         private global::System.DateTime _fecha;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Commons;
-using MileLio.Entities.Validation;
 using System.ComponentModel;
 using MileLio.Commons.Interfaces;
 using System.Runtime.Serialization;
@@ -14,7 +12,7 @@ namespace MileLio.Entities
     [KnownType(typeof(MovimientoStock))]
     [KnownType(typeof(OrdenInsumo))]
     [DataContract(IsReference = true)]
-    public class OrdenInsumoConsumido : IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
+    public partial class OrdenInsumoConsumido : IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
     {
         #region Primitive Properties
     

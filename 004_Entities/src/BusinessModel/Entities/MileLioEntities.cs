@@ -12,11 +12,8 @@ using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
-using MileLio.Entities.Exceptions;
+using UniqueConstraint = MileLio.Commons.Utils.UniqueConstraint;
 using MileLio.Entities.Utils;
-using ParserReglas;
-using Promociones;
-using PromocionesCommons.DTO;
 
 namespace MileLio.Entities
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Runtime.Serialization;
-using MileLio.Commons.Constants;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;

@@ -8,7 +8,7 @@ namespace MileLio.Entities
     /// No Metadata Documentation available.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    public class VWFacturas : IObjectWithChangeTracker, global::System.ComponentModel.INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
+    public partial class VWFacturas : IObjectWithChangeTracker, global::System.ComponentModel.INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
     {
         #region Primitive Properties
 

@@ -167,6 +167,12 @@ namespace MileLio.Entities
         }
         #endregion
 
+        public void RemoveValor(ArqueoValorCajaDTO valor)
+        {
+            this.Valores.Remove(valor);
+            NotifyPropertyChanged("Valores");
+        }
+
         public ArqueoCajaDTO Clone()
         {
             var clon = new ArqueoCajaDTO()
@@ -329,6 +335,23 @@ namespace MileLio.Entities
         {
             if (this.PlanPagos != null) return this.PlanPagos.ID;
             else return this.IDPlanPagos; 
+        }
+
+        public decimal MontoDiferencia { get; set; }
+        public string Leyenda { get; set; }
+
+        /// <summary>
+        /// Copia del valor de arqueo guardado la moneda, el medio de pago, el plan de pagos y el nombre
+        /// </summary>
+        public void CopyFrom(ArqueoValorCaja valor)
+        {
+            this.Moneda = valor.Moneda;
+            this.TipoMedioPago = valor.TipoMedioPago;
+            this.PlanPagos = valor.PlanPagos;
+            this.IDPlanPagos = valor.IDPlanPagos;
+            this.IDTipoDocVale = valor.IDTipoDocVale;
+            this.IDTipoMovCajaManual = valor.IDTipoMovCajaManual.GetValueOrDefault();
+            this.Nombre = valor.Nombre;
         }
 
         public override bool Equals(object obj)

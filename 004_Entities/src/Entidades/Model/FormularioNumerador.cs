@@ -18,7 +18,7 @@ namespace MileLio.Entities
     [KnownType(typeof(POS))]
     [KnownType(typeof(AnulacionFormulario))]
     [KnownType(typeof(DocumentoFormulario))]
-    public class FormularioNumerador : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class FormularioNumerador : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
 
@@ -99,6 +99,38 @@ namespace MileLio.Entities
             }
         }
         private long? _ultimoNumeroImpreso;
+
+        [DataMember]
+        public long NumeroInicial
+        {
+            get { return _numeroInicial; }
+            set
+            {
+                if (_numeroInicial != value)
+                {
+                    ChangeTracker.RecordOriginalValue("NumeroInicial", _numeroInicial);
+                    _numeroInicial = value;
+                    OnPropertyChanged("NumeroInicial");
+                }
+            }
+        }
+        private long _numeroInicial;
+
+        [DataMember]
+        public long NumeroFinal
+        {
+            get { return _numeroFinal; }
+            set
+            {
+                if (_numeroFinal != value)
+                {
+                    ChangeTracker.RecordOriginalValue("NumeroFinal", _numeroFinal);
+                    _numeroFinal = value;
+                    OnPropertyChanged("NumeroFinal");
+                }
+            }
+        }
+        private long _numeroFinal;
 
         [DataMember]
         public string Nombre

@@ -6,7 +6,6 @@ using System.Runtime.Serialization;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using MileLio.Commons.Contracts;
 using MileLio.Commons.Utils;
 using System.Data.Entity;
 using MileLio.Commons.Interfaces;

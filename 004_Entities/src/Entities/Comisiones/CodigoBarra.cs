@@ -3,7 +3,6 @@ namespace MileLio.Entities
     using System;
     using System.Runtime.Serialization;
     using System.Collections.Generic;
-    using MileLio.Commons.Consts;
     using MileLio.Commons.Interfaces;
     using MileLio.Commons.Exceptions.Validation;
     using MileLio.Commons.Utils;

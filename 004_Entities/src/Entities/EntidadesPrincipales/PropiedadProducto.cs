@@ -13,7 +13,7 @@ namespace MileLio.Entities
     [DataContract(IsReference=true)]
     [KnownType(typeof(ProductoEmpresa))]
     [KnownType(typeof(SKUEmpresa))]
-    public class PropiedadProducto : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class PropiedadProducto : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity
     {
         #region Primitive Properties
     

@@ -6,11 +6,8 @@ using System.Runtime.Serialization;
 using System.ComponentModel;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Utils.ValueObjects;
-using MileLio.Commons.Utils.Documents.Reglas.ValueObjects;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
-using MileLio.Entities._Interfaces;
 
 namespace MileLio.Entities
 {
@@ -24,7 +21,7 @@ namespace MileLio.Entities
     [KnownType(typeof(TipoDocumento))]
     [KnownType(typeof(PlanPagos))]
     [KnownType(typeof(FacturaMedioPago))]
-    public class MovimientoCaja : IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
+    public class MovimientoCaja : IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity
     {
         #region Primitive Properties
     
@@ -1271,7 +1268,7 @@ namespace MileLio.Entities
             }
             if (this.Documento != null || IDDocumento != null)
             {
-                if ((this.FacturaMedioPago == null && this.Monto > 0 && IDFacturaMedioPago == null && !(this.Documento is Ingresos.Recibo) && !(this.Documento is Compras.FacturaCompra)) && !Extornado) System.Windows.WindowExtensions.BreakIntoDebugger();
+                if ((this.FacturaMedioPago == null && this.Monto > 0 && IDFacturaMedioPago == null && !(this.Documento is Recibo) && !(this.Documento is FacturaCompra)) && !Extornado) System.Windows.WindowExtensions.BreakIntoDebugger();
             }
             if (this.FacturaMedioPago != null || IDFacturaMedioPago != null)
             {

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.Objects;
 using System.Data.Objects.DataClasses;
-using System.Runtime.Serialization;using MileLio.Commons.Interfaces;using MileLio.Commons.Entities;using MileLio.Commons.Utils;using Linq=System.Linq.Expressions;
+using System.Runtime.Serialization;using MileLio.Commons.Interfaces;using MileLio.Commons.Utils;using Linq=System.Linq.Expressions;
 namespace MileLio.Entities 
 {
     [DataContract(IsReference=true)]
-    public class CasoUsoGridView: IObjectWithChangeTracker, INotifyPropertyChanged,ISTAuditableEntity
+    public class CasoUsoGridView: IObjectWithChangeTracker, INotifyPropertyChanged,ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
     

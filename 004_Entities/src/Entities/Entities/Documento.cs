@@ -8,7 +8,6 @@ using System.Linq.Expressions;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Datos;
 using MileLio.Commons.Exceptions;
 
 namespace MileLio.Entities
@@ -34,7 +33,7 @@ namespace MileLio.Entities
     [KnownType(typeof(POS))]
     [KnownType(typeof(Moneda))]
     [KnownType(typeof(Documento))]
-    public class Documento : IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
+    public class Documento : IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
         [DataMember]

@@ -6,7 +6,6 @@ using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions.Validation;
 using System.Runtime.Serialization;
-using MileLio.Commons.Extensions;
 
 namespace MileLio.Entities
 {
@@ -14,7 +13,7 @@ namespace MileLio.Entities
 [KnownType(typeof(GadgetUsuario))]
 [KnownType(typeof(Imagen))]
 [KnownType(typeof(Usuario))]
-public class GadgetWindowUsuario: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+public class GadgetWindowUsuario: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
 {
     public const int HOME_GADGET_WINDOW_NUMBER = -1 * 1111;
 

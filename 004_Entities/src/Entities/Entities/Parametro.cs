@@ -6,8 +6,6 @@ namespace MileLio.Entities
     using System.Data.Objects.DataClasses;
     using System.Xml.Serialization;
     using System.Runtime.Serialization;
-    using MileLio.CommisionsEngine.Core;
-    using MileLio.CommisionsEngine.ParserReglas;
     using Commons.Utils;
     /// <summary>
     /// Parámetros de las Reglas de Negocio.
@@ -565,6 +563,15 @@ namespace MileLio.Entities
 
         public override bool Equals(object o) {
             return STEntityExtensions.IsEntityEqual(this, o);
+        }
+
+        public void Validate()
+        {
+        }
+
+        public System.Collections.Generic.List<UniqueConstraint> GetUniqueKeyProperties()
+        {
+            return null;
         }
         #endregion
 

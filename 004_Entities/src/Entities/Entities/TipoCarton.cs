@@ -9,7 +9,7 @@ namespace MileLio.Entities
 
     [KnownType(typeof(Carton))]
     [DataContract(IsReference=true)]
-    public class TipoCarton: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public partial class TipoCarton: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
     {
         #region Primitive Properties
     

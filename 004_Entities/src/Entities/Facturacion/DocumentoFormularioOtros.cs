@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.Entity;
-using System.Data.Entity.Infrastructure;
 using System.Linq;
 using System.Runtime.Serialization;
 using MileLio.Commons.Exceptions.Validation;
@@ -18,7 +17,7 @@ namespace MileLio.Entities
     [KnownType(typeof(Sucursal))]
     [KnownType(typeof(TipoDocumento))]
     [KnownType(typeof(POS))]
-    public class DocumentoFormularioOtros : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class DocumentoFormularioOtros : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         [DataMember]
         public long ID { get { return this.IDDocumentoFormularioOtros; } }

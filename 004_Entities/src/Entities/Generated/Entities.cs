@@ -729,8 +729,8 @@ namespace MileLio.Entities
         public System.Collections.Generic.List<MileLio.Commons.Utils.UniqueConstraint> GetUniqueKeyProperties()
         {
             var ret = new System.Collections.Generic.List<MileLio.Commons.Utils.UniqueConstraint>();
-            ret.Add(new MileLio.Commons.Utils.UniqueConstraint<TipoMovimientoStock>(expandsProperties: x => x.Codigo));
-            ret.Add(new MileLio.Commons.Utils.UniqueConstraint<TipoMovimientoStock>(expandsProperties: x => x.Nombre));
+            ret.Add(new MileLio.Commons.Utils.UniqueConstraint<TipoMovimientoStock>(null, x => x.Codigo));
+            ret.Add(new MileLio.Commons.Utils.UniqueConstraint<TipoMovimientoStock>(null, x => x.Nombre));
             return ret;
         }
         #endregion

@@ -25,7 +25,7 @@ namespace MileLio.Entities
     [KnownType(typeof(TarjetaCredito))]
     [KnownType(typeof(TipoDocumento))]
     [KnownType(typeof(Usuario))]
-    public class Imagen : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class Imagen : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         private bool _activeForReplication = true;
 

@@ -13,9 +13,7 @@ namespace MileLio.Entities
     using System.Linq.Expressions;
     using System.Linq;
     using MileLio.Commons.Interfaces;
-    using MileLio.Commons.Exceptions.DataAccess;
     using MileLio.Entities;
-    using MileLio.Entities.Security;
     using MileLio.Commons.Exceptions.Validation;
     using MileLio.Commons.Utils;
     
@@ -34,7 +32,7 @@ namespace MileLio.Entities
     [KnownType(typeof(TipoDocumento))]
     [KnownType(typeof(TipoMovimientoCaja))]
     [DataContract(IsReference = true)]
-    public partial class TipoDocumento : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public partial class TipoDocumento : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity
     {
         private long _iDTipoDocumento;
         private int _tTipo;

@@ -20,7 +20,7 @@ namespace MileLio.Entities
 	[KnownType(typeof(PromocionAplicada))]
 	[KnownType(typeof(Factura))]
 	public class FacturaLinea: IObjectWithChangeTracker
-		,INotifyPropertyChanged,ISTAuditableEntity,Commons.Interfaces.IFacturaLinea,IInvoiceArticle,IRuleBusinessObject,IFacturaLineaUI {
+		,INotifyPropertyChanged,ISTAuditableEntity,ISTEntity,Commons.Interfaces.IFacturaLinea,IInvoiceArticle,IRuleBusinessObject,IFacturaLineaUI {
 		#region Primitive Properties
 		#region ID
 		[DataMember]		public long ID{ get { return _iDFacturaLinea; } }		[DataMember]		public static string StaticIDPropertyName { get { return "IDFacturaLinea"; } }		[DataMember]		public string IDPropertyName { get { return "IDFacturaLinea"; } }		[DataMember]		public static bool StaticHasOnePropertyID { get { return true; } }		[DataMember]		public bool HasOnePropertyID { get { return true; } }

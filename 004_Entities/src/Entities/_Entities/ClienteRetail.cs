@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 
 using MileLio.Commons;
-using MileLio.Commons.Attributes;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
@@ -390,7 +389,7 @@ namespace MileLio.Entities {
 
         public ClienteRetail()
             : base() {
-            this.EstadoCivil = MileLio.Commons.Utils.EstadoCivil.Soltero;
+            this.EstadoCivil = MileLio.Commons.Utils.EstadoCivil.SOLTERO;
             this.Sexo = Commons.Utils.Sexo.Masculino;
         }
 

@@ -6,14 +6,13 @@ namespace MileLio.Entities
     using System.ComponentModel;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
-    using MileLio.Commons.Exceptions.ADO;
     using MileLio.Commons.Exceptions.Validation;
     using MileLio.Commons.Interfaces;
     using MileLio.Commons.Utils;
     [KnownType(typeof(AnulacionFormulario))]
     [DataContract(IsReference = true)]
     [KnownType(typeof(ReimpresionDocumento))]
-    public partial class MotivoReimpresionDocumento : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public partial class MotivoReimpresionDocumento : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity
     {
         private long _iDMotivoReimpDoc;
         private string _motivo;

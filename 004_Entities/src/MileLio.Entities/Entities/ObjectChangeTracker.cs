@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using System;
-using MileLio.Commons.Logger;
 using MileLio;
 
 namespace MileLio.Entities

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
 
@@ -20,6 +21,11 @@ namespace MileLio.Entities
 		{
 			this.Remove(item);
             (item as IObjectWithChangeTracker).MarkAsDeleted();
+		}
+
+		public void ForEach(Action<T> action)
+		{
+			new List<T>(this).ForEach(action);
 		}
 
     }

@@ -5,12 +5,11 @@ using System.Runtime.Serialization;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Extensions;
 
 namespace MileLio.Entities
 {
     [DataContract(IsReference=true)]
-    public class VWFacturasCompra : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public partial class VWFacturasCompra : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
     {
         public TipoMPago MedioPagoTipo { get => (TipoMPago)tMedioPagoTipo.Value; }
 

@@ -21,7 +21,7 @@ namespace MileLio.Entities
     [KnownType(typeof(ReservaMercaderiaSKU))]
     [KnownType(typeof(FacturaLinea))]
     [KnownType(typeof(OrdenEntregaParcialSKU))]
-    public class UnidadFisica : IObjectWithChangeTracker, INotifyPropertyChanged , ISTAuditableEntity
+    public partial class UnidadFisica : IObjectWithChangeTracker, INotifyPropertyChanged , ISTAuditableEntity
     {   
         #region Primitive Properties
     

@@ -491,7 +491,7 @@ namespace MileLio.Entities
         public List<UniqueConstraint> GetUniqueKeyProperties()
         {
             var res = new List<UniqueConstraint>();
-            res.Add(new UniqueConstraint<SucursalNumeradorDoc>(customMassage: null, properties: new Expression<Func<SucursalNumeradorDoc, object>>[]
+            res.Add(new UniqueConstraint<SucursalNumeradorDoc>(null, new Expression<Func<SucursalNumeradorDoc, object>>[]
                 { 
                     x => x.Sucursal, 
                     x => x.TipoDocumento

@@ -610,7 +610,7 @@ namespace MileLio.Entities
 
         public override bool Equals(object o)
         {
-            return ((ISTAuditableEntity)this).IsEntityEqual(o);
+            return ((ISTEntity)this).IsEntityEqual(o);
         }
 
         #endregion

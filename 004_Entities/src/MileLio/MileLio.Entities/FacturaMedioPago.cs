@@ -11,7 +11,6 @@ using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Exceptions;
-using MileLio.Entities.Includes;
 using System.Data.Objects.SqlClient;
 using System.Windows;
 using System.Linq.Expressions;
@@ -35,7 +34,7 @@ namespace MileLio.Entities
     [KnownType(typeof(CuponesConciliacion))]
     [KnownType(typeof(MovimientoCaja))]
     [KnownType(typeof(FacturaCompraMedioPago))]
-    public partial class FacturaMedioPago : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, IFacturaLinea, IFacturaMedioPagoTC, IFacturaMedioPago
+    public partial class FacturaMedioPago : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity, IFacturaLinea, IFacturaMedioPagoTC, IFacturaMedioPago
     {
 
         #region Primitive Properties

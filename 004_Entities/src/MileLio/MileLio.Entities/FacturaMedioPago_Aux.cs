@@ -1,7 +1,6 @@
 using MileLio.Commons.Utils;
 using System.Windows;
 using System.Data.Objects.DataClasses;
-using MileLio.Entities.Includes;
 using MileLio.Common.Utils;
 using MileLio.Commons.Interfaces;
 

@@ -3,7 +3,6 @@ namespace MileLio.Entities{
 	using System.Data.SqlClient;
 	using MileLio.Commons;
 	using MileLio.Commons.Interfaces;
-	using MileLio.Commons.Utilities;
 	using System.ComponentModel;
 	using System.Data.Objects;
 	using System.Data.Objects.DataClasses;

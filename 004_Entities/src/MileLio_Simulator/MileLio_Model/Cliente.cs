@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
+using UniqueConstraint = MileLio.Commons.Utils.UniqueConstraint;
 
 namespace MileLio.Entities
 {

@@ -4,12 +4,10 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.Serialization;
 
-using MileLio.Entities.Commons;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Resources;
 
 
 namespace MileLio.Entities
@@ -20,7 +18,7 @@ namespace MileLio.Entities
     [KnownType(typeof(PlanVentaDiariaConfig))]
     [KnownType(typeof(ConfiguracionCodBarrasItem))]
     [KnownType(typeof(CategoriaProducto))]
-    public partial class CategoriaProducto: IObjectWithChangeTracker, System.ComponentModel.INotifyPropertyChanged, ISTAuditableEntity
+    public partial class CategoriaProducto: IObjectWithChangeTracker, System.ComponentModel.INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
     

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data.Objects.DataClasses;
 using System.Linq;
 using System.Runtime.Serialization;
-using MileLio.Entities.Helper;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Exceptions.Validation;

@@ -25,8 +25,8 @@ namespace MileLio.Entities
             TipoListaPrecios = TipoListaPrecios.Relativa;
             TipoPreciosLista = TipoPreciosLista.Manual;
             TipoRedondeo = TipoRedondeo.Centena;
-            MediaColorFondo = Colors.White;
-            MediaColorFuente = Colors.Black;
+            ColorFondo = "255,255,255"; // Colors.White (sin cargar WPF, que Mono no trae)
+            ColorFuente = "0,0,0"; // Colors.Black
             ActiveForReplication = true;
             Activa = true;
         }

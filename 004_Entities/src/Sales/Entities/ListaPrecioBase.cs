@@ -8,10 +8,7 @@ using MileLio.Entities;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
-using MileLio.Entities.DataAccessComponents;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Helpers;
-using MileLio.Entities.ClientQuery;
 
 namespace MileLio.Entities
 {
@@ -76,6 +73,22 @@ namespace MileLio.Entities
                 }
             }
         }
+        [DataMember]
+        public int TotalSKUS
+        {
+            get { return _totalSKUS; }
+            set
+            {
+                if (_totalSKUS != value)
+                {
+                    ChangeTracker.RecordOriginalValue("TotalSKUS", _totalSKUS);
+                    _totalSKUS = value;
+                    OnPropertyChanged("TotalSKUS");
+                }
+            }
+        }
+        private int _totalSKUS;
+
         long _usrCreacion;
         [DataMember()]
         public long UsrCreacion
@@ -485,6 +498,15 @@ namespace MileLio.Entities
         #endregion
 
         #region STObject Methods
+
+        /// <summary>
+        /// Calcula la cantidad de SKUs con precio en la lista y en las listas de las que hereda, y la guarda en TotalSKUS
+        /// </summary>
+        public void CalcularYEstablecerTotalSKUS()
+        {
+            TotalSKUS = ListaPrecio == null ? 0
+                : ListaPrecio.SecuenciaPadres.SelectMany(x => x.PreciosSKUs).Select(x => x.IDSKUEmpresa).Distinct().Count();
+        }
 
         public override int GetHashCode()
         {

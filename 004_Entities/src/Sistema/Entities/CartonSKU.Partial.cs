@@ -42,6 +42,15 @@ namespace MileLio.Entities
             get { throw new Commons.Exceptions.ErrorDeProgramacionException("La entidad 'CartonSKU' tiene una clave compuesta, y por lo tanto no se puede llamar a 'IDPropertyName'"); }
         }
 
+        public void Validate()
+        {
+        }
+
+        public System.Collections.Generic.List<Commons.Utils.UniqueConstraint> GetUniqueKeyProperties()
+        {
+            return new System.Collections.Generic.List<Commons.Utils.UniqueConstraint>();
+        }
+
         public override int GetHashCode()
         {
             return base.GetHashCode();

@@ -3,7 +3,6 @@ namespace MileLio.Entities {
 	using System.ComponentModel;
 	using System.Collections.Generic;
 	using System.Collections.Specialized;
-	using System.Data.Entity.Infrastructure;
 	using System.Linq;
 	using System.Runtime.Serialization;
 	using System.Data;
@@ -12,6 +11,7 @@ namespace MileLio.Entities {
 	using MileLio.Commons.Exceptions.Validation;
 	using MileLio.Commons.Exceptions;
 	using MileLio.Commons.Utils;
+	using UniqueConstraint = MileLio.Commons.Utils.UniqueConstraint;
 
 	
 	[DataContract(IsReference=true)]

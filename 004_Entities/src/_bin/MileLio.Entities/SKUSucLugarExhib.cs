@@ -14,7 +14,7 @@ namespace MileLio.Entities
     [KnownType(typeof(SKUSucursal))]
     [DataContract(IsReference = true)]
     [KnownType(typeof (LugarExhibicion))]
-    public class SKUSucLugarExhib : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public partial class SKUSucLugarExhib : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
     {
         #region Fields
 

@@ -13,7 +13,7 @@ namespace MileLio.Entities
     [KnownType(typeof(Moneda))]
     [KnownType(typeof(SKUEmpresa))]
     [KnownType(typeof(ProductoEmpresa))]
-    public class PrecioCompetencia: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class PrecioCompetencia: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity
     {
         #region Primitive Properties
     

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Json;
-using SEnums=MileLio.Entities.Enums;
 namespace MileLio.Entities
 {
     /// <summary> 

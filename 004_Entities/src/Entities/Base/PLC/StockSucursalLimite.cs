@@ -15,7 +15,7 @@ namespace MileLio.Entities
     [KnownType(typeof(Sucursal))]
     [KnownType(typeof(Deposito))]
     [DataContract(IsReference=true)]
-    public class StockSucursalLimite: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class StockSucursalLimite: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity
     {
         #region Primitive Properties
     

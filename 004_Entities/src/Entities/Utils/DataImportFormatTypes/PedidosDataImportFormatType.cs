@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MileLio.Commons.Enums;
 using MileLio.Commons.Exceptions;
 using MileLio.Entities.Utils;
 

@@ -12,7 +12,7 @@ namespace MileLio.Entities
     [KnownType(typeof(RemitoLinea))]
     [DataContract(IsReference=true)]
     [KnownType(typeof(ReservaMercaderia))]
-    public class ReservaMercaderiaSKU : IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
+    public partial class ReservaMercaderiaSKU : IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
     {
         private long _iDReservaMercaderiaSKU;
         private long _iDReservaMercaderia;

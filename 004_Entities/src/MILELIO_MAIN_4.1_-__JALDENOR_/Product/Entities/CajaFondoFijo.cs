@@ -7,7 +7,6 @@ namespace MileLio.Entities
     using System.Data.Objects.DataClasses;
     using System.Runtime.Serialization;
     using MileLio.Commons;
-    using MileLio.Commons.Interfaces.Comparison;
     using MileLio.Commons.Utils;
 
     [KnownType(typeof(Caja))]

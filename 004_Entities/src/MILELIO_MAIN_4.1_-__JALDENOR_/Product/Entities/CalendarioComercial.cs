@@ -6,7 +6,6 @@ namespace MileLio.Entities
     using System.Data.Objects.DataClasses;
     using System.Runtime.Serialization;
     using MileLio.Commons;
-    using MileLio.Commons.Interfaces.Comparison;
     using MileLio.Commons.Utils;
 
     [DataContract(IsReference=true)]

@@ -3,14 +3,7 @@ using System.Collections.Generic;
 using System.Data.Objects.DataClasses;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Metadata;
-using MileLio.Commons.ObjectEquality;
 using MileLio.Commons.Utils;
-using MileLio.Entities.Engine;
-using MileLio.Entities.Interfaces;
-using MileLio.Entities.Entities.Maestros.Ventas;
-using MileLio.Entities.Entities.MaestroPersonas;
-using MileLio.Entities.Entities.CuentasCorrientes;
 
 
 #pragma warning disable 1591

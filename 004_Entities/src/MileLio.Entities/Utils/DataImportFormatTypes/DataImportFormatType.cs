@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System;
 using MileLio.Commons.Utils;
 using System.Diagnostics;
-using MileLio.Commons.Logger;
 using MileLio.Commons.Exceptions;
 
 namespace MileLio.Entities.Utils.DataImportFormatTypes

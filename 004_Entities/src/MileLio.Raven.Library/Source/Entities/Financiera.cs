@@ -17,7 +17,7 @@ namespace MileLio.Entities
 {
     [DataContract(IsReference = true)]
     [KnownType(typeof (TarjetaCredito))]
-    public class Financiera : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class Financiera : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
 

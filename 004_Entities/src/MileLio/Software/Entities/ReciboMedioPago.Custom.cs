@@ -37,7 +37,7 @@ namespace MileLio.Entities
             if(TipoMedioPago == null && IDTipoMedioPago == null && IDTipoMedioPago == 0)
                 throw new InvalidPropertyValueException(this, "TipoMedioPago");
 
-            if (IDMoneda == 0 && Moneda == null && TipoMedioPago.TipoMPago != Utils.TipoMPago.TarjetaFidelizacion)
+            if (IDMoneda == 0 && Moneda == null && TipoMedioPago.TipoMPago != Commons.Utils.TipoMPago.TarjetaFidelizacion)
                 throw new InvalidPropertyValueException(this, "Moneda");
 
 
@@ -46,26 +46,26 @@ namespace MileLio.Entities
                 if (!(ValorCotizacion != 0 && ValorCotizacion!=null)) throw new InvalidPropertyValueException(this, "ValorCotizacion");
                 switch (TipoMedioPago.TipoMPago)
                 {
-                    case Utils.TipoMPago.Cheque:
+                    case Commons.Utils.TipoMPago.Cheque:
                         if (StringUtils.IsNullOrWhiteSpace(ChequeNumero)) throw new InvalidPropertyValueException(this, "ChequeNumero");
                         if (StringUtils.IsNullOrWhiteSpace(ChequeSerie)) throw new InvalidPropertyValueException(this, "ChequeSerie");
                         break;
-                    case Utils.TipoMPago.Efectivo:
+                    case Commons.Utils.TipoMPago.Efectivo:
                         break;
-                    case Utils.TipoMPago.Externo:
+                    case Commons.Utils.TipoMPago.Externo:
                         break;
-                    case Utils.TipoMPago.TarjetaCredito:
+                    case Commons.Utils.TipoMPago.TarjetaCredito:
                         if (TarjetaCreditoNumero != null && TarjetaCreditoNumero < 0)
                             throw new InvalidPropertyValueException(this, "Numero", TarjetaCreditoNumero, "[>=0]");
 
                         if (TarjetaCreditoIDPlanPagos == 0 && TarjetaCreditoPlanPagos == null)
                             throw new InvalidPropertyValueException(this, "PlanPagos");
                         break;
-                    case Utils.TipoMPago.TarjetaFidelizacion:
+                    case Commons.Utils.TipoMPago.TarjetaFidelizacion:
                         if ((TarjetaFidIDFidelizacionCliente == null || TarjetaFidIDFidelizacionCliente == 0) && TarjetaFidFidelizacionCliente == null)
                             throw new InvalidPropertyValueException(this, "TarjetaFidFidelizacionCliente");
                         break;
-                    case Utils.TipoMPago.Vale:
+                    case Commons.Utils.TipoMPago.Vale:
                         if ((ValeIDDocumento == 0 && ValeIDDocumento == null) && Vale == null)
                             throw new InvalidPropertyValueException(this, "Vale");
                         break;
@@ -89,19 +89,19 @@ namespace MileLio.Entities
             get { return TipoMedioPago.Codigo; }
         }
 
-        public bool EsTarjetaCredito { get { return TipoMPago == Utils.TipoMPago.TarjetaCredito; } }
-        public bool EsTarjetaFidelizacion { get { return TipoMPago == Utils.TipoMPago.TarjetaFidelizacion; } }
+        public bool EsTarjetaCredito { get { return TipoMPago == Commons.Utils.TipoMPago.TarjetaCredito; } }
+        public bool EsTarjetaFidelizacion { get { return TipoMPago == Commons.Utils.TipoMPago.TarjetaFidelizacion; } }
 
         public string MonedaCodigo
         {
-            get { return TipoMPago == Utils.TipoMPago.TarjetaFidelizacion ? "" : Moneda.Codigo; }
+            get { return TipoMPago == Commons.Utils.TipoMPago.TarjetaFidelizacion ? "" : Moneda.Codigo; }
         }
 
         public string MonedaSimbolo
         {
             get
             {
-                if (TipoMPago == Utils.TipoMPago.TarjetaFidelizacion)
+                if (TipoMPago == Commons.Utils.TipoMPago.TarjetaFidelizacion)
                     return "";
                 if (Moneda == null)
                     return "";
@@ -113,7 +113,7 @@ namespace MileLio.Entities
         {
             get
             {
-                if (TipoMPago != Utils.TipoMPago.TarjetaCredito)
+                if (TipoMPago != Commons.Utils.TipoMPago.TarjetaCredito)
                     return null;
                 return TarjetaCreditoNumero.ToString();
             }
@@ -123,7 +123,7 @@ namespace MileLio.Entities
         {
             get
             {
-                if (TipoMPago != Utils.TipoMPago.TarjetaCredito)
+                if (TipoMPago != Commons.Utils.TipoMPago.TarjetaCredito)
                     return null;
                 return (TarjetaCreditoBIN ?? "").PadLeft(6, '0') + "X".PadLeft(6, 'X') + TarjetaCreditoNumero.ToString().PadLeft(4, '0');
             }
@@ -131,15 +131,15 @@ namespace MileLio.Entities
 
         public string NroAutorizacion
         {
-            get { return TipoMPago == Utils.TipoMPago.TarjetaCredito ? TarjetaCreditoAutorizacion : null; }
-            set { if(TipoMPago == Utils.TipoMPago.TarjetaCredito)TarjetaCreditoAutorizacion=value; }
+            get { return TipoMPago == Commons.Utils.TipoMPago.TarjetaCredito ? TarjetaCreditoAutorizacion : null; }
+            set { if(TipoMPago == Commons.Utils.TipoMPago.TarjetaCredito)TarjetaCreditoAutorizacion=value; }
         }
 
         public string Lote
         {
             get
             {
-                if (TipoMPago != Utils.TipoMPago.TarjetaCredito)
+                if (TipoMPago != Commons.Utils.TipoMPago.TarjetaCredito)
                     return null;
                 return TarjetaCreditoLote.ToString();
             }
@@ -147,17 +147,17 @@ namespace MileLio.Entities
 
         public string NroDocumentoIdentidadCliente
         {
-            get { return TipoMPago == Utils.TipoMPago.TarjetaCredito ? TarjetaCreditoDocIdentidad : null; }
+            get { return TipoMPago == Commons.Utils.TipoMPago.TarjetaCredito ? TarjetaCreditoDocIdentidad : null; }
         }
 
         public string TitularTarjeta
         {
-            get { return TipoMPago == Utils.TipoMPago.TarjetaCredito ? TarjetaCreditoTitular : null; }
+            get { return TipoMPago == Commons.Utils.TipoMPago.TarjetaCredito ? TarjetaCreditoTitular : null; }
         }
 
         public string NumeroTicket
         {
-            get { return TipoMPago == Utils.TipoMPago.TarjetaCredito ? TarjetaCreditoNroTicket : null; }
+            get { return TipoMPago == Commons.Utils.TipoMPago.TarjetaCredito ? TarjetaCreditoNroTicket : null; }
         }
 
         public bool TarjetaCreditoEsDebito

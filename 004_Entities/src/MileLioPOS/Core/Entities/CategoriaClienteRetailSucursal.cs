@@ -4,7 +4,6 @@ namespace MileLio.Entities
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Runtime.Serialization;
-    using MileLio.Commons.Entities;
     using MileLio.Commons.Exceptions.Validation;
     using MileLio.Commons.Interfaces;
     using MileLio.Commons.Utils;

@@ -7,10 +7,6 @@ using System.Runtime.Serialization;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Exceptions.Misc;
-using MileLio.Commons.Exceptions.EntityFramework;
-using MileLio.Commons.Exceptions.DataAccess;
-using MileLio.Commons.Exceptions.Security;
 
 namespace MileLio.Entities
 {

@@ -9,17 +9,11 @@ namespace MileLio.Entities
     using System.ComponentModel;
 	using System.Runtime.Serialization;
     using System.Linq;
-	using MileLio.Entities.Helper;
-	using MileLio.Entities.Infrastructure;
-	using MileLio.Commons.Utils.Exensions;
-	using MileLio.Entities.Extensions;
     using MileLio.Commons.Exceptions;
 	using MileLio.Commons.Utils;
 
 using MileLio.Commons.Exceptions.Validation;
-using MileLio.Entities.Enums;
     using MileLio.Commons.Interfaces;
-    using MileLio.Entities.Cohesion;
     #endregion
 
     [KnownType(typeof(Proveedor))]

@@ -12,7 +12,7 @@ namespace MileLio.Entities
     [DataContract(IsReference = true)]
     [KnownType(typeof(SKUEmpresa))]
     [KnownType(typeof(ListaPrecio))]
-    public class PrecioSKU: IObjectWithChangeTracker, global::System.ComponentModel.INotifyPropertyChanged, ISTAuditableEntity
+    public class PrecioSKU: IObjectWithChangeTracker, global::System.ComponentModel.INotifyPropertyChanged, ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity
     {
         #region Primitive Properties
     

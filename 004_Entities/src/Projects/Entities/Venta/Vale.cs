@@ -10,10 +10,7 @@ using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
-using MileLio.Models.Parser.Core;
 using System.Data.Entity;
-using MileLio.Commons.VOs;
-using MileLio.Commons.Globalization;
 using MileLio.Commons.Properties;
 
 namespace MileLio.Entities

@@ -435,6 +435,16 @@ namespace MileLio.Entities
             return base.GetHashCode();
         }
 
+
+        public void Validate()
+        {
+        }
+
+        public List<MileLio.Commons.Utils.UniqueConstraint> GetUniqueKeyProperties()
+        {
+            return null;
+        }
+
         #endregion
         #region Metodos Estáticos/Extensibilidad
 

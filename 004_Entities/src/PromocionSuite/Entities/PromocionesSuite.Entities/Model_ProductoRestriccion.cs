@@ -10,7 +10,7 @@ namespace MileLio.Entities
     [KnownType(typeof(Sucursal))]
     [KnownType(typeof(Producto))]
     [KnownType(typeof(ClienteMayorista))]
-    public class ProductoRestriccion : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public partial class ProductoRestriccion : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
     {
         #region Primitive Properties
     

@@ -136,6 +136,32 @@ namespace MileLio.Entities
             }
         }
         private Nullable<long> _iDCalidad;
+
+        [DataMember]
+        public long? IDSucursal
+        {
+            get { return _iDSucursal; }
+            set
+            {
+                if (_iDSucursal != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal);
+                    _iDSucursal = value;
+                    OnPropertyChanged("IDSucursal");
+                }
+            }
+        }
+        private long? _iDSucursal;
+
+        public EntityID<Calidad> CalidadID
+        {
+            get { return IDCalidad.HasValue ? new EntityID<Calidad>(IDCalidad.Value) : null; }
+        }
+
+        public EntityID<Impuesto> ImpuestoIVAID
+        {
+            get { return new EntityID<Impuesto>(IDImpuestoIVA); }
+        }
     
         [DataMember]
         public long IDMoneda

@@ -12,7 +12,7 @@ namespace MileLio.Entities
 {
 	[DataContract(IsReference = true)]
 	[KnownType(typeof(Usuario))]
-	public class ObjetivoUsuario : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+	public partial class ObjetivoUsuario : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
 	{
 		#region Primitive Properties
 

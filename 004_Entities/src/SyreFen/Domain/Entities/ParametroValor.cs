@@ -452,6 +452,15 @@ namespace MileLio.Entities
             return Valor;
         }
 
+        public void Validate()
+        {
+        }
+
+        public List<UniqueConstraint> GetUniqueKeyProperties()
+        {
+            return null;
+        }
+
         public override bool Equals(Object o)
         {
             return this.IsEntityEqual(o);

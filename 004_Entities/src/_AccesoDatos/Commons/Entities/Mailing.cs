@@ -12,7 +12,7 @@ namespace MileLio.Entities
     [KnownType(typeof(Producto))]
     [KnownType(typeof(Cliente))]
     [KnownType(typeof(CampanaPublicitaria))]
-    public class Mailing: IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
+    public partial class Mailing: IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
     {
         //Encapsulamiento de las columnas de la tabla, con el registro de cambios.
 

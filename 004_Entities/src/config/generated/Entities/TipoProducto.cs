@@ -11,7 +11,7 @@ namespace MileLio.Entities {
 	[KnownType(typeof (Producto))]
 	[KnownType(typeof (UnidadGestion))]
 	[DataContract(IsReference = true)]
-	public class TipoProducto: IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity {
+	public class TipoProducto: IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity {
 		private long _iDTipoProducto;
 		private string _nombre;
 		private string _codigo;

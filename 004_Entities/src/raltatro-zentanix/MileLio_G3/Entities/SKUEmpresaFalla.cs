@@ -14,7 +14,7 @@ namespace MileLio.Entities
     [KnownType(typeof(SKUEmpresa))]
 	[KnownType(typeof(FallaMercaderia))]
 		
-    public class SKUEmpresaFalla : IObjectWithChangeTracker, System.ComponentModel.INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
+    public class SKUEmpresaFalla : IObjectWithChangeTracker, System.ComponentModel.INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity
 	{
 		
 		#region Primitive Properties

@@ -11,7 +11,7 @@ namespace MileLio.Entities {
 
     [DataContract(IsReference = true)]
     [KnownType(typeof(Documento))]
-    public class CFEData : IObjectWithChangeTracker, global::System.ComponentModel.INotifyPropertyChanged, ISTAuditableEntity {
+    public class CFEData : IObjectWithChangeTracker, global::System.ComponentModel.INotifyPropertyChanged, ISTAuditableEntity, ISTEntity {
         #region Primitive Properties
 
         [DataMember]

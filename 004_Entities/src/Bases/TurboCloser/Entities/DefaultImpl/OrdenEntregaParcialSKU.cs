@@ -6,7 +6,6 @@ namespace MileLio.Entities
     using System.Runtime.Serialization;
     using System.ComponentModel;
 
-    using MileLio.Commons.Attributes;
     using MileLio.Commons.Interfaces;
     using MileLio.Commons.Utils;
     using MileLio.Commons.Exceptions.Validation;

@@ -7,7 +7,7 @@ using MileLio.Commons.Utils;
 namespace MileLio.Entities
 {
     [DataContract(IsReference = true)]
-    public class VWControlFormularios : IObjectWithChangeTracker, INotifyPropertyChanged, Commons.Interfaces.ISTAuditableEntity
+    public partial class VWControlFormularios : IObjectWithChangeTracker, INotifyPropertyChanged, Commons.Interfaces.ISTAuditableEntity
     {
         public TipoRegistroControl TipoRegistro { get { return (TipoRegistroControl)this.tTipoRegistro; } set { this.tTipoRegistro = (int)value; } }
 

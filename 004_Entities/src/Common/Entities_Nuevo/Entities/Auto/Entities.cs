@@ -8,7 +8,6 @@ namespace MileLio.Entities
     using System.Data.Entity;
     using System.Linq;
     using System.Runtime.Serialization;
-    using MileLio.Commons.Daos;
     
     [DataContract(IsReference=true)]
     [KnownType(typeof(Unidad))]
@@ -974,6 +973,84 @@ namespace MileLio.Entities
         
         public string MonedaSimbolo {
             get { return FacturaCompra.MonedaSimbolo; }
+        }
+
+        public decimal Descuento
+        {
+            get { return (decimal)PtajeTotalDto; }
+            set { PtajeTotalDto = (double)value; }
+        }
+
+        public double DescuentoPromoReglas { get; set; }
+
+        public decimal DescuentoUsuarioYPromoReglas
+        {
+            get { return Factura.MultipicarDescuentos(Descuento, (decimal)DescuentoPromoReglas); }
+        }
+
+        public decimal PrecioUnitarioImpuestoInc
+        {
+            get { return PrecioUnitario + PrecioUnitario * (Impuesto / 100); }
+            set { PrecioUnitario = value / (1 + Impuesto / 100); }
+        }
+
+        public decimal PrecioLineaImpuestoInc
+        {
+            get { return PrecioUnitarioImpuestoInc * (decimal)Cantidad; }
+        }
+
+        public decimal ImporteLinea
+        {
+            get { return PrecioUnitario * (decimal)Cantidad; }
+        }
+
+        public decimal ImporteLineaDescIncludios
+        {
+            get { return ImporteLinea * (1 - DescuentoUsuarioYPromoReglas / 100); }
+        }
+
+        public decimal TotalImpuesto
+        {
+            get { return TotalLinea - (TotalLinea / (1 + Impuesto / 100)); }
+        }
+
+        public long? IDFacturaOrigenVenta { get; set; }
+
+        public int Index { get; set; }
+
+        public string CodigoSKU
+        {
+            get { return (SKUEmpresa == null || SKUEmpresa.CodigoInterno == null) ? "" : SKUEmpresa.CodigoInterno.CodigoBarras; }
+        }
+
+        public string CodigoProducto
+        {
+            get { return (SKUEmpresa != null && SKUEmpresa.ProductoEmpresa != null && SKUEmpresa.ProductoEmpresa.Producto != null) ? SKUEmpresa.ProductoEmpresa.Producto.CodigoInterno : ""; }
+        }
+
+        public string NombreProducto
+        {
+            get { return (SKUEmpresa == null || SKUEmpresa.ProductoEmpresa == null || SKUEmpresa.ProductoEmpresa.Producto == null) ? "" : SKUEmpresa.ProductoEmpresa.Producto.Nombre; }
+        }
+
+        public string Talle
+        {
+            get { return MileLio.Commons.Utils.StringUtils.ToStringOrEmpty(SKUEmpresa.SKU.Talle); }
+        }
+
+        public bool CambiarPrecio
+        {
+            get { return SKUEmpresa != null && SKUEmpresa.ProductoEmpresa != null && SKUEmpresa.ProductoEmpresa.Producto != null && SKUEmpresa.ProductoEmpresa.Producto.CambiarPrecio; }
+        }
+
+        public bool CambiarDescripcion
+        {
+            get { return SKUEmpresa != null && SKUEmpresa.ProductoEmpresa != null && SKUEmpresa.ProductoEmpresa.Producto != null && SKUEmpresa.ProductoEmpresa.Producto.CambiarDescripcion; }
+        }
+
+        public double FactorPuntosGeneradosPromociones
+        {
+            get { return 0; }
         }
         #endregion
         #region IInvoiceArticle Members

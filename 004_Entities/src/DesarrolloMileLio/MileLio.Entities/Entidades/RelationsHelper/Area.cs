@@ -11,7 +11,6 @@ namespace MileLio.Entities
     using MileLio.Commons.Utils;
     using MileLio.Commons.Exceptions;
     using MileLio.Commons.Exceptions.Validation;
-    using MileLio.Commons.Exceptions.Persistence;
     using MileLio.Commons.Interfaces;
 
     [DataContract(IsReference = true)]

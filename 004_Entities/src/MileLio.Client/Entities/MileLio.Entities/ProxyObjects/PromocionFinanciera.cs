@@ -13,13 +13,11 @@ namespace MileLio.Entities
     using System.Linq;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
-    using MileLio.Commons.Modeling;
     using MileLio.Commons.Exceptions;
-    using MileLio.Commons.Exceptions.General;
     using MileLio.Commons.Exceptions.Validation;
     using MileLio.Commons.Interfaces;
-    using MileLio.Commons.Modeling.TypeMapping;
     using MileLio.Commons.Utils;
+    using UniqueConstraint = MileLio.Commons.Utils.UniqueConstraint;
     using MileLio.Commons.Properties;
     
     [DataContract(IsReference=true)]

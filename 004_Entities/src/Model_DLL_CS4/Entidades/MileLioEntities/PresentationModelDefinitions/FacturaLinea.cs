@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Types;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Extencions;
 
 namespace MileLio.Entities.PresentationModelDefinitions
 {

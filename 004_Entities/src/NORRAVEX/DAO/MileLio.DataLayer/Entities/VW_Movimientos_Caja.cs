@@ -8,7 +8,7 @@ using MileLio.Commons.Interfaces;
 namespace MileLio.Entities
 {
     [DataContract(IsReference = true)]
-    public class VW_Movimientos_Caja : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public partial class VW_Movimientos_Caja : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
     {
         #region Primitive Properties
     
@@ -294,6 +294,12 @@ namespace MileLio.Entities
             }
         }
         private int _tipo_Medio_Pago_Medio_Pago;
+
+        /// <summary>Medio de pago del movimiento (Tipo_Medio_Pago_Medio_Pago como enumerado)</summary>
+        public TipoMPago Tipo_Medio_Pago
+        {
+            get { return (TipoMPago)Tipo_Medio_Pago_Medio_Pago; }
+        }
     
         [DataMember]
         public string Tipo_Medio_Pago_Nombre

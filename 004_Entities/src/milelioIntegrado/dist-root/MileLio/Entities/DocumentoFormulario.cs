@@ -152,6 +152,22 @@ namespace MileLio.Entities
         }
 
         [DataMember]
+        public string Estado
+        {
+            get { return _estado; }
+            set
+            {
+                if (_estado != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Estado", _estado);
+                    _estado = value;
+                    OnPropertyChanged("Estado");
+                }
+            }
+        }
+        private string _estado;
+
+        [DataMember]
         public int NroHoja
         {
             get

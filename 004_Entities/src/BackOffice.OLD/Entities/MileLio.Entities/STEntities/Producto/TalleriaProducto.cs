@@ -14,9 +14,7 @@ namespace MileLio.Entities {
 	using System.ComponentModel;
 	using _C = MileLio.Commons.Exceptions.Validation;
 	using _U = MileLio.Commons.Utils;
-	using _L = MileLio.Commons.Utils.ListUtils;
 	using _UC = MileLio.Commons.Utils.UniqueConstraint;
-	using _COL = MileLio.Commons.Utils.CollectionUtils;
 	using _I = MileLio.Commons.Interfaces;
 	using _SU = MileLio.Commons.Utils.StringUtils;
 
@@ -25,7 +23,7 @@ namespace MileLio.Entities {
 	[KnownType(typeof(Talle))]
     [DataContract(IsReference = true)]
 	[KnownType(typeof(Producto))]
-	public class TalleriaProducto : IObjectWithChangeTracker, INotifyPropertyChanged, _I.ISTAuditableEntity {
+	public class TalleriaProducto : IObjectWithChangeTracker, INotifyPropertyChanged, _I.ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity {
 		#region Primitive Properties
 	
 		[DataMember]

@@ -6,14 +6,10 @@ using System.Data.Objects.DataClasses;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using MileLio.Commons.Data.Interface;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Reporting.DataSources;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Logica.Utils.Behavior;
-using MileLio.Commons.Data.Behavior;
 
 namespace MileLio.Entities
 {

@@ -1,8 +1,6 @@
-using MileLio.Entities.Interfaces;
 using System.Linq.Expressions;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Media;
-using MileLio.Entities.Exceptions;
 using System.Runtime.Serialization;
 using Brilania.PromocionesCommons;
 using Brilania.PromocionesCommons.Interfaces;

@@ -5,6 +5,7 @@ using System.Data.Objects;
 using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
 using MileLio.Commons.Utils;
+using UniqueConstraint = MileLio.Commons.Utils.UniqueConstraint;
 
 namespace MileLio.Entities
 {

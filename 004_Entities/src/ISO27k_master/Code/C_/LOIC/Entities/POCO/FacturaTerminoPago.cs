@@ -3,7 +3,7 @@ namespace MileLio.Entities
     using System;
     using MileLio.Commons.Interfaces;
     using MileLio.Commons.Utils;
-    using MileLio.Entidades.Commons;
+    using UniqueConstraint = MileLio.Commons.Utils.UniqueConstraint;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Data;

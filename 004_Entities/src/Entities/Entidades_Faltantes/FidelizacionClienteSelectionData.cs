@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+using MileLio.Commons.Interfaces;
+using MileLio.Commons.Utils;
+
+namespace MileLio.Entities
+{
+    public class FidelizacionClienteSelectionData : EntitySelectionData<FidelizacionCliente>
+    {
+    }
+}
