@@ -1,6 +1,7 @@
 using System.Linq;
 using Brilania.PromocionesCommons.Attributes;
 using MileLio.Commons.ClassExplorerUtils;
+using MileLio.Entities;
 using Xunit;
 
 namespace RuleEngine.Tests
@@ -38,6 +39,18 @@ namespace RuleEngine.Tests
             Assert.Equal("valor", funcion.getParamsDescriptions());
 
             Assert.Equal(7m, ExploradorClase.InvokeMethod(new Venta { Cantidad = 5 }, "sumar", new object[] { 2m }));
+        }
+
+        [Fact]
+        public void ListsTheBasicPropertiesOfFacturaForTheRuleEditor()
+        {
+            // Factura also holds a System.Windows.Media.Brush (ComisionVendedorColorReal): listing must still work under Mono.
+            var nombres = new ExploradorClase(typeof(Factura)).getPropiedadesBasicas().Select(x => x.Name).ToList();
+
+            Assert.Contains("ComisionVendedor", nombres);
+            Assert.Contains("FechaVencimiento", nombres);
+            Assert.Contains("POSNumero", nombres);
+            Assert.DoesNotContain("ComisionVendedorColorReal", nombres);
         }
     }
 }
