@@ -14,6 +14,7 @@ using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Common.Utils;
 using System.Data;
+using Npgsql;
 
 namespace ZaltaRio
 {
@@ -93,7 +94,7 @@ namespace ZaltaRio
             try
             {
 
-                using (SqlConnection connection = new SqlConnection(this.ConnectionString))
+                using (NpgsqlConnection connection = new NpgsqlConnection(this.ConnectionString))
                 {
                     connection.Open();
 
@@ -233,16 +234,16 @@ namespace ZaltaRio
             }
         }
 
-        private RetornoFirmaFactura ReadFirmaResult(long idFactura, SqlConnection connection, bool borrarFacturaContingenciaError, bool lanzarExcepcionOnEstadoError)
+        private RetornoFirmaFactura ReadFirmaResult(long idFactura, NpgsqlConnection connection, bool borrarFacturaContingenciaError, bool lanzarExcepcionOnEstadoError)
         {
-            SqlCommand sqlCommand = connection.CreateCommand();
+            NpgsqlCommand sqlCommand = connection.CreateCommand();
             sqlCommand.CommandText = "SELECT FEIDDocSerie,FEIDDocNro, FECabEstadoFactura, FEError, FEHash,FEQRLink,FECabTmstFirma,FEXMLFirmadoSinSobre,FECAEFVD,FECAEDnro,FECAEHnro,FECAENA,FEIDDocTipoCFE from FEFactura " +
                 " where FECabId=@ID_FACTURA AND EmpresaId=@ID_EMPRESA and FEFacturaIdUnico = @ID_Unico";
             sqlCommand.Parameters.AddWithValue("@ID_FACTURA", idFactura);
             sqlCommand.Parameters.AddWithValue("@ID_EMPRESA", this.IDEmpresaFE);
             sqlCommand.Parameters.AddWithValue("@ID_Unico", GetIdUnico(idFactura));
 
-            using (SqlDataReader reader = sqlCommand.ExecuteReader(CommandBehavior.SingleRow))
+            using (NpgsqlDataReader reader = sqlCommand.ExecuteReader(CommandBehavior.SingleRow))
             {
                 if (reader.Read())
                 {
@@ -884,7 +885,7 @@ namespace ZaltaRio
         {
             try
             {
-                using (SqlConnection connection = new SqlConnection(this.ConnectionString))
+                using (NpgsqlConnection connection = new NpgsqlConnection(this.ConnectionString))
                 {
                     connection.Open();
 
@@ -892,21 +893,21 @@ namespace ZaltaRio
                     if (result != null && !StringUtils.IsNullOrWhiteSpace(result.CodSeguridad) && result.Estado != EstadoCFE.ErrorComunicacion)
                         throw new Exception(StringUtils.FormatString("La factura REF:{0} ya está firmada con código de seguridad {1} por lo que no puede ser eliminada. Comuníquese con soporte", idFactura, result.CodSeguridad));
 
-                    SqlCommand sqlCommand = connection.CreateCommand();
-                    sqlCommand.CommandText = "BEGIN                                                                                   "
-                                           + "DELETE FROM [dbo].FEMediosPago                              where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
-                                            + "DELETE FROM [dbo].[FEDetalleDETSubRecargos]                 where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
-                                            + "DELETE FROM [dbo].[FEDscRcgGlobal] 						    where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
-                                            + "DELETE FROM dbo.[FEDetalleDetSubDescuentos]				    where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
-                                            + "DELETE FROM [dbo].[FEDetalleDETRetencPerceps]				where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
-                                            + "DELETE FROM [dbo].[FEDetalleDETCodItems]					    where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
-                                            + "DELETE FROM [dbo].[FEDetalle]								where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
-                                            + "DELETE FROM [dbo].[FacturaElectronicaMotivoDeRech]			where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
-                                            + "DELETE FROM dbo.[FacturaElectronicaMotivoDeRecE]			where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
-                                            + "DELETE FROM [dbo].[FEReferencia]							where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
-                                            + "DELETE FROM [dbo].[FETOTRetencPerceps]						where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
-                                            + "DELETE FROM [dbo].[FEFactura]								where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
-                                            +"END                                                                                     ";
+                    NpgsqlCommand sqlCommand = connection.CreateCommand();
+                    sqlCommand.CommandText = "BEGIN;                                                                                  "
+                                           + "DELETE FROM FEMediosPago                              where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
+                                            + "DELETE FROM FEDetalleDETSubRecargos                 where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
+                                            + "DELETE FROM FEDscRcgGlobal 						    where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
+                                            + "DELETE FROM FEDetalleDetSubDescuentos				    where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
+                                            + "DELETE FROM FEDetalleDETRetencPerceps				where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
+                                            + "DELETE FROM FEDetalleDETCodItems					    where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
+                                            + "DELETE FROM FEDetalle								where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
+                                            + "DELETE FROM FacturaElectronicaMotivoDeRech			where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
+                                            + "DELETE FROM FacturaElectronicaMotivoDeRecE			where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
+                                            + "DELETE FROM FEReferencia							where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
+                                            + "DELETE FROM FETOTRetencPerceps						where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
+                                            + "DELETE FROM FEFactura								where FECabId=@id_Factura  and EmpresaID= @id_Empresa;"
+                                            +"END;                                                                                    ";
                     sqlCommand.Parameters.AddWithValue("@id_Factura", idFactura);
                     sqlCommand.Parameters.AddWithValue("@id_Empresa", (long)this.IDEmpresaFE);
 
@@ -921,7 +922,7 @@ namespace ZaltaRio
 
         public EstadoCFE? GetEstadoFactura(long idFactura)
         {
-            using (SqlConnection connection = new SqlConnection(this.ConnectionString))
+            using (NpgsqlConnection connection = new NpgsqlConnection(this.ConnectionString))
             {
                 connection.Open();
                 var result = ReadFirmaResult(idFactura, connection, false, false);
@@ -934,13 +935,13 @@ namespace ZaltaRio
 
         public void MarcarFacturaParaNoFirmar(long idFactura)
         {
-            using (SqlConnection connection = new SqlConnection(this.ConnectionString))
+            using (NpgsqlConnection connection = new NpgsqlConnection(this.ConnectionString))
             {
                 connection.Open();
                 var result = ReadFirmaResult(idFactura, connection, false, false);
                 if(result != null && result.Estado == EstadoCFE.BorradoR)
                 {
-                    SqlCommand sqlCommand = connection.CreateCommand();
+                    NpgsqlCommand sqlCommand = connection.CreateCommand();
                     sqlCommand.CommandText = "UPDATE FEFactura " +
                         " SET FECabEstadoFactura='ER', FEError='Eliminada de mileLio' " +
                         " where (FECabId=@ID_FACTURA AND EmpresaId=@ID_EMPRESA and FEFacturaIdUnico = @ID_Unico) " +
