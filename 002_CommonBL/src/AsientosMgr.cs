@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Entities;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.LectorNumeroRFID.Utils;
 using MileLio.AsientosCommon;
 using System.IO;
-using Commons;
 
 
 
@@ -34,13 +31,13 @@ namespace MileLio.Common.BL
         {
             AsientoContableLN lineaAsiento = new AsientoContableLN();
 
-            Moneda moneda = monedas.Where(x => x.IDMonedaManager == vale.IDMoneda).First();
+            Moneda moneda = monedas.Where(x => x.IDMoneda == vale.IDMoneda).First();
 
             ImpuestoEmpresa impuestoIVACompra = confContImpuesto.FirstOrDefault(x => x.IDImpuesto == vale.IDImpuestoIVA);
 
             if (impuestoIVACompra == null)
                 throw new BusinessException(StringUtils.FormatString("No se definió la cuenta contable para el impuesto {0} y la moneda {1}",
-                                                            vale.ImpuestoIVA.Nombre, monedas.Single(x => x.IDMonedaManager == vale.IDMoneda).Nombre), ExceptionType.InvalidOperationException);
+                                                            vale.ImpuestoIVA.Nombre, monedas.Single(x => x.IDMoneda == vale.IDMoneda).Nombre), ExceptionType.InvalidOperationException);
 
             SetCuentaToAsientoLinea(lineaAsiento, sucursal, impuestoIVACompra.CuentaContable, confContEmpresa.NombreAuxiliarSucursales);
 
@@ -138,8 +135,8 @@ namespace MileLio.Common.BL
                         if (valorArqueo.PlanPagos == null)
                             throw new BusinessException(StringUtils.FormatString("El valor arqueo [{0}] no tiene IDPlanPagos", valorArqueo.ID), ExceptionType.InvalidOperationException);
 
-                        ConfiguracionContableTarjetaCredito confContTCDet = confContTC.Where(x => x.TipoTarjetaCredito.ID == valorArqueo.PlanPagos.IDTarjetaCredito
-                                                                                                    && x.IDMoneda == valorArqueo.Moneda.IDMonedaManager).FirstOrDefault();
+                        ConfiguracionContableTarjetaCredito confContTCDet = confContTC.Where(x => x.TarjetaCredito.ID == valorArqueo.PlanPagos.IDTarjetaCredito
+                                                                                                    && x.IDMoneda == valorArqueo.Moneda.IDMoneda).FirstOrDefault();
 
                         if (confContTCDet == null ||
                             confContTCDet.CuentaContable == null)
@@ -152,8 +149,8 @@ namespace MileLio.Common.BL
 
                     else if (valorArqueo.TipoMedioPago.TipoMPago == TipoMPago.Vales)
                     {
-                        ConfiguracionContableVale confContVD = configContVale.Where(x => x.TipoDocumento.ID == valorArqueo.TipoMedioPago.IDTipoDocumento
-                                                                                                    && x.IDMonedaManager == valorArqueo.Moneda.IDMonedaManager).FirstOrDefault();
+                        ConfiguracionContableVale confContVD = configContVale.Where(x => x.TipoDocumento.ID == valorArqueo.IDTipoDocVale
+                                                                                                    && x.IDMoneda == valorArqueo.Moneda.IDMoneda).FirstOrDefault();
 
                         if (confContVD == null ||
                             confContVD.CuentaCobro == null)
@@ -190,7 +187,7 @@ namespace MileLio.Common.BL
                     else
                     {
                         TipoMedioPagoEmpresa confContTMPDet = confContTipoMedioPago.Where(x => x.TipoMedioPago.ID == valorArqueo.TipoMedioPago.ID
-                                                                                                    && x.IDMoneda == valorArqueo.Moneda.IDMonedaManager).FirstOrDefault();
+                                                                                                    && x.IDMoneda == valorArqueo.Moneda.IDMoneda).FirstOrDefault();
 
                         if (confContTMPDet == null ||
                             confContTMPDet.CuentaContable == null)
@@ -203,8 +200,8 @@ namespace MileLio.Common.BL
                 }
                 else
                 {
-                    TipoMovimientoCajaEmpresa confContTMCDet = confContMovCaja.Where(x => x.TipoMovimientoCaja.ID == valorArqueo.TipoMovCajaManual.Value
-                                                                                                && x.IDMoneda == valorArqueo.Moneda.IDMonedaManager).FirstOrDefault();
+                    TipoMovimientoCajaEmpresa confContTMCDet = confContMovCaja.Where(x => x.TipoMovimientoCaja.ID == valorArqueo.IDTipoMovCajaManual.Value
+                                                                                                && x.IDMoneda == valorArqueo.Moneda.IDMoneda).FirstOrDefault();
 
                     if (valorArqueo.TipoMovCajaManual == null)
                         throw new BusinessException

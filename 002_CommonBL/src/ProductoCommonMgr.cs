@@ -90,7 +90,7 @@ namespace MileLio.Common.BL
                     {
                         while (listaUsada == null && ordenLista <= listasPrecioSucursalList.Count)
                         {
-                            var listaEnSucursal = listasPrecioSucursalList.FirstOrDefault(x => x.Orden == ordenLista);
+                            var listaEnSucursal = listasPrecioSucursalList.FirstOrDefault(x => x.Ordenbusqueda == ordenLista);
                             if (listaEnSucursal != null) listaUsada = listaEnSucursal.ListaPrecio;
                             ordenLista++;
                         }
@@ -108,8 +108,8 @@ namespace MileLio.Common.BL
                         else
                         {
                             // Aca se que la listaUsada no tiene precio, pero tal vez una de sus bases
-                            var selectionData = listasPrecioVigentesList.Where(x => x.IDListaPrecio == listaUsada.IDListaPrecio).First();
-                            precio = this.GetPrecioRealSKUEmpresa(selectionData, skuEmpresaID);
+                            var selectionData = listasPrecioVigentesList.Where(x => x.ID == listaUsada.IDListaPrecio).First();
+                            precio = GetPrecioRealSKUEmpresa(selectionData, skuEmpresaID);
                         }
 
                         // No se encontro un precio.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Tools;
 using MileLio.Entities;
 using MileLio.Commons.Properties;
 
@@ -103,7 +102,7 @@ namespace MileLio.Common.BL
             List<MovimientoStock> movimientos = new List<MovimientoStock>(remito.Lineas.Count);
             foreach (RemitoLinea linea in remito.Lineas)
             {
-                DepositoUbicacion ubicacion = ubicSelected.Find(x => x.ID == linea.IDUbicacion);
+                DepositoUbicacion ubicacion = ubicSelected.Find(x => x.ID == ubicaciones.First(u => u.Item2 == linea.ID).Item1);
 
                 #region Remito Salida
                 if (linea.CantidadEnviar > linea.CantidadNoEncontrada)

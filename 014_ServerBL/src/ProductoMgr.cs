@@ -3,13 +3,11 @@ using System.Linq;
 using System.Collections.Generic;
 using MileLio.Entities;
 using System.Data.Metadata.Edm;
-using MileLio.Entities.Exceptions;
 using MileLio.Commons.Exceptions;
 using MileLio.Common.BL;
 using System.Data.SqlClient;
 using MileLio.Commons.Utils;
 using MileLio.Common.Utils;
-using MileLio.Common.Tags;
 using System.Data.Objects.SqlClient;
 using MileLio.Commons.Properties;
 

@@ -6,10 +6,8 @@ using MileLio.Entities;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
-using MileLio.Common.BL.Entities;
 using System.Diagnostics;
 using MileLio.Commons.Properties;
-using MileLio.Commons.Utils.Validation;
 using System.Data;
 using System.Data.Objects.SqlClient;
 
@@ -30,7 +28,7 @@ namespace MileLio.Common.BL
             if (entrega.NroDocProveedor.IsNullOrWhiteSpace())
                 throw new ArgumentNullException("NroDocProveedor");
 
-            long idProv = entrega.GetReferenceEntityID<OrdenEntregaParcial, Proveedor>(x => x.Proveedor);
+            long idProv = entrega.GetReferenceEntityID<OrdenEntregaParcial, Proveedor>(x => x.Proveedor).ID;
 
             var entregaConMismoNumero = Context.EmptyOrdenEntregaParcialSet
                                                 .Include(x => x.Proveedor)

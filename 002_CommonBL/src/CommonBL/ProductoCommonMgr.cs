@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MileLio.Common.DataAccess;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
@@ -105,7 +104,7 @@ namespace MileLio.Common.BL
         /// <param name="SKUsEmpersaIDs">La lista de EntityID a buscar</param>
         /// <param name="includeValoresCategoria">Boolen que indica si se incluyen los valores explícitamente en el SKUEmpresa y Producto</param>
         /// </summary>
-        public List<SKUEmpresa> GetSKUsEmpresaByIDs(List<EntityID<SKUEmpresa>> SKUsEmpersaIDs, bool includeValoresCategoria)
+        public List<SKUEmpresa> GetSKUsEmpresaByIDs(List<EntityID<SKUEmpresa>> SKUsEmpersaIDs, bool includeValoresCategoria = false)
         {
             if (Empresa == null)
                 throw new ErrorDeProgramacionException("Llamado a GetSKUsEmpresaByIDs logueado como Grupo Comercial");

@@ -1,12 +1,11 @@
 using System;
+using DevExpress.XtraReports.UI;
+using MileLio.Reports;
 using System.Collections.Generic;
 using System.Linq;
-using MileLio.Common.ExchangeObjects;
 using MileLio.Entities;
 using MileLio.Entities.Utils;
 using MileLio.Commons.Utils;
-using DevExpress.XtraReports.UI;
-using MileLio.Reports;
 using MileLio.Commons.Exceptions;
 using System.Data.Objects;
 using MileLio.Commons.Interfaces;
@@ -14,27 +13,12 @@ using System.Xml.Serialization;
 using System.Data.Objects.DataClasses;
 using MileLio.Common.BL.Model;
 using System.Collections;
-using Commisions;
-using MileLio.Load.Helpers;
-using MileLio.Common.ExchangeObjects.Documentos;
 using MileLio.Commons.Properties;
-using MileLio.Load.Helpers.Security;
-using MileLio.Spooler.Model;
-using MileLio.Load.Helpers.Reportes;
 using System.Data.Common;
-using MileLio.Commons.Collections;
-using MileLio.Commons.Interfaces.Facturacion;
-using MileLio.Common.ExchangeObjects.Documentos.ModoUnion;
-using MileLio.Common.Web;
-using MileLio.Common.ExchangeObjects.Documentos.Reportacion;
 using System.Data;
 using System.Data.Metadata.Edm;
-using MileLio.Reports.Interfaces;
-using MileLio.Reports.Parameters;
 using System.Reflection;
-using MileLio.Common.BL.Model.Filters;
 using System.Data.SqlClient;
-using MileLio.Common.Web.Helpers;
 
 
 

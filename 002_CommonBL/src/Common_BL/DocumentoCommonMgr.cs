@@ -5,20 +5,11 @@ using System.Data.Objects;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
-using MileLio.Entities.PocketPC;
 using MileLio.Common.BL.ParamObjects;
 using System.Data;
-using MileLio.Common.BL.HelperClasses;
-using MileLio.Common.BL.HelperClasses.Allocation;
 using System.Transactions;
-using MileLio.Common.BL.HelperClasses.CentroCostos;
 using MileLio.Commons;
-using MileLio.Common.BL.ParamObjects.BonificacionDescuentos;
 using System.Diagnostics;
-using MileLio.Common.Properties;
-using MileLio.Common.BL.ParamObjects.BonificacionDescuentos.Planes;
-using MileLio.Common.BL.Localizacion.AFIP.DocumentoElectronico;
-using MileLio.Common.BL.ParamObjects.Financieros;
 
 #pragma warning disable 1587
 

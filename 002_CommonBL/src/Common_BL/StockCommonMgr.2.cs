@@ -8,7 +8,7 @@ using MileLio.Common.BL.ParamObjects;
 
 namespace MileLio.Common.BL
 {
-    public class StockCommonMgr : BLManager
+    public partial class StockCommonMgr : BLManager
     {
         public List<InventarioSelectionData> GetInventariosByFilter(string usuario, EntityID<Sucursal> idSucursal, EntityID<Deposito> idDeposito, bool soloNoFinalizados)
         {

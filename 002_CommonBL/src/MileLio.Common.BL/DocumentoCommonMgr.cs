@@ -8,12 +8,9 @@ using System.Data.EntityClient;
 using MileLio.Entities.Utils;
 using System.Data;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Model;
 using MileLio.Common.BL.Model;
 using MileLio.Common.BL.ParamObjects;
 using System.ComponentModel.DataAnnotations;
-using ZaltaRio;
-using MileLio.Commons.Security;
 using MileLio.Commons.Interfaces;
 
 namespace MileLio.Common.BL
@@ -82,7 +79,7 @@ namespace MileLio.Common.BL
                 throw new ErrorDeProgramacionException("Este método solo puede ser llamado desde el Sales");
 
             return Context.EmptySucursalNumeradorDocSet
-                          .Where(x => x.IDTipoDocumento == tipoDocumento.ID && x.IDSucursal == base.Sucursal.ID && x.EsTemporal == false)
+                          .Where(x => x.IDTipoDocumento == tipoDocumento.ID && x.IDSucursal == Sucursal.ID && x.EsTemporal == false)
                           .FirstOrDefault();
         }
 
@@ -98,7 +95,7 @@ namespace MileLio.Common.BL
             // Se obtiene el último número de documento
             var docFiscal = Context.EmptySucursalNumeradorDocSet
                                    .Where(x => x.IDTipoDocumento == tipoDocumento.ID 
-                                            && x.IDSucursal == base.Sucursal.ID 
+                                            && x.IDSucursal == Sucursal.ID 
                                             && x.EsTemporal == false)
                                    .Select(x => new { x.SerieInt, x.NumeroInt })
                                    .FirstOrDefault();

@@ -4,7 +4,6 @@ using System.Linq;
 using MileLio.Common.BL.Model;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Linq;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
@@ -29,8 +28,8 @@ namespace MileLio.Common.BL
             if ((object)idSkuEmpresa == null && (object)idProductoEmpresa == null)
                 throw new ArgumentNullException("idSkuEmpresa o idProductoEmpresa");
 
-            idSKU = IDsHelper.GetIDOrMenos1IfNull(idSkuEmpresa);
-            idPE = IDsHelper.GetIDOrMenos1IfNull(idProductoEmpresa);
+            idSKU = EntityIDExtensions.GetIDOrMenos1IfNull(idSkuEmpresa);
+            idPE = EntityIDExtensions.GetIDOrMenos1IfNull(idProductoEmpresa);
 
             var q = from l in Context.EmptyInventarioSKUSet
                     where

@@ -24,7 +24,7 @@ namespace MileLio.Common.BL
                 throw new BusinessException(Commons.Properties.Messages.SaveOrdenEntrega_FechaRecepcionRealEmpty, Commons.Exceptions.ExceptionType.CommonBL);
 
             //validar que todas las fechas entregas sean mayores o iguales a la facha del orden.
-            if (orden.EntregasParciales.Any(x => x.FechaEstimadaEntrega.Date < orden.Fecha.Date))
+            if (orden.EntregasParciales.Any(x => x.FechaEstimadaEntrega.Value.Date < orden.Fecha.Date))
                 throw new BusinessException(string.Format(Commons.Properties.Messages.SaveOrdenEntrega_FechaEstimadaEntregaMenorQueFechaDoc, orden.Fecha), Commons.Exceptions.ExceptionType.CommonBL);
 
             //Si se esta cargando remitos de ingreso, carga los movimientos de stock                
@@ -138,7 +138,7 @@ namespace MileLio.Common.BL
                     {
                         if (item.CantEntregada > 0)
                         {
-                            var entregaAssociated = orden.EntregasParciales.FirstOrDefault(x => x.IDEntregaParcial == item.IDEntregaParcial);
+                            var entregaAssociated = orden.EntregasParciales.FirstOrDefault(x => x.IDOrdenEntregaParcial == item.IDEntregaParcial);
                             if (entregaAssociated == null)
                                 entregaAssociated =
                                     ordenOriginalChanges.EntregasBorradas.Where(x => x.ID == item.IDEntregaParcial).First();

@@ -7,7 +7,6 @@ using MileLio.Entities;
 using System.Diagnostics.Contracts;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Properties;
-using MileLio.Entities.QueryObjects;
 using MileLio.Common.BL;
 
 namespace MileLio.Server.BL

@@ -33,7 +33,6 @@ using MileLio.Commons.Utils;
 
 using MileLio.Commons.Properties;
 
-using MileLio.Entities.ServerAux;
 
 using MileLio.Commons;
 
@@ -264,7 +263,7 @@ namespace MileLio.Server.BL
 
 				{
 
-					string value = ctx.GetPropiedadSucursal("PROPIEDAD_SUCURSAL_APP_MANAGER_HABILITADA");
+					string value = ctx.GetPropiedadSucursal("PROPIEDAD_SUCURSAL_APP_MANAGER_HABILITADA", null, null, false);
 
 
 
@@ -304,7 +303,7 @@ namespace MileLio.Server.BL
 
 				{
 
-					string value = ctx.GetPropiedadSucursal("PROPIEDAD_SUCURSAL_CAN_UPDATE_MANAGER");
+					string value = ctx.GetPropiedadSucursal("PROPIEDAD_SUCURSAL_CAN_UPDATE_MANAGER", null, null, false);
 
 
 

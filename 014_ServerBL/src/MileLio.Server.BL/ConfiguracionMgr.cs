@@ -33,7 +33,7 @@ namespace MileLio.Server.BL
                 var cmp = new string[] { "Codigo", "tSigno", "InternoSistema" };
                 var ent = new GenericCommonMgr(Common.BL.CommonFacade.CreateEmptyContext(), CallerUser, Empresa, Sucursal)
                     .GetObjectByID<TipoMovimientoCaja>(e.ID);
-                if (!ent.CompareTwoEntitiesByGivenReadonlyPrimitiveFields(e, cmp))
+                if (!STEntityExtensions.CompareTwoEntitiesByGivenReadonlyPrimitiveFields(ent, e, cmp))
                     throw new BusinessException(ResourceHelper.GetExceptionMsg("tipoMovimientoCajaUpdateFail"),
                         ExceptionType.Unattended);
             }

@@ -5,23 +5,17 @@ using System.Collections.Generic;
 using System.Data.Objects;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using MileLio.Common.BL.Helpers;
 using MileLio.Common.BL.Model;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Logging;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Entities.CommonEntities;
-using MileLio.Entities.Wrappers;
 using MileLio.Server.BL.ParamObjects;
 using System.Data;
 using System.Data.Common;
-using DB;
 using MileLio.Common.BL;
 using MileLio.Commons.Interfaces;
 using System.Xml.XPath;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Commons.Interfaces.BL;
 
 #endregion
 
@@ -101,11 +95,11 @@ namespace MileLio.Server.BL
                 Empresa != null 
                     ? Context.ListaPrecioSet.Where(
                         x => x.IDEmpresa == Empresa.ID 
-                            && x.tTipoPrecios == MileLio.Entities.Enums.TipoPrecios.Normal 
+                            && x.tTipoPrecios == (int)TipoPreciosLista.COMUN 
                             && x.Temporada.Activo)
                         .ToList()
                     : Context.ListaPrecioSet.Where(
-                        x => x.tTipoPrecios == MileLio.Entities.Enums.TipoPrecios.Normal 
+                        x => x.tTipoPrecios == (int)TipoPreciosLista.COMUN 
                             && x.Temporada.Activo)
                         .ToList();
         }
@@ -150,8 +144,8 @@ namespace MileLio.Server.BL
                 impPlanLine.Fecha = p.FECHA;
 
                 // Ganancia Total y Venta
-                impPlanLine.Ganancia = p.GANANCIA ?? 0;
-                impPlanLine.VentaIvaIncl = p.VentaIVAInc ?? 0;
+                impPlanLine.Ganancia = p.GANANCIA;
+                impPlanLine.VentaIvaIncl = p.VentaIVAInc;
 
                 // Sucursal
                 try {

@@ -8,7 +8,6 @@ using MileLio.Common.BL;
 using MileLio.Commons.Utils;
 using System.Data.Objects;
 using MileLio.Common.BL.Model;
-using MileLio.Server.BL.Utils;
 using MileLio.Commons.Exceptions;
 using System.Data.Objects.DataClasses;
 

@@ -60,7 +60,7 @@ namespace MileLio.Server.BL
             #region -Productos-
             if (xxx.Any() && xxx[0].Any())
             {                
-                var msgError = string.Format(ExceptionsMsgs.couldNotDelete_UsedBy,
+                var msgError = string.Format(ResourceHelper.GetExceptionMsg("couldNotDelete_UsedBy"),
                                 ResourceHelper.GetEntytyDisplayName(typeof(CategoriaProducto).Name),
                                 ValorCategoria, ResourceHelper.GetEntytyDisplayName(typeof(Producto).Name),
                                 StringUtils.Flatten(xxx[0], ","));
@@ -83,7 +83,7 @@ namespace MileLio.Server.BL
                     .Distinct()
                     .ToList();
 
-                string msgError = string.Format(ExceptionsMsgs.couldNotDelete_UsedBy,
+                string msgError = string.Format(ResourceHelper.GetExceptionMsg("couldNotDelete_UsedBy"),
                                 ResourceHelper.GetEntytyDisplayName(typeof(CategoriaProducto).Name), ValorCategoria,
                                 ResourceHelper.GetEntytyDisplayName(typeof(Producto).Name), StringUtils.Flatten(combinacion, ","));
                 throw new BusinessException(msgError, ExceptionType.ValidationEntity);

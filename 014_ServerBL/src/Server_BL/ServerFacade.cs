@@ -12,12 +12,8 @@ using System.Data.Objects.DataClasses;
 using MileLio.Commons.Exceptions;
 using System.Data.Objects.SqlClient;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Security.PolicyEngine.Entities;
-using MileLio.Commons.Validations;
 using MileLio.Common.BL;
 using MileLio.Common.BL.Utils;
-using MileLio.Commons.PFC;
-using MileLio.Resources;
 using System.Data.Entity;
 
 namespace MileLio.Server.BL

@@ -74,7 +74,7 @@ namespace MileLio.Common.BL
 
         internal List<long> GetAllIdSKUEmpresaOfProductos(List<EntityID<MileLio.Entities.Producto>> idsProducto)
         {
-            long idEmpresa = IDsHelper.IdOrMenos1IfNull(Empresa);
+            long idEmpresa = EntityIDExtensions.IdOrMenos1IfNull(Empresa);
             List<long> listIdsProductos = idsProducto.Select(x => x.ID).ToList();
 
             IQueryable<long> listAllIDSKUEmpresaOfProductos = (from p in Context.EmptyProductoEmpresaSet

@@ -1,22 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MileLio.Common.BL.DALStock;
 using MileLio.Entities;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Properties;
 using System.Data.Objects;
-using MileLio.Entities.EntityExtensions;
 
 using EntityFramework = System.Data.Entity;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
-using DALStockResources = MileLio.Common.BL.UIResources.DALStock;
-using MileLio.Commons.Utils.Exceptions;
-using MileLio.Commons.Search;
-using MileLio.Commons.Entities;
-using MileLio.Common.BL.DALAsientos;
-using MileLio.Entities.EntityExtensions.Asientos;
 
 namespace MileLio.Common.BL
 {

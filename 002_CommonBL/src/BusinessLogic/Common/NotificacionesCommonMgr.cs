@@ -5,7 +5,6 @@ using MileLio.Entities;
 using System.Data.Objects;
 using MileLio.Commons.Utils;
 
-using MileLio.Entities.MileLioSTEntities;
 
 namespace MileLio.Common.BL
 {

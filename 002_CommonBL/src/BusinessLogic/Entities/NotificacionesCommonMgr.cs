@@ -6,7 +6,6 @@ using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Properties;
-using MileLio.Commons.BL;
 
 namespace MileLio.Common.BL
 {

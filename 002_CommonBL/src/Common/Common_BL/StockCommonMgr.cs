@@ -10,7 +10,6 @@ using MileLio.Commons.Properties;
 using MileLio.Commons;
 using System.Data.Common;
 using System.Transactions;
-using MileLio.Commons.Entities;
 using MileLio.Common.BL.ParamObjects;
 
 

@@ -6,15 +6,9 @@ using MileLio.Commons.Utils;
 using System.Data.Objects;
 using MileLio.Commons.Exceptions;
 using System.Data.Objects.DataClasses;
-using MileLio.Entities.Commons;
-using MileLio.Entities.GestionStock;
 using MileLio.Commons.Interfaces;
 using System.Data;
-using ParserReglas;
 using MileLio.Common.BL.ParamObjects;
-using Commisiones.Common;
-using AsientoCommon;
-using FingerPromt;
 using ZaltaRio;
 
 namespace MileLio.Common.BL

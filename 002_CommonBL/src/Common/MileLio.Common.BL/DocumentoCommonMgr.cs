@@ -1,21 +1,15 @@
-using MileLio.Commons.Enums;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL.Model;
 using System;
+using DevExpress.XtraReports.UI;
+using MileLio.Reports;
 using System.Collections.Generic;
 using MileLio.Entities;
-using System.Windows.Forms;
 using MileLio.Common.BL;
-using DevExpress.XtraReports.UI;
-using DevExpress.XtraPrinting;
 using System.Linq;
-using DevExpress.XtraReports;
-using MileLio.Reports.Components.ReportsCommon;
-using MileLio.Commons.ServerBridges;
-using MileLio.Reports;
 
 namespace MileLio.Common.BL
 {

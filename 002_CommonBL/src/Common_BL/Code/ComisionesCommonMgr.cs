@@ -5,12 +5,8 @@ using System.Linq.Expressions;
 using Brilania.PromocionesCommons;
 using Brilania.PromocionesCommons.Interfaces;
 using MileLio.CommisionsEngine;
-using MileLio.Common.Promociones;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Facebook;
-using MileLio.Promotions.Utils;
-using MileLio.Commons.DataUtils;
 using System.Data.Objects;
 using MileLio.Commons.ClassExplorerUtils;
 using System.IO;
@@ -45,7 +41,7 @@ namespace MileLio.Common.BL
                 {
                     var toRet = new PromocionAplicada
                     {
-                        DescuentoAplicado = peg.Comision,
+                        DescuentoAplicado = (double)peg.Comision,
                         PromocionEnGrupoAux = peg
                     };
                     return toRet;
@@ -55,7 +51,7 @@ namespace MileLio.Common.BL
                     long? tipoEmpleadoID = tipoEmpleado != null ? tipoEmpleado.ID : peg.IDTipoEmpleado;
                     PromocionAplicada p = new PromocionAplicada
                     {
-                        DescuentoAplicado = peg.Comision,
+                        DescuentoAplicado = (double)peg.Comision,
                         FactorPuntosGenerados = 1,
                         IDPromocionesGrupo = peg.IDPromocionesGrupo,
                         PromocionesGrupo = peg.PromocionesGrupo,
@@ -113,7 +109,7 @@ namespace MileLio.Common.BL
 
             foreach (Factura f in facturas)
             {
-                PromocionesGrupo grupoReglas = this.GetEffectiveComsGrupoReglas(f.FechaDocumento, EntityID.Create<Sucursal>((long)f.IDSucursal));
+                PromocionesGrupo grupoReglas = this.GetEffectiveComsGrupoReglas(f.FechaDocumento, new EntityID<Sucursal>((long)f.IDSucursal));
                 List<VariableNegocio> variablesNegocio = this.GetAllEffectiveVariablesNegocioForDate(f.FechaDocumento);
 
                 Context.LoadPropertiesIfNull(f, x => x.PromocionesAplicadas);
@@ -123,7 +119,7 @@ namespace MileLio.Common.BL
                     Context.DeleteObject(c);
                 }
 
-                EntityID<TipoEmpleado> tipoEmpleado = nuevoTipoEmpleadoVendedor != null ? nuevoTipoEmpleadoVendedor : f.TipoEmpleadoVendedor.ToEntityID();
+                EntityID<TipoEmpleado> tipoEmpleado = nuevoTipoEmpleadoVendedor != null ? nuevoTipoEmpleadoVendedor : f.TipoEmpleadoVendedor.GetEntityID();
 
                 PromocionAplicada promo = this.GenerateComisionVendedor(f, tipoEmpleado, grupoReglas, variablesNegocio, false);
                 if (promo == null)
@@ -177,7 +173,7 @@ namespace MileLio.Common.BL
         {
             List<PromocionEnGrupo> reglas = new List<PromocionEnGrupo>(15);
 
-            PromocionesGrupo grupoReglasToProcess = GetEffectiveComsGrupoReglas(d, sucursal.ToEntityID());
+            PromocionesGrupo grupoReglasToProcess = GetEffectiveComsGrupoReglas(d, sucursal.GetEntityID());
 
             foreach (PromocionEnGrupo reg in grupoReglasToProcess.PromocionesEnGrupo)
             {

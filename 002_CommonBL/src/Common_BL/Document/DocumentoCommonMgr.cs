@@ -18,7 +18,7 @@ using MileLio.Commons.Properties;
 
 namespace MileLio.Common.BL
 {
-	public class DocumentoCommonMgr : BLManager
+	public partial class DocumentoCommonMgr : BLManager
 	{
 		#region internal
 

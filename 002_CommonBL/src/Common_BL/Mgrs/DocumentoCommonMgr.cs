@@ -4,15 +4,10 @@ using System.Linq;
 
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons;
-using MileLio.Commons.CacheManager;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Entities.LogEntities;
-using MileLio.Entities.LogEntities.Entries;
-using FacturacionElectronica;
-using FacturacionElectronica.Command;
 
 using MileLio.Common.BL.Model;
 
@@ -125,12 +120,12 @@ namespace MileLio.Common.BL
                     var anulacionFormulario = new AnulacionFormulario
                                                   {
                                                       IDMotivoReimpresionDocumento = idMotivo,
-                                                      IDFormulario = serieNumero.IDFormulario,
+                                                      IDFormulario = serieNumero.IDFormulario.Value,
                                                       IDPOS = idPos,
                                                       FechaHora = fecha,
                                                       Comentario = comentarios + " (" + doc.TipoDocumento.Nombre + " " + doc.SerieYNroInterno + ")",
                                                       SeriePreImpOriginal = serieNumero.Serie,
-                                                      NumeroPreImpOriginal = serieNumero.Numero,
+                                                      NumeroPreImpOriginal = (int)serieNumero.Numero,
                                                       IDArqueoApertura = cajaApertura.Item1.ID,
                                                   };
 

@@ -5,19 +5,15 @@ using MileLio.Entities;
 using MileLio.Commons.Exceptions;
 using System.Linq.Expressions;
 using MileLio.Commons.Utils;
-using MileLio.Commons.LazyLoadingObjects;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Commons.Logging;
 using System.Data.SqlClient;
 using System.Data;
 using MileLio.Commons;
 using System.Data.Objects;
 using System.Transactions;
 using System.Media;
-using MileLio.Common.Barcode;
 using MileLio.ParserReglas;
 using MileLio.Commons.Properties;
-using MileLio.Commons.Data;
 
 namespace MileLio.Common.BL
 {
@@ -178,7 +174,7 @@ namespace MileLio.Common.BL
                 sucursalConsultar = IDsHelper.GetEntityID(Sucursal);
             var sucursal = Context.SucursalSet.Single(x => x.IDSucursal == sucursalConsultar.ID);
             Context.LoadPropertiesIfNull(sucursal, x => x.ListasPrecios[0].ListaPrecio.Moneda);
-            return sucursal.ListasPrecios.FirstOrDefault(x => x.Orden == ordenLista);
+            return sucursal.ListasPrecios.FirstOrDefault(x => x.Ordenbusqueda == ordenLista);
         }
 
         public ListaPrecioSucursal GetListaPrecioSucursal(long idSucursal, long idListaPrecio)

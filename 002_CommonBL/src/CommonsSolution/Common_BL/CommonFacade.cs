@@ -6,8 +6,6 @@ using System.Linq.Expressions;
 using System.Data.Objects;
 using System.Data;
 using MileLio.Common.BL.Utils;
-using MileLio.Entities.EntitiesExtensions;
-using MileLio.Commons.Helpers.Reports;
 using System.Linq;
 using DevExpress.XtraReports.UI;
 using MileLio.Commons.Interfaces;

@@ -1,14 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
 using MileLio.Entities;
-using System.Data.Entity;
 using System.Data.SqlTypes;
 using System.Web.UI.WebControls;
 using System.Data;
 
 namespace MileLio.Common.BL
 {
-    public class ProductoCommonMgr:BLManager
+    public partial class ProductoCommonMgr:BLManager
     {
 		private List<ListaPrecioSelectionData> GetAllListaPrecioSelectionDataWithFullStructureLoaded()
 		{

@@ -1,12 +1,9 @@
 using DevExpress.XtraReports.UI;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Printer;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Entities.CommonTypes;
 using MileLio.Reports;
-using MileLio.Reports.Custom;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,7 +16,6 @@ using System.Data.Objects;
 using System.Data.Entity;
 using System.Drawing.Printing;
 using System.Linq.Expressions;
-using MileLio.Reports.Impl;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Common.Utils;
 using System.Data.SqlClient;
@@ -27,7 +23,6 @@ using System.Drawing;
 using MileLio.Commons.Interfaces;
 using MileLio.Common;
 using MileLio.Common.BL.Model;
-using MileLio.Entities.DB01;
 
 namespace MileLio.Common.BL
 {

@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MileLio.Entities;
+using MileLio.FingerReader;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL.Model;
 using MileLio.Commons.Properties;
-using MileLio.FingerReader;
 
 namespace MileLio.Common.BL
 {

@@ -38,7 +38,7 @@ namespace MileLio.Common.BL
             }
             catch (Exception exception)
             {
-                throw exception.HandleException(e);
+                throw BLExceptionHandler.HandleException(exception, e);
             }
         }
 
@@ -60,7 +60,7 @@ namespace MileLio.Common.BL
             }
             catch (Exception exception)
             {
-                throw exception.HandleException(e);
+                throw BLExceptionHandler.HandleException(exception, e);
             }
         }
 
@@ -78,7 +78,7 @@ namespace MileLio.Common.BL
             }
             catch (Exception exception)
             {
-                throw exception.HandleException(e);
+                throw BLExceptionHandler.HandleException(exception, e);
             }
         }
 
@@ -93,7 +93,7 @@ namespace MileLio.Common.BL
             }
             catch (Exception exception)
             {
-                throw exception.HandleException();
+                throw BLExceptionHandler.HandleException(exception);
             }
         }
 
@@ -108,7 +108,7 @@ namespace MileLio.Common.BL
             }
             catch (Exception exception)
             {
-                throw exception.HandleException();
+                throw BLExceptionHandler.HandleException(exception);
             }
         }
 

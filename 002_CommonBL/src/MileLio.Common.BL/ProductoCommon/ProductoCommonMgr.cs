@@ -12,15 +12,9 @@ using System.Data.Common;
 using System.Linq.Expressions;
 using MileLio.Commons;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Commons.DTO;
-using MileLio.Common.BL.ParamObjects.ImportProducts;
 using System.Data;
 using MileLio.Commons.Properties;
-using Facebook;
 using System.Drawing.Imaging;
-using MileLio.Entities.MicroCommerceEntities;
-using System.Web.Script.Serialization;
-using MileLio.Entities.MicroCommerceEntities.FacebookShop;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.XPath;
 
@@ -54,7 +48,7 @@ namespace MileLio.Common.BL
                 throw new ArgumentNullException("idUnidadGestion");
             if (allUnidadesGestion == null)
                 throw new ArgumentNullException("allUnidadesGestion");
-            var ug = allUnidadesGestion.Single(x => x.ID == idUnidadGestion);
+            var ug = allUnidadesGestion.Single(x => x.ID == idUnidadGestion.ID);
             foreach (var estructura in ug.EstructurasUnidadesGestion.OrderBy(x => x.OrdenDespliegue))
             {
                 var es = estructurasUnidadGestion.Where(x => x.UnidadGestion.ID == estructura.UnidadGestion.ID);

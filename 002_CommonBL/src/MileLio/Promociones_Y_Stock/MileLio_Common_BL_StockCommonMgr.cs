@@ -12,9 +12,6 @@ using System.Linq.Expressions;
 using System.Data.Common;
 using System.Data.Objects;
 using System.Data.Objects.SqlClient;
-using ParserReglas.FuncionesReglaNegocio;
-using MileLio.Inventory.Remitos.TRZ.Plantilla;
-using AsientosCommon.DataContracts.Asientos;
 using MileLio.Common.BL.Model;
 
 namespace MileLio.Common.BL
@@ -78,7 +75,7 @@ namespace MileLio.Common.BL
 
                         if (!encontreObjetoMostrarEnGrilla)
                             encontreObjetoMostrarEnGrilla = Context.PedidoSKUSet.Where(x => x.Pedido.IDSucursalDestino == s.IDSucursal && x.IDSKUEmpresa == sSelData.ID
-                                                                                            && ((x.Pedido.tEstado == (int)PedidoState.Recibido || x.Pedido.tEstado == (int)PedidoState.Pendiente)
+                                                                                            && ((x.Pedido.tEstado == (int)EstadoPedido.CONFIRMADO || x.Pedido.tEstado == (int)EstadoPedido.PENDIENTE)
                                                                                                         && (((x.Pedido.Fechalimite >= fechaDesde) && (x.Pedido.Fechalimite <= fechaHasta)) || (x.Pedido.Fechalimite == null)))).Any();
 
                         if (!encontreObjetoMostrarEnGrilla)
@@ -87,18 +84,18 @@ namespace MileLio.Common.BL
                                                                 && rl.IDSKUEmpresa == sSelData.ID
                                                                 && ((rl.Remito.FechaConfirmado >= fechaDesde) || (rl.Remito.FechaRecibido >= fechaDesde))
                                                                 && ((((rl.Remito.FechaConfirmado <= fechaHasta) || (rl.Remito.FechaRecibido <= fechaHasta)) || (rl.Remito.FechaConfirmado == null && rl.Remito.FechaRecibido == null))
-                                                                        && ((rl.Remito.tEstado == (int)RemitoState.Confirmado) || (rl.Remito.tEstado == (int)RemitoState.EnTransito)))
+                                                                        && ((rl.Remito.tEstado == (int)EstadoRemito.Confirmado) || (rl.Remito.tEstado == (int)EstadoRemito.Enviado)))
                                                               select rl).Any());
                         if (!encontreObjetoMostrarEnGrilla)
                             encontreObjetoMostrarEnGrilla = ((from rl in Context.EmptyRemitoLineaSet
                                                               where rl.Remito.DepositoDestino.IDSucursal == s.IDSucursal
                                                                     && rl.IDSKUEmpresa == sSelData.ID
                                           && (((rl.Remito.FechaEstimadaArribo >= fechaDesde) && (rl.Remito.FechaEstimadaArribo <= fechaHasta)) || (rl.Remito.FechaEstimadaArribo == null))
-                                                                    && (rl.Remito.tEstado == (int)RemitoState.Pendiente || rl.Remito.tEstado == (int)RemitoState.Pendiente_Confirmar)
+                                                                    && (rl.Remito.tEstado == (int)EstadoRemito.NUEVO || rl.Remito.tEstado == (int)EstadoRemito.PreRemito)
                                                               select rl).Any());
 
                         if (encontreObjetoMostrarEnGrilla)
-                            retorno.Add(new ConsultaStock() { SKUEmpresaData = sSelData, SucursalData = new SelectableEntity(s, false) });
+                            retorno.Add(new ConsultaStock() { SKUEmpresaData = sSelData, Sucursal = s });
                     });
                 }
 
@@ -164,7 +161,7 @@ namespace MileLio.Common.BL
                 {
                     IDSKUEmpresa = x.Key.IDSKUEmpresa,
                     IDSucursal = x.Key.IDSucursal,
-                    CantidadConSigno = x.Sum(y => y.Cantidad * (y.Signo == (int)TipoSignoMovimiento.Positivo ? 1 : -1))
+                    CantidadConSigno = x.Sum(y => y.Cantidad * (y.Signo == (int)Signo.Positivo ? 1 : -1))
                 }).ToList();
                 foreach (var item in ressumarizado2)
                 {
@@ -180,7 +177,7 @@ namespace MileLio.Common.BL
                     from p in Context.EmptyPedidoSet
                     from pSku in p.SKUs
                     where idsSucursales.Contains(p.IDSucursalDestino.Value)
-                       && ((p.tEstado == (int)PedidoState.Recibido) || (p.tEstado == (int)PedidoState.Pendiente))
+                       && ((p.tEstado == (int)EstadoPedido.CONFIRMADO) || (p.tEstado == (int)EstadoPedido.PENDIENTE))
                        && (((p.Fechalimite >= fechaDesde) && (p.Fechalimite <= fechaHasta)) || (p.Fechalimite == null))
                     select pSku;
                 var qGroupBy3 = qdb3.GroupBy(pSku => new { IDSKUEmpresa = pSku.IDSKUEmpresa, IDSucursal = pSku.Pedido.IDSucursalDestino.Value });
@@ -201,7 +198,7 @@ namespace MileLio.Common.BL
                 {
                     resultado3 = resultado3.Join(idsSKUsEmpresa, x => x.IDSKUEmpresa, y => y, (x, y) => x).ToList();
                 }
-                resultado3.ForEach(s => { FindConsultaStockSucursal(retornoTable, s.IDSKUEmpresa, s.IDSucursal).CantPendiente += s.CantPedida; });
+                resultado3.ForEach(s => { FindConsultaStockSucursal(retornoTable, s.IDSKUEmpresa, s.IDSucursal).CantPedida += s.CantPedida; });
 
                 #endregion
 
@@ -236,7 +233,7 @@ namespace MileLio.Common.BL
                           .ForEach(s => { FindConsultaStockSucursal(retornoTable, s.IDSKUEmpresa, s.IDSucursal).CantStockHabilitadoVenta -= s.CantEnviar; });
 
                 resultado4.Where(x => !((x.FechaEntregado >= fechaDesde) && (x.FechaEntregado <= fechaHasta))).ToList()
-                          .ForEach(s => { FindConsultaStockSucursal(retornoTable, s.IDSKUEmpresa, s.IDSucursal).CantIncoming += s.CantEnviar; });
+                          .ForEach(s => { FindConsultaStockSucursal(retornoTable, s.IDSKUEmpresa, s.IDSucursal).CantEnTransitoRecibir += s.CantEnviar; });
 
                 #endregion Pendiente Confirmar
 
@@ -248,7 +245,7 @@ namespace MileLio.Common.BL
                         from p in Context.EmptyPedidoSet
                         from pSku in p.SKUs
                         where idsSucursales.Contains(p.IDSucursalOrigen)
-                           && (p.tEstado == (int)PedidoState.Recibido)
+                           && (p.tEstado == (int)EstadoPedido.CONFIRMADO)
                            && (((p.Fechalimite >= fechaDesde) && (p.Fechalimite <= fechaHasta)) || (p.Fechalimite == null))
                         select pSku;
                     var qGroupBy6 = qdb6.GroupBy(pSku => new { IDSKUEmpresa = pSku.IDSKUEmpresa, IDSucursalOrigen = pSku.Pedido.IDSucursalOrigen });
@@ -267,7 +264,7 @@ namespace MileLio.Common.BL
                     {
                         resultado6 = resultado6.Join(idsSKUsEmpresa, x => x.IDSKUEmpresa, y => y, (x, y) => x).ToList();
                     }
-                    resultado6.ForEach(s => { FindConsultaStockSucursal(retornoTable, s.IDSKUEmpresa, s.IDSucursalOrigen).CantReservado += s.CantPendiente; });
+                    resultado6.ForEach(s => { FindConsultaStockSucursal(retornoTable, s.IDSKUEmpresa, s.IDSucursalOrigen).CantReservada += s.CantPendiente; });
                 }
 
                 #endregion SKU Reservado Pedido Incoming
@@ -277,8 +274,8 @@ namespace MileLio.Common.BL
                 IQueryable<RemitoLinea> qdb5 =
                  from p in Context.EmptyRemitoLineaSet
                  where depositosSucursales.Contains(p.Remito.IDDepositoOrigen)
-                    && ((((p.Remito.tEstado == (int)RemitoState.Pendiente) || (p.Remito.tEstado == (int)RemitoState.Confirmado))
-                    || (p.Remito.tEstado == (int)RemitoState.EnTransito)) || (p.Remito.tEstado == (int)RemitoState.Recibido))
+                    && ((((p.Remito.tEstado == (int)EstadoRemito.NUEVO) || (p.Remito.tEstado == (int)EstadoRemito.Confirmado))
+                    || (p.Remito.tEstado == (int)EstadoRemito.Enviado)) || (p.Remito.tEstado == (int)EstadoRemito.Recibido))
                     && (((p.Remito.FechaEstimadaArribo >= fechaDesde) && (p.Remito.FechaEstimadaArribo <= fechaHasta)) || (p.Remito.FechaEstimadaArribo == null))
                  select p;
                 var qGroupBy5 = qdb5.GroupBy(r => new { IDSKUEmpresa = r.IDSKUEmpresa, IDSucursal = r.Remito.DepositoOrigen.IDSucursal, tEstado = r.Remito.tEstado, TienePedido = r.Remito.IDPedido != null });
@@ -331,13 +328,13 @@ namespace MileLio.Common.BL
 
                 #endregion
 
-                resultado5.Where(x => soloCalcularStockEnviarConRemitosPreviosAEntrega && x.tEstado == (int)RemitoState.Pendiente && x.TienePedido).ToList()
-                                                .ForEach(s => { FindConsultaStockSucursal(retornoTable, s.IDSKUEmpresa, s.IDSucursal).CantReservado += s.CantEnviar; });
-                resultado5.Where(x => x.tEstado == (int)RemitoState.Confirmado).ToList()
-                                                .ForEach(s => { FindConsultaStockSucursal(retornoTable, s.IDSKUEmpresa, s.IDSucursal).CantReservado += s.CantEnviar; });
-                resultado8.ForEach(s => { FindConsultaStockSucursal(retornoTable, s.IDSKUEmpresa, s.IDSucursal).CantFacturasSuspendidas = s.Cantidad; });
-                resultado5.Where(x => x.tEstado == (int)RemitoState.Recibido || x.tEstado == (int)RemitoState.EnTransito).ToList()
-                                                .ForEach(s => { FindConsultaStockSucursal(retornoTable, s.IDSKUEmpresa, s.IDSucursal).CantReservado += s.CantEnviar; });
+                resultado5.Where(x => soloCalcularStockEnviarConRemitosPreviosAEntrega && x.tEstado == (int)EstadoRemito.NUEVO && x.TienePedido).ToList()
+                                                .ForEach(s => { FindConsultaStockSucursal(retornoTable, s.IDSKUEmpresa, s.IDSucursal).CantReservada += s.CantEnviar; });
+                resultado5.Where(x => x.tEstado == (int)EstadoRemito.Confirmado).ToList()
+                                                .ForEach(s => { FindConsultaStockSucursal(retornoTable, s.IDSKUEmpresa, s.IDSucursal).CantReservada += s.CantEnviar; });
+                resultado8.ForEach(s => { FindConsultaStockSucursal(retornoTable, s.IDSKUEmpresa, s.IDSucursal).CantReservada += s.Cantidad; });
+                resultado5.Where(x => x.tEstado == (int)EstadoRemito.Recibido || x.tEstado == (int)EstadoRemito.Enviado).ToList()
+                                                .ForEach(s => { FindConsultaStockSucursal(retornoTable, s.IDSKUEmpresa, s.IDSucursal).CantReservada += s.CantEnviar; });
 
             }
 

@@ -6,7 +6,6 @@ using MileLio.Entities;
 using System.Threading;
 using System.Windows.Threading;
 using MileLio.Commons.Utils;
-using MileLio.Entities.DTO;
 
 namespace MileLio.Common.BL.Model
 {
@@ -122,7 +121,7 @@ namespace MileLio.Common.BL.Model
         }
     }
 
-    public class ConsultaStock
+    public partial class ConsultaStock
     {
         private SKUEmpresaSelectionData _SKUEmpresaData;
         public SKUEmpresaSelectionData SKUEmpresaData

@@ -35,7 +35,7 @@ namespace MileLio.Common.BL
             if (idsSkuEmpresa.Any())
             {
                 skuEmpresas = new ProductoCommonMgr(Context, CallerUser, Empresa, Sucursal)
-                    .GetSKUsEmpresaByFilter(null, null, true, false, new ParamObjects.ProductoFilterParam(idsSkuEmpresa), null, false);
+                    .GetSKUsEmpresaByFilter(null, null, true, false, new ProductoFilterParam(idsSkuEmpresa), null, false);
             }
             else
                 skuEmpresas = new List<SKUEmpresaSelectionData>();
@@ -76,7 +76,7 @@ namespace MileLio.Common.BL
             return retorno;
         }
 
-        public List<Model.ConsultaStock> GetConsultaStockProducto(long idProductoEmpresa, bool calcularStockTeorico, Commons.Utils.EntityID<Sucursal> idSucursalStock)
+        public List<Model.ConsultaStock> GetConsultaStockProducto(long idProductoEmpresa, bool calcularStockTeorico = false, Commons.Utils.EntityID<Sucursal> idSucursalStock = null)
         {
             var productoEmpresa = new GenericCommonMgr(Context, CallerUser, Empresa, Sucursal).GetObjectByID<Entities.ProductoEmpresa>(idProductoEmpresa);
             List<Model.ConsultaStock> retorno = new List<Model.ConsultaStock>();
@@ -194,7 +194,7 @@ namespace MileLio.Common.BL
         }
 
 
-        private Model.ConsultaStock FindConsultaStockSucursal(Dictionary<long, List<Model.ConsultaStock>> table, long idSkuEmpresa, long idSucursal, bool createIfNull)
+        private Model.ConsultaStock FindConsultaStockSucursal(Dictionary<long, List<Model.ConsultaStock>> table, long idSkuEmpresa, long idSucursal, bool createIfNull = true)
         {
             if (table.ContainsKey(idSkuEmpresa))
             {

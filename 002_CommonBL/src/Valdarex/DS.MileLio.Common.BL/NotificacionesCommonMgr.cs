@@ -4,9 +4,7 @@ using System.Data.Objects;
 using MileLio.Entities;
 using MileLio.Commons.Exceptions;
 using System.Data;
-using System.Data.ConnectionUtils;
 using System.Transactions;
-using MileLio.Commons.BL;
 
 namespace MileLio.Common.BL {
     public partial class NotificacionesCommonMgr : BLManager {
@@ -39,7 +37,7 @@ namespace MileLio.Common.BL {
         #endregion
 
         public static List<NotificacionSelectionData> FilterNotificationsByApp(List<NotificacionSelectionData> notifications) {
-            string appID = MileLio.Commons.Utils.ApplicationHelper.GetCurrentApplication();
+            string appID = MileLio.Commons.Utils.ApplicationHelper.GetCurrentApplication().ToString();
             notifications = notifications.Where(x => x.Aplicacion == appID).ToList();
 
             return notifications;

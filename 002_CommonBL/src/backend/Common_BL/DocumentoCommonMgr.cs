@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using System.Data.Entity;
 using MileLio.Commons.Exceptions;
 using MileLio.Common.Utils;
 
@@ -241,7 +240,7 @@ namespace MileLio.Common.BL
 
                 if (r.IDCategoriaCliente.HasValue)
                 {
-                    cc = listaCategoriasClienteRetail.First(x => x.IDCategoriaCliente == r.IDCategoriaCliente);
+                    cc = listaCategoriasClienteRetail.First(x => x.IDCategoriaClienteRetail == r.IDCategoriaCliente);
                     r.CatogiraCliente = cc.Nombre;
 
                     // Agregamos las nuevas listas posibles
@@ -323,7 +322,7 @@ namespace MileLio.Common.BL
                         if (sku.CodigosBarras.Any())
                         {
                             l.CodigoSKU = sku.CodigosBarras.First().CodigoBarras;
-                            MailUtils.SendMailToSupport(string.Format("Error en Base de datos de {0}. No hay código interno del SKU: {1}", Empresa, l.CodigoSKU), "Error de SKU sin Codigo Interno", isErrorProgramacion: true);
+                            MailUtils.SendMailToSupport(string.Format("Error en Base de datos de {0}. No hay código interno del SKU: {1}", Empresa, l.CodigoSKU), "Error de SKU sin Codigo Interno");
                         }
                         else
                             throw new BusinessException(string.Format("El SKU ID {0} del Producto {1} no tiene ningún codigo de barras asignado", sku.IDSKUEmpresa, sku.SKU.Producto.Nombre), ExceptionType.BusinessException);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Data.EntityClient;
 using System.Data.Objects;
 using System.Data.SqlClient;
@@ -438,13 +439,13 @@ namespace MileLio.Entities
         
         public void DeleteAllPropiedadesSucursal(long idSucursal)
         {
-            this.ExecuteStoreCommand(StringUtils.FormatString("DELETE Propiedades_Sucursal WHERE ID_SUCURSAL = {0}", idSucursal));
+            this.ExecuteStoreCommand(StringUtils.FormatString("DELETE FROM Propiedades_Sucursal WHERE ID_SUCURSAL = {0}", idSucursal));
         }
 
-        public SqlConnection GetSqlConnection()
+        public DbConnection GetSqlConnection()
         {
             EntityConnection eConnection = (EntityConnection)this.Connection;
-            SqlConnection sqlConnection = ((SqlConnection)eConnection.StoreConnection);
+            DbConnection sqlConnection = eConnection.StoreConnection;
             return sqlConnection;
         }
 
@@ -455,13 +456,13 @@ namespace MileLio.Entities
         public DataTable ExecuteQuery(string query, params StoredProcedureParameter[] parameters)
         {
             DataTable retVal;
-            SqlConnection cn = this.GetSqlConnection();
-            SqlDataReader dr = null;
+            DbConnection cn = this.GetSqlConnection();
+            DbDataReader dr = null;
             try
             {
                 if (cn.State != ConnectionState.Open) cn.Open();
                 
-                SqlCommand command = cn.CreateCommand();
+                DbCommand command = cn.CreateCommand();
                 command.CommandText = query;
                 if(parameters != null)
                     foreach (var parameter in parameters)
@@ -495,15 +496,27 @@ namespace MileLio.Entities
 
         public void BulkCopy(DataTable dataTable, String destinationTableName)
         {
-            SqlConnection cn = this.GetSqlConnection();
+            DbConnection cn = this.GetSqlConnection();
             try
             {
                 if (cn.State != ConnectionState.Open) cn.Open();
 
-                using (SqlBulkCopy bulkCopy = new SqlBulkCopy(cn))
+                using (DbCommand command = cn.CreateCommand())
                 {
-                    bulkCopy.DestinationTableName = destinationTableName;
-                    bulkCopy.WriteToServer(dataTable);
+                    var columnas = dataTable.Columns.Cast<DataColumn>().ToList();
+                    command.CommandText = "INSERT INTO " + destinationTableName + " (" + string.Join(", ", columnas.Select(c => c.ColumnName)) + ") VALUES (" + string.Join(", ", columnas.Select(c => "@p" + c.Ordinal)) + ")";
+                    foreach (DataRow row in dataTable.Rows)
+                    {
+                        command.Parameters.Clear();
+                        foreach (var c in columnas)
+                        {
+                            DbParameter p = command.CreateParameter();
+                            p.ParameterName = "@p" + c.Ordinal;
+                            p.Value = row[c];
+                            command.Parameters.Add(p);
+                        }
+                        command.ExecuteNonQuery();
+                    }
                 }
             }
             finally
@@ -520,7 +533,7 @@ namespace MileLio.Entities
         {
             try
             {
-                DataTable t = this.ExecuteQuery("SELECT @@SERVERNAME");
+                DataTable t = this.ExecuteQuery("SELECT coalesce(host(inet_server_addr()), 'localhost')");
                 return (string)t.Rows[0][0];
             }
             catch (Exception exception)

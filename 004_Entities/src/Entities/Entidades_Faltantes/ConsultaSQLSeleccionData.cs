@@ -21,7 +21,7 @@ namespace MileLio.Entities
 
         public bool HabilitadaSales { get; set; }
 
-        public List<long> RolesAutorizados { get; set; }
+        public IEnumerable<long> RolesAutorizados { get; set; }
 
         public IEnumerable<ConsultaSQLViewSelectionData> Views { get; set; }
     }

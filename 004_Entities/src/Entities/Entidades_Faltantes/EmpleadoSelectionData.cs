@@ -5,11 +5,11 @@ using MileLio.Commons.Utils;
 
 namespace MileLio.Entities
 {
-    public class EmpleadoSelectionData : EntitySelectionData<Empleado>
+    public partial class EmpleadoSelectionData : EntitySelectionData<Empleado>
     {
         public string NombreApellido { get; set; }
 
-        public string NumeroEmpleado { get; set; }
+        public long NumeroEmpleado { get; set; }
 
         public string DocumentoIdentidad { get; set; }
 

@@ -8,7 +8,7 @@ namespace MileLio.Entities
     /// <summary>
     /// Datos de seleccion de un SKU de la empresa (fila de ALL_SKU_INFO mas datos calculados)
     /// </summary>
-    public class SKUEmpresaSelectionData : EntitySelectionData<SKUEmpresa>
+    public partial class SKUEmpresaSelectionData : EntitySelectionData<SKUEmpresa>
     {
         public SKUEmpresaSelectionData()
         {

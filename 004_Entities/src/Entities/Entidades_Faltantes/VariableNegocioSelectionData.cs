@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace MileLio.Entities
 {
-    public class VariableNegocioSelectionData : EntitySelectionData<VariableNegocio>
+    public partial class VariableNegocioSelectionData : EntitySelectionData<VariableNegocio>
     {
         public long IDEmpresa { get; set; }
         public string Empresa { get; set; }

@@ -13,7 +13,7 @@ namespace MileLio.Entities
     
     [DataContract(IsReference=true)]
     [KnownType(typeof(Sucursal))]
-    public class ObjetivoSucursal: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
+    public partial class ObjetivoSucursal: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
     

@@ -17,7 +17,7 @@ namespace MileLio.Entities
     [KnownType(typeof(Moneda))]
     [KnownType(typeof(Empresa))]
     [KnownType(typeof(CuentaContable))]
-    public class TipoMovimientoCajaEmpresa : ISTEntity, IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public partial class TipoMovimientoCajaEmpresa : ISTEntity, IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
     {
         #region Primitive Properties
     

@@ -6,9 +6,7 @@ using System.Data.Objects.DataClasses;
 using System.Data.Objects.SqlClient;
 using MileLio.Common.BL.Utils;
 using MileLio.Entities;
-using MileLio.Entities.Enums;
 using MileLio.Common.BL;
-using MileLio.Commons.Utils.Core;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Interfaces;
 

@@ -11,9 +11,6 @@ using MileLio.Common.BL.Model;
 using MileLio.Commons.Interfaces;
 using MileLio.Server.BL.ParamObjects;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Common.BL.Exceptions;
-using MileLio.Entities.Reports;
-using MileLio.Common.Entities;
 using System.Data.SqlClient;
 using System.Data;
 

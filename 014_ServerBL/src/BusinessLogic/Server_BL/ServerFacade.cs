@@ -7,10 +7,8 @@ using MileLio.Common.BL;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Server.BL.dto;
 
 using MileLio.Common.BL.Utils;
-using MileLio.Commons.Printer;
 using MileLio.Commons.Interfaces;
 
 

@@ -6,8 +6,6 @@ using MileLio.Commons.Utils;
 using MileLio.Entities;
 using System.Linq.Expressions;
 using MileLio.Commons.Exceptions;
-using MileLio.Server.BL.Interfaces;
-using MileLio.Server.DAL;
 
 #endregion Using Directives
 
@@ -121,16 +119,16 @@ namespace MileLio.Server.BL
 
             foreach (var s in skus)
             {
-                EntityID<Temporada> idTemporada = s.Temporada.GetReferenceEntityID(x => x.Temporada);
+                EntityID<Temporada> idTemporada = s.GetReferenceEntityID(x => x.Temporada);
                 if(idTemporada == null)
-                    idTemporada = p.Temporada.GetReferenceEntityID(x => x.Temporada);
+                    idTemporada = p.GetReferenceEntityID(x => x.Temporada);
                 
                 var catsSKU = s.Valores;
 
                 if (!catsSKU.Any())
                     catsSKU = Context.EmptySKUSet.Where(x => x.IDSKU == s.IDSKU).Select(x => x.Valores).FirstOrDefault();
                 
-                string codigo = GenerateCodigoInternoSKU(this.Empresa.GetEntityID(), s.Talle.GetReferenceEntityID(x => x.Talle), idCalidadPrimera, p.UnidadGestion.GetReferenceEntityID(x => x.UnidadGestion), idTemporada, p.CodigoInterno,
+                string codigo = GenerateCodigoInternoSKU(this.Empresa.GetEntityID(), s.GetReferenceEntityID(x => x.Talle), idCalidadPrimera, p.GetReferenceEntityID(x => x.UnidadGestion), idTemporada, p.CodigoInterno,
                                 cats == null? null: cats.ToList(),  catsSKU == null? null: catsSKU.ToList());
                 
                 dict.Add(s, codigo);

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using MileLio.Entities;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Enumerations;
 using MileLio.Common.BL;
 using MileLio.Common.BL.Utils;
 using MileLio.Commons.Utils;
-using MileLio.Entities.Filters;
 
 namespace MileLio.Server.BL
 {
@@ -100,8 +98,8 @@ namespace MileLio.Server.BL
                     var promos = context.EmptyPromocionFinancieraSet.Where(x => list.Contains(x.IDPromocionFinanciera)).ToList();
                     promos.ForEach(delegate(PromocionFinanciera item)
                     {
-                        item.FechaDesde = FechaDesde;
-                        item.FechaHasta = FechaHasta;
+                        item.VigenciaDesde = FechaDesde;
+                        item.VigenciaHasta = FechaHasta;
                     });
                     context.SaveChanges();                 
                 }

@@ -5,7 +5,6 @@ using System.Linq;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Properties;
-using MileLio.Commons.SqlHelpers;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL;
 using MileLio.Common.BL.Utils;
@@ -517,7 +516,7 @@ namespace MileLio.Server.BL
                 
                 using (MileLioEntities dao = this.CreateNewContext())
                 {
-                    StockMgr m = new StockMgr(dao, this.CallerUser, this.Empresa, this.Sucursal);
+                    StockCommonMgr m = new StockCommonMgr(dao, this.CallerUser, this.Empresa, this.Sucursal);
 
                     foreach (var skuEmpID in movimientosARealizar.Keys)
                     {
@@ -567,7 +566,7 @@ namespace MileLio.Server.BL
 
                 using (MileLioEntities dao = this.CreateNewContext())
                 {
-                    StockMgr m = new StockMgr(dao, this.CallerUser, this.Empresa, this.Sucursal);
+                    StockCommonMgr m = new StockCommonMgr(dao, this.CallerUser, this.Empresa, this.Sucursal);
 
                     //Me aseguro que sea movimiento de Salida
                     var tmov =

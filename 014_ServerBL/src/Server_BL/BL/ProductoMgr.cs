@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MileLio.Entities;
 using MileLio.Commons.Utils;
-using MileLio.Common.Entities;
 using MileLio.Common.BL;
 using MileLio.Commons.Exceptions;
 using MileLio.Common.BL.ParamObjects;
@@ -67,9 +66,9 @@ namespace MileLio.Server.BL
 
             if (generateCodigoInterno)
             {
-                EntityID<Temporada> idTemporada = res.SKU.ReferenceEntityID(x => x.Temporada);
+                EntityID<Temporada> idTemporada = res.SKU.GetReferenceEntityID(x => x.Temporada);
                 if (idTemporada == null)
-                    idTemporada = prod.ReferenceEntityID(x => x.Temporada);
+                    idTemporada = prod.GetReferenceEntityID(x => x.Temporada);
                 TrackableCollection<ValorCategoria> valoresCategoProd = prod.ValoresCategoria;
                 if (!valoresCategoProd.Any())
                     valoresCategoProd = Context.EmptyProductoSet.Where(x => x.IDProducto == prod.IDProducto).Select(x => x.ValoresCategoria).FirstOrDefault();
@@ -77,8 +76,8 @@ namespace MileLio.Server.BL
                 if (!valoresCategoSKU.Any())
                     valoresCategoSKU = Context.EmptySKUSet.Where(x => x.IDSKU == res.IDSKU).Select(x => x.Valores).FirstOrDefault();
 
-                var codigoInterno = GenerateCodigoInternoSKU(res.ReferenceEntityID(x => x.Empresa), res.SKU.ReferenceEntityID(x => x.Talle),
-                res.ReferenceEntityID(x => x.Calidad), prod.ReferenceEntityID(x => x.UnidadGestion), idTemporada, prod.CodigoInterno,
+                var codigoInterno = GenerateCodigoInternoSKU(res.GetReferenceEntityID(x => x.Empresa), res.SKU.GetReferenceEntityID(x => x.Talle),
+                res.GetReferenceEntityID(x => x.Calidad), prod.GetReferenceEntityID(x => x.UnidadGestion), idTemporada, prod.CodigoInterno,
                 valoresCategoProd != null ? valoresCategoProd.ToList() : null, valoresCategoSKU != null ? valoresCategoSKU.ToList() : null);
                 var cb = new CodigoBarra() { CodigoBarras = codigoInterno, EsInterno = true };
                 res.CodigosBarras.Add(cb);
@@ -122,7 +121,7 @@ namespace MileLio.Server.BL
                 foreach (var pe in e.ProductosEmpresa)
                     if (!idsToCreate.Any(x => x.IDSKU == sku.IDSKU && x.IDEmpresa == pe.IDEmpresa))
                     {
-                        var skue = CreateSKUEmpresa(sku, idCalidadPrimera, pe, sku.Producto.ReferenceEntityID(x => x.UnidadStockDefecto), sku.Producto.ReferenceEntityID(x => x.UnidadVtaDefecto),
+                        var skue = CreateSKUEmpresa(sku, idCalidadPrimera, pe, sku.Producto.GetReferenceEntityID(x => x.UnidadStockDefecto), sku.Producto.GetReferenceEntityID(x => x.UnidadVtaDefecto),
                             true, esSaldo, costoSKUsAdded);
                         //Seria mejor si esto lo hace el codigo, en el metodo CreateSKUEmpesa, ya que si lo hacemos afuera, cuando alguien
                         // crea un sku-empresa apunta al context del comitente y no aparece en la lista de pendientes, y hay bichos si se cae

@@ -224,8 +224,8 @@ namespace MileLio.Server.BL
             {
                 using (var ctx = CreateNewContext())
                 {
-                    objetivosMensuales.ForEach(x => { if (x.Activo != null && x.Activo.Value) x.Activo = x.FechaVencimiento.Value.Date >= DateTime.Now.Date; ctx.ApplyChanges(x); });
-                    objetivosPeriodicos.ForEach(x => { if (x.Activo != null && x.Activo.Value) x.Activo = x.FechaVencimiento.Value.Date >= DateTime.Now.Date; ctx.ApplyChanges(x); });
+                    objetivosMensuales.ForEach(x => { if (x.Activo != null && x.Activo.Value) x.Activo = x.VigenciaHasta.Value.Date >= DateTime.Now.Date; ctx.ApplyChanges(x); });
+                    objetivosPeriodicos.ForEach(x => { if (x.Activo != null && x.Activo.Value) x.Activo = x.VigenciaHasta.Value.Date >= DateTime.Now.Date; ctx.ApplyChanges(x); });
                     ctx.SaveChanges();
                 }
             }
@@ -466,7 +466,7 @@ namespace MileLio.Server.BL
             MileLioEntities ctx = GetContext(qHelper);
             try
             {
-                var entity = ctx.EmptyPromocionesGrupoSet.FilterEmpresaAndBorrados(Empresa).Include(x => x.Sucursales).Where(x => x.tTipoPromocionComision == MileLio.Entities.Enums.TipoPromocionComisionType.Global).ToList();
+                var entity = ctx.EmptyPromocionesGrupoSet.FilterEmpresaAndBorrados(Empresa).Include(x => x.Sucursales).Where(x => x.tTipoPromocionComision == (int)TipoPromocionComision.Promocion).ToList();
                 ctx.EmptyPromocionSet.ToList();//para que se cargen los grupos
                 ctx.EmptyPromocionEnGrupoSet.Include(x => x.PromocionesDeshabilita).ToList();
                 ctx.EmptyPlanPagosSet.Include(x => x.PromocionesDeshabilita).Where(x => x.PromocionesDeshabilita.Any()).ToList();

@@ -275,8 +275,8 @@ namespace MileLio.Server.BL
                                             IDUnidadGestion = vtaUG.Key.IDUnidadGestion, 
                                             idMoneda = vtaUG.Key.IDMoneda, 
                                             IdSucursal = vtaUG.Key.IDSucursal,
-                                            Importe = vtaUG.Sum(f => ((f.Factura.TipoDocumento.TipoMovimientoCaja.tSigno == (int)TipoSignoMovimiento.SignoPositivo ? 1 : - 1) * ((double)f.TotalLinea * (1 - (f.Factura.DescuentoTotalPorcentaje/100))))),
-                                            Unidades = vtaUG.Sum(f => ((f.Factura.TipoDocumento.TipoMovimientoCaja.tSigno == (int)TipoSignoMovimiento.SignoPositivo ? 1 : - 1) * f.Cantidad))
+                                            Importe = vtaUG.Sum(f => ((f.Factura.TipoDocumento.TipoMovimientoCaja.tSigno == (int)Signo.Positivo ? 1 : - 1) * ((double)f.TotalLinea * (1 - (f.Factura.DescuentoTotalPorcentaje/100))))),
+                                            Unidades = vtaUG.Sum(f => ((f.Factura.TipoDocumento.TipoMovimientoCaja.tSigno == (int)Signo.Positivo ? 1 : - 1) * f.Cantidad))
                                         };
 
             var UGspList = queryUGs.ToList();
@@ -520,7 +520,7 @@ namespace MileLio.Server.BL
             var conciliaciones = queryConciliacion.ToList();
             
             var pagosYaConciliados = Context.EmptyFacturaMedioPagoSet
-                                     .Where(x =>  x.TipoMedioPago.tMedioPago == (int)TipoMedioPago.TarjetaCrédito                                     
+                                     .Where(x =>  x.TipoMedioPago.tMedioPago == (int)TipoMPago.TARJETA                                     
                                             && x.Factura.FechaDocumento >= fechaDesde && x.Factura.FechaDocumento <= fechaHasta
                                             && (idMoneda == -1 || x.IDMoneda == idMoneda)
                                             && ((idSucursal == -1 || x.Factura.IDSucursal == idSucursal) &&

@@ -11,7 +11,6 @@ using System.Data.EntityClient;
 using System.Data.Objects;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Properties;
-using MileLio.Commons.Behaviors;
 
 
 namespace MileLio.Common.BL

@@ -29,7 +29,7 @@ namespace MileLio.Common.BL
         
         public void CheckSalesLogin(Usuario usuario, Sucursal sucursal, MileLioEntities Context)
         {
-            var permiso = new SeguridadCommonMgr(Context,usuario, sucursal.Empresa,sucursal).UsuarioTienePermiso(FuncionesSeguridadCodes.LOGIN_SALES, sucursal); 
+            var permiso = new SeguridadCommonMgr(Context,usuario, sucursal.Empresa,sucursal).UsuarioTienePermiso(FuncionesSeguridadCodes.LOGIN_SALES, sucursal, true, true); 
 
             if (!permiso)
                 throw new BusinessException(string.Format(Messages.Facade_NoPermiso_EntrarSucursal, sucursal.Nombre), ExceptionType.MessageWarningType);
@@ -42,7 +42,7 @@ namespace MileLio.Common.BL
             if (aEntity == null) aEntity = empresa;
             if (aEntity == null) aEntity = Context.EmptyGrupoComercialSet.First();
            
-            var permiso = new SeguridadCommonMgr(Context,usuario, empresa, sucursal).UsuarioTienePermiso(FuncionesSeguridadCodes.LOGIN_MANAGER, aEntity);
+            var permiso = new SeguridadCommonMgr(Context,usuario, empresa, sucursal).UsuarioTienePermiso(FuncionesSeguridadCodes.LOGIN_MANAGER, aEntity, true, true);
 
             if (!permiso)
             {

@@ -7,17 +7,8 @@ using System.Text;
 using MileLio.Entities;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
-using MileLio.Entities.Args;
-using MileLio.Planificacion.Engine;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Utils.Providers;
-using MileLio.Entities.BLLinq;
-using MileLio.Entities.Settings;
 using MileLio.Commons.Properties;
-using MileLio.EventBus.BL;
-using MileLio.EventBus.Commons;
-using MileLio.Reports.BL;
-using MileLio.Commons.Context;
 
 namespace MileLio.Common.BL
 {
@@ -98,7 +89,7 @@ namespace MileLio.Common.BL
 
             if (param != null && param.GetLOV() != null && param.GetLOV().Codigo != ParametrosValues.EXEC_PROG_AFTER_FACTURA_NONE)
             {
-                MapeoImpresora mapeoImpresora = configMgr.FindMapeoImpresoraLocal(new EntityID<FormularioNumerador>(anulacion.IDFormulario.Value), new EntityID<POS>(anulacion.IDPos));
+                Model.MapeoImpresoraLocal mapeoImpresora = configMgr.FindMapeoImpresoraLocal(new EntityID<FormularioNumerador>(anulacion.IDFormulario.Value), new EntityID<POS>(anulacion.IDPos));
                 if (mapeoImpresora == null)
                 {
                     throw new BusinessException(string.Format(Messages.ConfiguracionImpresoras_MapeoImpresoraNotFound, "Formulario: (" + anulacion.ID + ")"), ExceptionType.ConfigurationException);

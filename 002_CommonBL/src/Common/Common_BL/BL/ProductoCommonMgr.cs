@@ -50,7 +50,7 @@ namespace MileLio.Common.BL
                     System.Windows.WindowExtensions.BreakIntoDebugger();
             }
 
-            var listaPrecio = AllListaPrecioSelectionDataWithFullStructureLoaded.Where(x => x.ID == IDlistaPrecio).First();
+            var listaPrecio = AllListaPrecioSelectionDataWithFullStructureLoaded.Where(x => x.ID == IDlistaPrecio.ID).First();
             var result = GetPrecioRealSKUEmpresa(listaPrecio, idSKUEmpresa);
 
             return result;

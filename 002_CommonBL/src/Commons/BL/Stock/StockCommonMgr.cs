@@ -4,20 +4,11 @@ using System.Linq;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
-using MileLio.Common.BL.Parameters;
-using MileLio.Commons.Utils.Conditions;
 using MileLio.Entities;
 using MileLio.Commons;
-using MileLio.Commons.Services;
 using System.Linq.Expressions;
 using System.Data.Objects;
-using MileLio.RuleFunctions;
-using Common.Utils;
-using MileLio.Commons.Utils.Sorting;
 using MileLio.Commons.Properties;
-using Facebook;
-using Common.Utils.Attributes;
-using MileLio.Common.BL.ParamObjects.Tareas;
 
 namespace MileLio.Common.BL
 {
@@ -70,7 +61,7 @@ namespace MileLio.Common.BL
             if (pedido.DepositoOrigen != null)
                 remito.DepositoOrigen = pedido.DepositoOrigen;
             else
-                remito.DepositoOrigen = pedido.SucursalOrigen.Depositos.SingleOrDefault(x => x.EntityID == depositoOrigen);
+                remito.DepositoOrigen = pedido.SucursalOrigen.Depositos.SingleOrDefault(x => x.ID == depositoOrigen.ID);
 
             if ((pedido.SucursalDestino != null))
             {
@@ -157,8 +148,8 @@ namespace MileLio.Common.BL
                         bool matchAll = true;
                         foreach (var tuplaProp in item.ValoresCategoria)
                         {
-                            var valorCategoria = tuplaSKUEmpresa.GetValorCategoria(new EntityID<CategoriaProducto>(tuplaProp.IDCategoria.Value));
-                            if (valorCategoria == null || valorCategoria.IDValorCategoria != tuplaProp.IDValor)
+                            var valorCategoria = tuplaSKUEmpresa.GetValorCategoria(new EntityID<CategoriaProducto>(tuplaProp.IDCategoria));
+                            if (valorCategoria == null || valorCategoria.IDValorCategoria != tuplaProp.IDValorCategoria)
                             {
                                 matchAll = false;
                                 break;

@@ -6,15 +6,8 @@ using MileLio.Entities;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
-using MileLio.Commons.Extensions;
 using System.Data.Objects;
-using MileLio.Entities.Commons.Extensions;
-using MileLio.Entities.Extensions;
-using MileLio.Commons.BL.Resolvers;
-using MileLio.Common.BL.Resolvers.Interfaces;
-using MileLio.Commons.BL.RemitoEstadoPersister.Command;
 using MileLio.Common.BL;
-using MileLio.Common.BL.BLExtensions;
 namespace MileLio.Common.BL
 {
     public partial class StockCommonMgr
@@ -109,7 +102,7 @@ namespace MileLio.Common.BL
             var oldNotificacion = notificacionesMgr.FindNotificaciones(TipoNotificacion.Informativa, EntidadNotificacion.Comprobante, remito.ID).FirstOrDefault();
 
             if (oldNotificacion != null)
-                notificacionesMgr.CerrarNotificacion(oldNotificacion.ID);
+                notificacionesMgr.CerrarNotificacion(oldNotificacion.ID, null);
             //PASO 2
             //Si hubo diferencias entre la cantidad a enviar (cantidad confirmada) y la cantidad a recibir, le asigno el RecibidoConDiferencias,
             //si no queda en estado recibido
@@ -168,7 +161,7 @@ namespace MileLio.Common.BL
 
         private void GenerarAbonoFaltaRemito(DateTime fechaActual,Remito remito, TipoMovimientoStock movAjustePositivo, RemitoLinea linea)
         {
-            var movHeader = this.CreateMovimientosStock(
+            this.CreateMovimientosStock(
                 new MovimientoStock()
                 {
                     Cantidad = (linea.CantidadEnviada - linea.CantidadRecibida),

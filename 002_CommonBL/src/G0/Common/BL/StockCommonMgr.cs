@@ -1,4 +1,3 @@
-using MileLio.Commons.BL;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using System;
@@ -115,7 +114,7 @@ namespace MileLio.Common.BL
             {
                 var conReservadoRemito =
                     Context.EmptyRemitoLineaSet.Where(rl => rl.Remito.IDDepositoOrigen == idDeposito
-                        && rl.Remito.tEstado == (short)RemitoEstado.Pendiente)
+                        && rl.Remito.tEstado == (short)EstadoRemito.NUEVO)
                         .GroupBy(rl => new { rl.Remito.IDDepositoOrigen, rl.IDSKUEmpresa })
                         .Select(SkuSucursal => new { SkuSucursal.Key.IDDepositoOrigen, SkuSucursal.Key.IDSKUEmpresa, CantEnviar = SkuSucursal.Sum(lin => lin.CantidadEnviar) });
 

@@ -8,7 +8,6 @@ using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Entities.Entities.Promociones;
 
 namespace MileLio.Common.BL
 {
@@ -72,14 +71,14 @@ namespace MileLio.Common.BL
                         var af = new AnulacionFormulario
                                  {
                                      IDMotivoReimpresionDocumento = reimprMotivo,
-                                     IDFormulario = serieNumero.IDFormulario,
+                                     IDFormulario = serieNumero.IDFormulario.Value,
                                      IDPOS = remito.IDPOS.Value,
                                      FechaHora = currentDate,
                                      Comentario =
                                          "Eliminación de Remito (" + remito.TipoDocumento.Nombre +
                                          " " + remito.SerieYNroInterno + ")",
                                      SeriePreImpOriginal = serieNumero.Serie,
-                                     NumeroPreImpOriginal = serieNumero.Numero
+                                     NumeroPreImpOriginal = (int)serieNumero.Numero
                                  };
 
                         Context.ApplyChanges(af);
@@ -115,7 +114,7 @@ namespace MileLio.Common.BL
             //Borro la notificacion
             List<Notificacion> notificaciones = (from x in Context.EmptyNotificacionSet
                                                  where (x.IDEntidad == remito.ID &&
-                                                        x.tEntidad == (int) TipoEntidadPersona.Remito)
+                                                        x.tEntidad == (int) EntidadNotificacion.Remito)
                                                  select x).ToList();
 
             notificaciones.ForEach((notif) => { Context.DeleteObject(notif); });

@@ -1,13 +1,10 @@
 using MileLio.AsientosCommon;
-using MileLio.Commons.Entities;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
-using MileLio.Contabilidad;
 using MileLio.Entities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MileLio.BL;
 
 namespace MileLio.Common.BL
 {
@@ -73,7 +70,7 @@ namespace MileLio.Common.BL
                     .FirstOrDefault()
             }).ToList();
 
-            this.AgregarLineasAsientoRendicion(confContTC, confContVale, confContTipoMedioPago, confContMovCaja, confContImpuesto, apertura, cierreCaja, asiento, confContEmpresa, ImpuestoIvaLocal);
+            AgregarLineasAsientoRendicion(confContTC, confContVale, confContTipoMedioPago, confContMovCaja, confContImpuesto, apertura, cierreCaja, asiento, confContEmpresa, ImpuestoIvaLocal);
 
             // Movimientos de Caja
             var movDeCaja = Context.EmptyMovimientoCajaSet

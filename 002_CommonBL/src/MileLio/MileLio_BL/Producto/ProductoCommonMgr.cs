@@ -5,7 +5,6 @@ using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons;
-using MileLio.Entities.Reports;
 using MileLio.Common.BL.Model;
 using System.Data.Objects;
 using System.Data;

@@ -4,12 +4,9 @@ using System.Linq;
 using System.Linq.Expressions;
 using MileLio.AsientosCommon;
 using MileLio.Commons.Exceptions;
-using MileLio.Common.BL.Commissions;
 using System.Collections.Generic;
 using MileLio.Entities;
-using MileLio.Entities.EntityClasses;
 using MileLio.Entities.Utils;
-using MileLio.Commons.Configuration;
 using ExceptionType = MileLio.Commons.Exceptions.ExceptionType;
 using MileLio.Commons.Utils;
 
@@ -147,7 +144,7 @@ namespace MileLio.Common.BL
 
                     decimal variacionCotizacion = cotizacionCierre - cotizacionApertura;
 
-                    decimal ingresosEgresosMOMoneda = movimientosCaja.Where(x => x.Moneda == moneda).Where(x => x.MovCaja.ConceptosMovCaja.AfectaValor == true).Sum(x => x.MontoConSigno);
+                    decimal ingresosEgresosMOMoneda = movimientosCaja.Where(x => x.Moneda == moneda).Where(x => !x.Extornado).Sum(x => x.MontoConSigno);
 
                     decimal montoDifCambio = (montoMOApertura + ingresosEgresosMOMoneda) * variacionCotizacion;
                     if (montoDifCambio != 0)
@@ -204,7 +201,7 @@ namespace MileLio.Common.BL
 
         private static AsientoContableLN GetLineaAsientoVale(Vale vale, List<Moneda> monedas, List<ConfiguracionContableVale> configContVale, Sucursal sucursal, decimal valorCotizacion, ConfiguracionContableEmpresa confContEmpresa, bool esDevolucion)
         {
-            Moneda moneda = monedas.Where(x => x.ID == vale.MonedaVenta.ID).First();
+            Moneda moneda = monedas.Where(x => x.ID == vale.Moneda.ID).First();
 
             var confContVale = configContVale.Where(x => x.TipoDocumento == vale.TipoDocumento && x.IDMoneda == moneda.ID).FirstOrDefault();
             if (confContVale == null || confContVale.CuentaEmision == null)

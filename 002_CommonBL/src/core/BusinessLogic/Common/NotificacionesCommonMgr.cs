@@ -3,10 +3,6 @@ using System.Linq;
 
 // entities
 using MileLio.Entities;
-using MileLio.Entities.Audit;
-using MileLio.Entities.EntityRoles;
-using MileLio.Entities.EntityRolesExtensions;
-using MileLio.Entities.EntityRightsExtensions;
 using System.Data.Objects.DataClasses;
 using System.Data.Objects;
 // common
@@ -16,38 +12,15 @@ using MileLio.Common;
 
 using MileLio.Entities.Utils;
 using MileLio.Common.Utils;
-using MileLio.Pribetia.Commons;
 using MileLio.Commons.Interfaces;
 using System.Data.SqlClient;
 using MileLio.Commons.Utils;
 using System.Data.Common;
-using MileLio.Commons.ErrorTypes;
-using MileLio.Entities.Audit.HelperClasses;
-using MileLio.Entities.DBProviderExtensions;
 using System.Data;
-using MileLio.Core.Remoting;
-using MileLio.Core.Remoting.Core;
-using MileLio.Core.Remoting.Callers;
-using MileLio.Commons.Cache;
-using MileLio.Entities.CacheExtensions;
-using MileLio.BL.WFM;
-using MileLio.Commons.Cache.Decorator;
-using ValdarexErrorCodes = MileLio.Commons.Utils.HelperClases.ValdarexErrorCodes;
-using MileLio.Common.BL.CurrentPromotionalData;
-using MileLio.Common.BL.CurrentPromotionalData.Façade;
-using MileLio.Common.Exceptions;
 using System.Windows;
-using MileLio.BL;
-using MileLio.Commons.Constants;
-using MileLio.Entities.FiscalDocumentsPrinterHelper;
-using MileLio.Entities.FiscalPrinterHelper;
 
-using DML = MileLio.Entities.DBProviderExtensions.DataManipulationLanguage;
-using SchemasImpactadosEnum = MileLio.Entities.DBProviderExtensions.SchemasImpactados;
 using System.Data.Objects.SqlClient;
-using MileLio.Entities.Collections;
 using MileLio.Commons.Properties;
-using MileLio.Entities.InventoryUpdaterHelper.DTOs;
 using System.Reflection.Emit;
 
 namespace MileLio.Common.BL

@@ -5,12 +5,10 @@ using MileLio.Entities;
 using System.Data;
 using System.Data.Entity;
 using System.Data.SqlClient;
-using MileLio.Commons.Config;
 using System.Web;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
 using MileLio.Common.BL.Utils;
-using MPersonasOptimum;
 using MileLio.Common.BL.ParamObjects;
 
 namespace MileLio.Common.BL
@@ -137,7 +135,7 @@ namespace MileLio.Common.BL
                             ExceptionType.Rule);
 
                     GenericCommonMgr genMgr = new GenericCommonMgr(context, CallerUser, Empresa, Sucursal);
-                    genMgr.RealDeleteEntity<TipoEmpleado>(e);
+                    genMgr.RealDeleteEntity(e);
                     context.SaveChanges();
                 }
             }
@@ -413,7 +411,7 @@ namespace MileLio.Common.BL
 
         public string GetMapeoSistemaExterno(List<MapeoCodigosSistema> mapeosFiltradoUnSoloSistemaExterno, MapeCodigosSistemaTipoEntidad tipoEntidad, string milelioCode, bool throwExceptionOnNotFound = true)
         {
-            var mapeos = mapeosFiltradoUnSoloSistemaExterno.Where(x => x.TipoEntidad == tipoEntidad && x.CodigoMileLio == milelioCode).ToList();
+            var mapeos = mapeosFiltradoUnSoloSistemaExterno.Where(x => x.Entidad == tipoEntidad && x.CodigoMileLio == milelioCode).ToList();
 
             if (mapeos.Count == 0)
             {

@@ -10,19 +10,8 @@ using MileLio.Commons.Properties;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Server.BL.ParamObjects;
 using MileLio.Common.BL;
-using MileLio.Commons.Enums;
-using MileLio.Commons.Modules;
-using MileLio.Common.ObjectMap;
-using MileLio.Common.BL.ExportObjects;
 using System.Windows.Controls;
-using MileLio.Common.BL.Loaders;
-using Resources;
-using MileLio.Common.Search;
-using MileLio.Common.Calidad;
-using MileLio.Commons.Utils.Printing;
 using System.Transactions;
-using MileLio.Common.Transactions;
-using MileLio.Commons.Reporting;
 
 namespace MileLio.Server.BL
 {
@@ -42,7 +31,7 @@ namespace MileLio.Server.BL
                     if (codigo.IDCodigoBarras > 0)
                     {
                         CodigoBarra codBarra =
-                            codigosAModificar.Single(x => x.IDCodigoBarras == codigo.IDCodigoBarras);
+                            codigosAModificar.Single(x => x.IDCodigoBarra == codigo.IDCodigoBarras);
                         if (StringUtils.IsNullOrWhiteSpace(codigo.CodigoBarras))
                             Context.DeleteObject(codBarra);
                         else

@@ -6,7 +6,6 @@ using System.Data.Objects;
 using MileLio.Entities;
 using MileLio.Commons.Interfaces;
 using MileLio.Common.BL.Utils;
-using MileLio.Common.BL.Utils.Reports;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Server.BL.ParamObjects;

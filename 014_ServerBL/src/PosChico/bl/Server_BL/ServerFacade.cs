@@ -11,8 +11,6 @@ using System.Data.Objects.SqlClient;
 using System.Data.Objects;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL.Utils;
-using MileLio.Entities.Extensions;
-using MileLio.Entities.Enums;
 using MileLio.Entities.Utils;
 
 namespace MileLio.Server.BL
@@ -264,12 +262,12 @@ namespace MileLio.Server.BL
                 {
                     ipEntities.ExecuteStoreProcedure("LOAD_PRODUCTOS", 108000,
 
-                        new StoredProcedureParameter("Process_ID", ProcessID, DbType.Int64),
-                        new StoredProcedureParameter("ID_EMPRESA", idEmpresa, DbType.Int64),
-                        new StoredProcedureParameter("PRECIOS_IVA_INC", preciosIVAInc, DbType.Boolean),
+                        new StoredProcedureParameter("Process_ID", ProcessID, DbType.Int64, false),
+                        new StoredProcedureParameter("ID_EMPRESA", idEmpresa, DbType.Int64, false),
+                        new StoredProcedureParameter("PRECIOS_IVA_INC", preciosIVAInc, DbType.Boolean, false),
                         new StoredProcedureParameter("BLOQUEAR_SKUS_INEXISTENTES", bloquearSKUsInexistentes, DbType.Boolean, true),
-                        new StoredProcedureParameter("APLICAR_ACTUALIZACION", aplicarActualizacion, DbType.Boolean),
-                        new StoredProcedureParameter("COD_VAL_CAT_NO_ENCONTRADO", codCategoriaNoEncontrada, DbType.String),
+                        new StoredProcedureParameter("APLICAR_ACTUALIZACION", aplicarActualizacion, DbType.Boolean, false),
+                        new StoredProcedureParameter("COD_VAL_CAT_NO_ENCONTRADO", codCategoriaNoEncontrada, DbType.String, false),
                         new StoredProcedureParameter("ID_LISTA_PRECIOS_1", idListaPrecios1, DbType.Int64, true),
                         new StoredProcedureParameter("ID_LISTA_PRECIOS_2", idListaPrecios2, DbType.Int64, true),
                         new StoredProcedureParameter("ID_LISTA_PRECIOS_3", idListaPrecios3, DbType.Int64, true),
@@ -302,10 +300,10 @@ namespace MileLio.Server.BL
                 {
                     ipEntities.ExecuteStoreProcedure("UPDATE_PRECIOS", 108000,
 
-                        new StoredProcedureParameter("Process_ID", ProcessID, DbType.Int64),
-                        new StoredProcedureParameter("ID_EMPRESA", idEmpresa, DbType.Int64),
-                        new StoredProcedureParameter("PRECIOS_IVA_INC", preciosIVAInc, DbType.Boolean),
-                        new StoredProcedureParameter("APLICAR_ACTUALIZACION", aplicarActualizacion, DbType.Boolean),
+                        new StoredProcedureParameter("Process_ID", ProcessID, DbType.Int64, false),
+                        new StoredProcedureParameter("ID_EMPRESA", idEmpresa, DbType.Int64, false),
+                        new StoredProcedureParameter("PRECIOS_IVA_INC", preciosIVAInc, DbType.Boolean, false),
+                        new StoredProcedureParameter("APLICAR_ACTUALIZACION", aplicarActualizacion, DbType.Boolean, false),
                         new StoredProcedureParameter("ID_LISTA_PRECIOS_1", idListaPrecios1, DbType.Int64, true),
                         new StoredProcedureParameter("ID_LISTA_PRECIOS_2", idListaPrecios2, DbType.Int64, true),
                         new StoredProcedureParameter("ID_LISTA_PRECIOS_3", idListaPrecios3, DbType.Int64, true),

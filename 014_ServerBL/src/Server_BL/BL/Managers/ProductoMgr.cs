@@ -1,13 +1,10 @@
 using System.Linq.Expressions;
-using MileLio.Common.BL.DAO;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Server.DAL.NH;
 using MileLio.Server.BL.ParamObjects;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons;
-using MileLio.Common.BL.Events;
 
 namespace MileLio.Server.BL
 {

@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using MileLio.Common.BL.BLFacades;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Properties;
 using MileLio.Entities;
 using MileLio.Common.BL.Utils;
 using MileLio.Commons.Utils;
-using MileLio.Common.BL.MgrParts;
 using MileLio.Common.BL.ParamObjects;
 using System.Data.Objects;
 
@@ -36,7 +34,7 @@ namespace MileLio.Common.BL
 			catch (Exception ex)
 			{
 				string extraInfo = "Type: " + typeof(T).Name + "; QueryHelper is NULL: " + (qHelper == null) +
-					"; Properties as Includes: " + propertiesAsIncludes + "; Properties: " + properties.ParamsAsString<T>().ParamsToString();
+					"; Properties as Includes: " + propertiesAsIncludes + "; Properties: " + StringUtils.ParamsAsString<T>(properties).ParamsToString();
 				throw BLExceptionHandler.HandleExceptionInfo(ex, extraInfo);
 			}
 			finally
@@ -62,7 +60,7 @@ namespace MileLio.Common.BL
 			catch (Exception ex)
 			{
 				string extraInfo = "Type: " + typeof(T).Name + "; QueryHelper is NULL: " + (qHelper == null) +
-					"; Properties as Includes: " + propertiesAsIncludes + "; Properties: " + properties.ParamsAsString<T>().ParamsToString();
+					"; Properties as Includes: " + propertiesAsIncludes + "; Properties: " + StringUtils.ParamsAsString<T>(properties).ParamsToString();
 				throw BLExceptionHandler.HandleExceptionInfo(ex, extraInfo);
 			}
 			finally
@@ -87,7 +85,7 @@ namespace MileLio.Common.BL
 			catch (Exception ex)
 			{
 				string extraInfo = "Type: " + typeof(T).Name + "; QueryHelper is NULL: " + (qHelper == null) +
-					"; Properties as Includes: " + propertiesAsIncludes + "; Properties: " + properties.ParamsAsString<T>().ParamsToString();
+					"; Properties as Includes: " + propertiesAsIncludes + "; Properties: " + StringUtils.ParamsAsString<T>(properties).ParamsToString();
 				throw BLExceptionHandler.HandleExceptionInfo(ex, extraInfo);
 			}
 			finally

@@ -1,29 +1,15 @@
 using System;
 using System.Linq;
 using MileLio.Entities;
-using MileLio.Entities.Entities;
-using Microsoft.Practices.EnterpriseLibrary.Validation;
 using System.Data.Common;
 using System.Data.Objects;
-using MileLio.Reports;
 using System.Transactions;
 using System.Data;
 using System.Web;
 using System.Linq.Expressions;
 using MileLio.Commons.Utils;
-using MileLio.Contabilidad.Entities;
 using MileLio.Commons;
 
-using ParserReglas;
-using ParserReglas.BLMgrs;
-using MileLio.Reports.Implementations;
-using MileLio.Reports.Utils;
-using MileLio.Entities.JsonHelpers;
-using MileLio.Entities.JsonHelpers.JsonRequestHelpers;
-using MileLio.Entities.Entities.Codigo;
-using MileLio.Common.BL.FacturaElectronica;
-using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
-using log4net;
 
 namespace MileLio.Common.BL
 {

@@ -5,9 +5,7 @@ using MileLio.Entities;
 using MileLio.Commons.Utils;
 using MileLio.Commons;
 using System.Linq;
-using MileLio.Commons.BL;
 using System.IO;
-using MileLio.Commons.CommisionsUtils;
 using MileLio.Commons.Exceptions;
 
 

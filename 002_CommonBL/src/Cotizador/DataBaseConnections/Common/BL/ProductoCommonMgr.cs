@@ -8,7 +8,6 @@ using System.Data.Entity;
 using System.Data;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Common.BL.Model;
-using MileLio.Common.BL.Interface;
 
 namespace MileLio.Common.BL
 {
@@ -62,7 +61,7 @@ namespace MileLio.Common.BL
 
 
                 var mgrStock = new StockCommonMgr(this.Context, this.CallerUser, this.Empresa, this.Sucursal);
-                var consultaStock=mgrStock.GetConsultaStockSKUsEmpresa(listSKU, new List<long> { sucursalStock.ID });
+                var consultaStock=mgrStock.GetConsultaStockSKUsEmpresa(listSKU, new List<long> { sucursalStock.ID }, false);
                 var dict=new Dictionary<long,double>();
                 foreach (var cs in consultaStock)
 	            {

@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data.Objects.DataClasses;
 using System.Linq;
-using MileLio.Commons.Context;
-using MileLio.Commons.GTemplate;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Entities.HelperQueries;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Common.BL.Model;
-using MileLio.Entities.Log;
 using System.Data.Objects.SqlClient;
 using MileLio.Commons.Interfaces;
 

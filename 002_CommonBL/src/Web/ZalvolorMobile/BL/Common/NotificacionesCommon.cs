@@ -8,11 +8,10 @@ using System.Data;
 using System.Data.Objects;
 using MileLio.Common.Utils;
 
-using MileLio.Commons.Constants;
 
 namespace MileLio.Common.BL
 {
-	public class NotificacionesCommonMgr : BLManager
+	public partial class NotificacionesCommonMgr : BLManager
 	{
 		public static string AREA_AUDITORIA_STOCK_CODE;
 		public static string AREA_PEDIDOS_CODE;
@@ -90,7 +89,7 @@ namespace MileLio.Common.BL
 				};
 				if (remito.Pedido != null)
 				{
-					notificacion.Titulo += " " + remito.Pedido.GetEntytyDisplayName() + " " + remito.Pedido.SerieYNroInterno;
+					notificacion.Titulo += " " + MileLio.Commons.Utils.ResourceHelper.GetEntytyDisplayName(remito.Pedido.GetType().Name) + " " + remito.Pedido.SerieYNroInterno;
 				}
 
 				this.SaveNotificacion(notificacion);

@@ -4,23 +4,10 @@ using System.Linq;
 using MileLio.Entities;
 using MileLio.Commons.Utils;
 using MileLio.Commons;
-using MileLio.Entities.CommonTypes;
-using MileLio.Entities.Enums;
-using MileLio.Commons.Extensions;
 using MileLio.CommisionsEngine;
 using System.Data;
-using MileLio.Commons.Contabilidad;
-using MileLio.Commons.Validations;
-using MileLio.Entities.Specifications;
-using MileLio.Commons.Validations.Exceptions;
-using MileLio.Entities.Reports;
-using ExcelLibrary.SpreadSheet;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports.UI.Native;
-using MileLio.Entities.Common;
-using ParserReglas;
 using RuleFunctions;
-using MileLio.Entities.Constants;
 
 namespace MileLio.Common.BL
 {
@@ -48,7 +35,7 @@ namespace MileLio.Common.BL
             IQueryable<ArqueoCaja> consulta =
                 from x in this.Context.ArqueoCajaSet.Include(x => x.Valores[0].PlanPagos.TarjetaCredito)
                 where
-                   x.tTipoArqueo == (int)Enums.TipoArqueo.Cierre && 
+                   x.tTipoArqueo == (int)TipoArqueo.Cierre && 
                    x.Caja.Sucursal.IDEmpresa == idEmpresa.ID && 
                    (x.FechaPasajeContabilidad == null || procesarPorFecha || forzarRegeneracion)
                 select x;
@@ -74,7 +61,7 @@ namespace MileLio.Common.BL
         {
             List<ArqueoCaja> arqueosCaja = (Context.ArqueoCajaSet
                                         .Include(x => x.Valores[0].PlanPagos.TarjetaCredito)
-                                        .Where(x => x.tTipoArqueo == (int)Enums.TipoArqueo.Cierre && x.IDArqueoCaja == idArqueo.ID)).ToList();
+                                        .Where(x => x.tTipoArqueo == (int)TipoArqueo.Cierre && x.IDArqueoCaja == idArqueo.ID)).ToList();
 
             var arq = (from x in arqueosCaja select x).FirstOrDefault();
 

@@ -14,7 +14,7 @@ using System.Data.Objects;
 namespace MileLio.Entities
 {
     [DataContract(IsReference = true)][KnownType(typeof(TipoMedioPagoEmpresa))]
-    public class TipoMedioPago: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
+    public partial class TipoMedioPago: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
     

@@ -6,7 +6,6 @@ using System.Data.Objects;
 using System.Linq;
 using System.Text.RegularExpressions;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.General;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
@@ -17,7 +16,7 @@ using MileLio.Common.BL;
 
 namespace MileLio.Server.BL
 {
-    internal class SeguridadMgr : ServerBLManager
+    internal partial class SeguridadMgr : ServerBLManager
     {
 
         #region Constructors RELEASE
@@ -203,11 +202,11 @@ namespace MileLio.Server.BL
 
             while (e != null)
             {
-                var entidad = e.EstructuraToEntidad();
+                var entidad = ConfiguracionCommonMgr.EstructuraToEntidad(e);
                 permisos.Where(v => v.Entidad == entidad && v.IDEntidad == e.ID).ToList().ForEach(p => p.Rol.Funciones.ToList().ForEach(f => set.Add(f)));
 
                 //Siguiente nivel
-                e = e.GetParentEstructura();
+                e = ConfiguracionCommonMgr.GetParentEstructura(e);
             }
 
             return set.ToList();
@@ -215,7 +214,7 @@ namespace MileLio.Server.BL
 
         public static List<PermisoSeguridad> GetPermisosEntidad(ISTEntity e, List<PermisoSeguridad> permisos)
         {
-            var entidad = e.EstructuraToEntidad();
+            var entidad = ConfiguracionCommonMgr.EstructuraToEntidad(e);
             return permisos.Where(v => v.Entidad == entidad && v.IDEntidad == e.ID).ToList();
         }
 
@@ -223,13 +222,13 @@ namespace MileLio.Server.BL
         {
             var set = new HashSet<PermisoSeguridad>();
 
-            e = e.GetParentEstructura();
+            e = ConfiguracionCommonMgr.GetParentEstructura(e);
             while (e != null)
             {
-                var entidad = e.EstructuraToEntidad();
+                var entidad = ConfiguracionCommonMgr.EstructuraToEntidad(e);
                 permisos.Where(v => v.Entidad == entidad && v.IDEntidad == e.ID).ToList().ForEach(p => set.Add(p));
                 //Siguiente nivel
-                e = e.GetParentEstructura();
+                e = ConfiguracionCommonMgr.GetParentEstructura(e);
             }
 
             return set.ToList();

@@ -60,7 +60,7 @@ namespace MileLio.Server.BL
 					"PreImpresoCorrelativo",
 				};
                 TipoDocumento tipoInDb = new GenericCommonMgr(CommonFacade.CreateEmptyContext(null), base.CallerUser, base.Empresa, base.Sucursal).GetObjectByID<TipoDocumento>(e.ID, true);
-                if (!tipoInDb.CompareTwoEntitiesByGivenEditablePrimitiveFields(e, editableFields))
+                if (!STEntityExtensions.CompareTwoEntitiesByGivenEditablePrimitiveFields(tipoInDb, e, editableFields))
                     throw new BusinessException(ResourceHelper.GetExceptionMsg("tipoDocumentoUpdateFail"));
             }
 			#endregion Campos que no se pueden modificar de los Tipos de docs internos
@@ -80,7 +80,7 @@ namespace MileLio.Server.BL
             List<long> ids = new List<long>();
 
             //ids de los vales (núm de factura / serie) vendidos por esta empresa (pues son comunes a todas las facturas)
-            if (formularioSerie.IsNotNullNorWhiteSpace() && formularioNumero.HasValue)
+            if (!formularioSerie.IsNullOrWhiteSpace() && formularioNumero.HasValue)
                 ids =
                     (from x in Context.EmptyValeSet
                      where
@@ -94,8 +94,8 @@ namespace MileLio.Server.BL
             vencimientoDesde = DateTimeUtil.GetDateFloorOrMinDate(vencimientoDesde);
             vencimientoHasta = DateTimeUtil.GetDateCeilingOrMaxDate(vencimientoHasta);
 
-            long idSuc = IDsHelper.GetIDOrMenos1IfNull<Sucursal>(idSucursal);
-            long idCli = IDsHelper.GetIDOrMenos1IfNull<Cliente>(idCliente);
+            long idSuc = EntityIDExtensions.GetIDOrMenos1IfNull<Sucursal>(idSucursal);
+            long idCli = EntityIDExtensions.GetIDOrMenos1IfNull<Cliente>(idCliente);
             bool emptyIds = !ids.Any();
 
             IQueryable<Vale> query = Context.EmptyValeSet
@@ -241,7 +241,7 @@ namespace MileLio.Server.BL
                 // porque el join hace que nos aparezcan [lineas-1] veces el descuento de la f
                 // y hay algunos cálculos que nos quedarían mal (ej %dto) en el .Select de arriba.
                 var facturasConPromos = facturas.Where(x => x.DescuentoPromoReglas != 0d)
-                    .SelectMany(f => f.PromocionesAplicadas.Where(x => x.Promocion.tTipoPromocionComision == TipoPromocionComision.Descuento),
+                    .SelectMany(f => f.PromocionesAplicadas.Where(x => x.Promocion.tTipoPromocionComision == (int)TipoPromocionComision.Descuento),
                                     (f, promo) => new { IDDocumento = f.IDDocumento, NombrePromo = promo.Promocion.Nombre })
                     .ToLookup(x => x.IDDocumento, x => x.NombrePromo);
 

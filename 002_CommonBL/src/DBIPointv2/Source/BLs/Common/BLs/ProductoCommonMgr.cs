@@ -5,9 +5,7 @@ using MileLio.Entities;
 using MileLio.Commons.Utils;
 using System.Data.SqlTypes;
 using System.Data.Objects;
-using MileLio.Commons.Pagination;
 using MileLio.Commons.Exceptions;
-using MileLioCommon.BL;
 using MileLio.Entities.Utils;
 using MileLio.Common.BL.ParamObjects;
 using System.Linq.Expressions;
@@ -28,7 +26,7 @@ namespace MileLio.Common.BL
             var idValoresFilters = filter.Filters.Select(x => x.IDValorCategoria).ToList();
             
             // Obtener ids unidad gestion descendientes
-            var idsUnidadesGestion = this.GetDescendingIDsUnidadGestionArray(filter.UnidadGestion, allUnidadesGestionFiltradas);
+            var idsUnidadesGestion = GetDescendingIDsUnidadGestionArray(filter.UnidadGestion, allUnidadesGestionFiltradas);
 
             var idsCalidadesFiltrar = calidadesFiltrar.Select(y => y.ID).ToList();
 

@@ -4,8 +4,6 @@ using MileLio.Entities;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Properties;
-using MileLio.Commons.Utils.Validations;
-using MileLio.Commons.Security;
 
 namespace MileLio.Common.BL
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using MileLio.Entities.Infraestructura;
 using MileLio.Entities;
 using MileLio.Common.BL.Utils;
 using MileLio.Entities.Utils;

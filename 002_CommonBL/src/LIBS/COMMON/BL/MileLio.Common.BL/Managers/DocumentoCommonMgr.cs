@@ -5,13 +5,8 @@ using System.Collections.Generic;
 using System.Linq;
 
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Validation;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Entities;
-using MileLio.Common.Consts;
 using MileLio.Entities;
-using MileLio.Common.Validaciones;
-using MileLio.Entities.Interfaces;
 using System.Linq.Expressions;
 using MileLio.Common.BL.ParamObjects;
 

@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using MileLio.Entities;
 using MileLio.Commons.Utils;
-using MileLio.Entities.Properties;
 using MileLio.Commons.Exceptions;
 using System.Data.Objects;
-using MileLio.Entities.Helpers;
-using MileLio.Commons.Util;
-using MileLio.Commons.Validations;
 
 namespace MileLio.Common.BL
 {
@@ -206,7 +202,7 @@ namespace MileLio.Common.BL
             AccionesDiferenciasRemitoLabelConverter converter = new AccionesDiferenciasRemitoLabelConverter();
             acciones.Where(x => !(x.Linea.Diferencia == 0)).ToList<ArticuloRemito>().ForEach(x =>
                     {
-                        accionesStr += Messages.LogisticaInversaUtil_AccionDiferenciaRemito + " " + x.Linea.SKUEmpresa.Articulo.CodigoInterno + ": " + "\n" + "   " + converter.GetLabel(x.AccionDiferencia) + "\n";
+                        accionesStr += Messages.LogisticaInversaUtil_AccionDiferenciaRemito + " " + x.Linea.SKUEmpresa.CodigoInterno + ": " + "\n" + "   " + converter.Labels[(int)x.AccionDiferencia] + "\n";
                     });
 
             int ultimaComa = accionesStr.LastIndexOf("|");

@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using MileLio.Entities;
 using System.Data.Objects.DataClasses;
-using MileLio.Commons.SystemWrapper;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Exceptions;
 using MileLio.Common.BL.Model;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Common.DAL;
 
 namespace MileLio.Common.BL
 {
@@ -32,7 +30,7 @@ namespace MileLio.Common.BL
 
             IQueryable<PedidoSKU> qEmpty = Context.EmptyPedidoSKUSet.Include(x => x.RemitoLineasAbastecidas);
 
-            IQueryable<PedidoSKU> q = qEmpty.Where(pSku => pSku.Pedido.tEstado == (byte)EnumTTypes.TTypes_Pedido.Pendiente
+            IQueryable<PedidoSKU> q = qEmpty.Where(pSku => pSku.Pedido.tEstado == (byte)EstadoPedido.PENDIENTE
                                                             && pSku.Pedido.IDSucursalOrigen == this.Sucursal.ID
                                                             && (pSku.Pedido.Fechalimite == null
                                                                 || pSku.Pedido.Fechalimite >= fechaLimitePosteriorA)
@@ -59,7 +57,7 @@ namespace MileLio.Common.BL
                 IDSKUEmpresa = x.IDSKUEmpresa,
                 IDPedidoSKU = x.IDPedidoProducto,
                 CantidadPendienteSinReservada = (x.CantidadPedida - x.CantidadNoAbastecer - x.CantidadAbastecida),
-                CantidadEnRemitosNuevos = x.RemitoLineasAbastecidas.Where(rSku => rSku.Remito.tEstado == (byte)EnumTTypes.TTypes_Remito.Pendiente).Sum(rSku => rSku.CantidadEnviar) ?? 0
+                CantidadEnRemitosNuevos = x.RemitoLineasAbastecidas.Where(rSku => rSku.Remito.tEstado == (byte)EstadoRemito.NUEVO).Sum(rSku => (double?)rSku.CantidadEnviar) ?? 0
             }).ToList();
 
             if (filter.IsEmptyOnlyCalidad())
@@ -97,12 +95,14 @@ namespace MileLio.Common.BL
 
             //Traigo el stock actual de todos los items involucrados
             var skusEmpresFromItems = items.Select(x => x.SKUEmpresa).Distinct().ToList();
-            var stocks = this.GetConsultaStockSKUsEmpresa(skusEmpresFromItems, new List<long> { Sucursal.ID }, true, true, null, fechaStock, soloDisponibleParaProduccion: false);
+            var stocks = this.GetConsultaStockSKUsEmpresa(skusEmpresFromItems, new List<long> { Sucursal.ID }, true, true, null, fechaStock);
             var allUndsGestion = Context.EstructuraUnidadGestionSet.ToList();
+            var idsSKUs = items.Select(x => x.SKUEmpresa.IDSKU).Distinct().ToList();
+            var skus = Context.EmptySKUSet.Include(x => x.Producto.TipoProducto).Include(x => x.Producto.ValoresCategoria).Include(x => x.Valores).Where(x => idsSKUs.Contains(x.IDSKU)).ToDictionary(x => x.IDSKU);
 
             foreach (var item in items)
             {
-                var undsGestionWithCatDefineX = allUndsGestion.Where(x => item.SKUEmpresa.Producto.TipoProducto.IDTipoProducto == x.IDTipoProducto && x.DefineX);
+                var undsGestionWithCatDefineX = allUndsGestion.Where(x => skus[item.SKUEmpresa.IDSKU].Producto.TipoProducto.IDTipoProducto == x.IDTipoProducto && x.DefineX);
 
                 var undsGestionWithCatDefineSKU = undsGestionWithCatDefineX.Where(x => x.DefineSKU).ToList();
 
@@ -112,7 +112,7 @@ namespace MileLio.Common.BL
                 {
                     foreach (var unidadGestion in undsGestionWithCatDefineSKU)
                     {
-                        var cat = item.SKUEmpresa.GetValorCategoria(unidadGestion.IDCategoria, forceDefault: false);
+                        var cat = skus[item.SKUEmpresa.IDSKU].GetValorCategoria(new EntityID<CategoriaProducto>(unidadGestion.IDCategoria));
 
                         item.ValoresCategoria.Add(cat);
 
@@ -122,7 +122,7 @@ namespace MileLio.Common.BL
 
                 item.Item += " (" + item.SKUEmpresa.CalidadCod + ")";
 
-                item.Stock = stocks.Single(x => x.IDSKU == item.SKUEmpresa.IDSKU && x.IDSKUEmpresa == item.SKUEmpresa.ID && x.IDSucursal == Sucursal.ID).CantDisponibleTeorica;
+                item.Stock = stocks.Single(x => x.SKUEmpresaData.IDSKU == item.SKUEmpresa.IDSKU && x.IDSkuEmpresa == item.SKUEmpresa.ID && x.IDSucursal == Sucursal.ID).CantDisponibleTeorica;
             }
             var ret = new List<ServirPedidoPorProductoItem>();
 
@@ -158,7 +158,7 @@ namespace MileLio.Common.BL
                             : group.Key.ClienteDestino.EmpresaCliente;
                     newItem.ClienteDestinoPrioridad = group.Key.ClienteDestino.PrioridadEntrega;
                     newItem.ClienteDestinoSuspendido = group.Key.ClienteDestino.Suspendido;
-                    newItem.TipoDocumentoRemitoClienteID = group.Key.ClienteDestino.IDTipoDoc_RemitoDefault;
+                    newItem.TipoDocumentoRemitoClienteID = group.Key.ClienteDestino.IDTipoDocRemitoDefault;
                 }
 
                 if (group.Key.SucursalDestino != null)

@@ -7,8 +7,6 @@ using MileLio.Entities;
 using MileLio.Common.BL.Utils;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Exceptions;
-using MileLio.Entities.Utils.Facturacion;
-using MileLio.Common.BL.MedioPago;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 

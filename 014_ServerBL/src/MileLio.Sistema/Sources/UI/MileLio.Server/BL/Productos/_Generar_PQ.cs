@@ -6,7 +6,6 @@ namespace MileLio.Server.BL
   using MileLio.Commons.Utils;
   using MileLio.Commons.Exceptions;
   using MileLio.Entities;
-  using MileLio.Entities.Reports;
   using MileLio.Common.BL;
 
   internal partial class ProductoMgr : ServerBLManager
@@ -162,7 +161,7 @@ namespace MileLio.Server.BL
         if (productoEmpresa == null) { throw new EntityNotFoundException(typeof(ProductoEmpresa), productoEmpresaID.ID); }
 
         // Traigo los sku que no se repitan.
-        List<SKU> skusSinRepetir = productoEmpresa.SKUsEmpresa.Where(x => x.SKU.Calidades.GetEntityID() != calidad.ID).Select(x => x.SKU).Distinct().ToList();
+        List<SKU> skusSinRepetir = productoEmpresa.SKUsEmpresa.Where(x => x.IDCalidad != calidad.ID).Select(x => x.SKU).Distinct().ToList();
 
         foreach (SKU item in skusSinRepetir)
         {

@@ -1,0 +1,7 @@
+namespace MileLio.Common.BL
+{
+    public partial class NotificacionesCommonMgr
+    {
+        public static string AREA_AUDITORIA_CAJA_CODE;
+    }
+}
