@@ -10,11 +10,7 @@ using MileLio.Commons.Properties;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
-using MileLio.Common.BL.ValidacionesFinancieras;
 using MileLio.Commons;
-using MileLio.Branch.BL.LAP;
-using MileLio.Due.BL;
-using MileLio.Common.BL.DetraccionInterface;
 using System.IO.Compression;
 
 namespace MileLio.Branch.BL
@@ -38,7 +34,7 @@ namespace MileLio.Branch.BL
                         throw new EntityNotFoundException(typeof(Factura), factura.ID);
 
                     if (!f.Formularios.Any())
-                        throw new BusinessException(Translator.TranslateMessage(ExceptionsMsgs.EliminarFormularios_FacturaNotPrinted));
+                        throw new BusinessException(ExceptionsMsgs.EliminarFormularios_FacturaNotPrinted);
 
                     var fList = f.Formularios.ToList(); //toList, para que pueda eliminar los items de la coleccion formularios sin q de error q estan siendo "enumerados"
                     fList.ForEach(form => ctx.DeleteObject(form));                    
@@ -194,7 +190,7 @@ namespace MileLio.Branch.BL
 
                         var docMgr = new DocumentoCommonMgr(ctx, this.CallerUser, this.Empresa, this.Sucursal);
 
-                        docMgr.PreparePrintDocument(new EntityID<Documento>(factura.ID), factura.GetEntityIDOfSimilarRefType(f => f.TipoDocumento), this.Pos.GetEntityID(), (int)factura.CantLineas, null, newSerie, newNumero, true);
+                        docMgr.PreparePrintDocument(new EntityID<Documento>(factura.ID), factura.GetReferenceEntityID(f => f.TipoDocumento), this.Pos.GetEntityID(), (int)factura.CantLineas, null, newSerie, newNumero, true);
 
                         ctx.SaveChanges();
 

@@ -2,37 +2,27 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using MileLio.Commons.BL;
-using MileLio.Commons.Entities;
 using MileLio.Commons.Utils;
 
-using MileLio.Branch.Entities;
 using MileLio.Common.BL;
-using MileLio.Common.BL.DuckTypes;
-using MileLio.Common.BL.LAPOS;
 
 using MileLio.Entities;
-using MileLio.Entities.LAPOS;
 using System.Data.Objects;
-using MileLio.ValidacionFinancieraMOC;
-using MileLio.TransAct.Entities;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Exceptions;
-using MileLio.OCA;
 using MileLio.Commons.Properties;
-using MileLio.StockManagement;
 using System.Data.Entity;
 using MileLio.Common.BL.Utils;
 
 namespace MileLio.Branch.BL
 {
-    public class BranchFacade : CommonFacade
+    public partial class BranchFacade : CommonFacade
     {
         public override FacadeType FacadeType
         {
             get
             {
-                return FacadeType.Branch;
+                return FacadeType.BranchFacade;
             }
         }
 

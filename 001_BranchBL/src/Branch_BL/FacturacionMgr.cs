@@ -7,12 +7,9 @@ using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using System.Data;
 using MileLio.Commons.Interfaces;
-using MileLio.Validacion.Model;
-using MileLio.Commons.Utils.Moneda;
 using MileLio.Common.BL.Model;
 using MileLio.Common.BL;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Commons.Utils.Localization;
 
 
 namespace MileLio.Branch.BL
@@ -74,7 +71,7 @@ namespace MileLio.Branch.BL
             {
                 Comentarios = arqueo.Comentarios,
                 Fecha = arqueo.Fecha,
-                IDAperturaCaja = arqueo.AperturaCaja.IdOrNull(),
+                IDAperturaCaja = IDsHelper.IdOrNull(arqueo.AperturaCaja),
                 IDCaja = arqueo.Caja.ID,
                 IDUsuarioResponsable = arqueo.UsuarioResponsable.ID,
                 TipoArqueo = arqueo.TipoArqueo,
@@ -86,13 +83,13 @@ namespace MileLio.Branch.BL
             {
                 var docMgr = new DocumentoCommonMgr(Context, CallerUser, Empresa, Sucursal);
                 var tDoc = docMgr.GetTipoDocumentoInterno(Enums.TipoDocumento_CierreZ_Code);
-                var nroDoc = docMgr.GetNextNumeroTipoDocumento(tDoc.ID, Sucursal.ID);
+                var nroDoc = docMgr.GetNextNumeroTipoDocumento(new EntityID<TipoDocumento>(tDoc.ID), Sucursal.GetEntityID());
 
-                var mapeo = new ConfiguracionCommonMgr(Context, CallerUser, Empresa, Sucursal).FindMapeoImpresoraLocal(tDoc.ID, Pos.GetEntityID());
+                var mapeo = new ConfiguracionCommonMgr(Context, CallerUser, Empresa, Sucursal).FindMapeoImpresoraLocal(new EntityID<TipoDocumento>(tDoc.ID), Pos.GetEntityID());
 
                 SerieNumero preimpresoNumero = null;
                 if (mapeo != null)
-                    preimpresoNumero = docMgr.GetSiguienteNumeroPreimpreso(mapeo.IDImpresoraVirtual.Value, true, true);
+                    preimpresoNumero = docMgr.GetSiguienteNumeroPreimpreso(new EntityID<FormularioNumerador>(mapeo.IDImpresoraVirtual.Value), true, true);
 
                 arqueoBD.NumeroInterno = nroDoc.Numero;
                 arqueoBD.SerieInterna = nroDoc.Serie;
@@ -122,7 +119,7 @@ namespace MileLio.Branch.BL
             {
                 if (dif.MontoTeorico != dif.MontoReal)
                 {
-                    difTotalML += productoMgr.ConvertPrecio(dif.MontoReal - dif.MontoTeorico, dif.Moneda.ID, Empresa.Moneda.GetEntityID(), false);
+                    difTotalML += productoMgr.ConvertPrecio(dif.MontoReal - dif.MontoTeorico, dif.Moneda.GetEntityID(), Empresa.Moneda.GetEntityID(), false);
 
                     if (arqueo.TipoArqueo == TipoArqueo.AperturaCaja || arqueo.TipoArqueo == TipoArqueo.CierreCaja)
                     {
@@ -156,7 +153,7 @@ namespace MileLio.Branch.BL
                 ArqueoValorCaja valorBD = new ArqueoValorCaja()
                 {
                     IDMoneda = valor.Moneda.ID,
-                    IDTipoMedioPago = valor.TipoMedioPago.IdOrNull(),
+                    IDTipoMedioPago = IDsHelper.IdOrNull(valor.TipoMedioPago),
                     MontoReal = valor.MontoReal,
                     MontoRealML = precioMgr.ConvertPrecio(valor.MontoReal, valor.Moneda.GetEntityID(), Empresa.Moneda.GetEntityID(), false),
                     MontoTeorico = valor.MontoTeorico,
@@ -168,7 +165,7 @@ namespace MileLio.Branch.BL
                 if (valor.IDPlanPagos.HasValue)
                     valorBD.IDPlanPagos = valor.IDPlanPagos;
                 else
-                    valorBD.IDPlanPagos = valor.PlanPagos.IdOrNull();
+                    valorBD.IDPlanPagos = IDsHelper.IdOrNull(valor.PlanPagos);
 
 
                 if(valor.IDTipoMovCajaManual != 0 )
@@ -187,7 +184,7 @@ namespace MileLio.Branch.BL
                     Where(x => x.Suspendida == true && x.IDSucursal == Sucursal.ID && x.POS.IDCajaAcumula == Pos.IDCajaAcumula)
                     .ToList().ForEach(x =>
                     {
-                        docApagar += x.GetTipoNumero() + "#" ;
+                        docApagar += x.SerieYNroInterno + "#" ;
                     });
 
                 if (!StringUtils.IsNullOrWhiteSpace(docApagar))
@@ -204,7 +201,7 @@ namespace MileLio.Branch.BL
             {
                 arqueoBD.TotalVentasML = CalculateTotalVentasML(arqueo.AperturaCaja.ID);
 
-                ParametroInst p = new ConfiguracionCommonMgr(Context, CallerUser, Empresa, Sucursal).GetValorParametro(Sucursal, ParametrosCodes.TRANSF_SALDO_CIERRE_CAJA);
+                ParametroInst p = new ConfiguracionCommonMgr(Context, CallerUser, Empresa, Sucursal).GetValorParametro(Sucursal, ParametrosCodes.TRANSF_SALDO_CIERRE_CAJA, true);
                 if (p != null && p.GetLOV().Codigo != ParametrosValues.TRANSF_SALDO_CIERRE_CAJA_Transfiere)
                 {
                     List<ArqueoValorCajaDTO> valoresParaRemesa = GetValoresParaRemesa(arqueo);

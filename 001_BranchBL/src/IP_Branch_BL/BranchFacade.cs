@@ -6,23 +6,16 @@ using MileLio.Common.BL;
 using MileLio.Entities;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
-using MileLio.Branch.BL.Entities;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL.Utils;
 using MileLio.Common.BL.Model;
-using MileLio.Reports;
 using System.Transactions;
 using DevExpress.XtraReports.UI;
-using System.Windows.Forms;
-using MileLio.TFHKA.BL;
 using System.Net.Mail;
 using System.Xml.Serialization;
-using MileLio.TransAct.BL;
 using System.IO.Ports;
 using MileLio.Commons;
-using MileLio.POS.BL;
 using System.Data.Entity;
-using MileLio.Commons.PList; 
 #endregion
 
 namespace MileLio.Branch.BL
@@ -54,7 +47,7 @@ namespace MileLio.Branch.BL
                     }
 
                     //configuraciones de poder emitir facturas a remitos que vayan a las sucursales sino se muestra error
-                    bool facFactNE = (bool)GetValorParametro(Parametros.FORM_FACT_NE_BRANCH_ID);
+                    bool facFactNE = GetValorParametro(Sucursal, Parametros.FORM_FACT_NE_BRANCH_ID, true).GetBoolean();
                     if (!facFactNE)
                     {
                         var remitosConDepDest = contextIP.EmptyRemitoSet.Where(x => remitosIds.Contains(x.IDDocumento) && x.IDDepositoDestino != null)
@@ -390,7 +383,7 @@ namespace MileLio.Branch.BL
                     if (cliente is ClienteRetail)
                     {
                         var clteRetail = cliente as ClienteRetail;
-                        clteRetail.LoadPropertiesIfNull(contextIP, x => x.Direcciones);
+                        contextIP.LoadPropertiesIfNull(clteRetail, x => x.Direcciones);
                         var dir = clteRetail.Direccion;
                         if (dir == null)
                         {
@@ -406,7 +399,7 @@ namespace MileLio.Branch.BL
                     if (cliente is ClienteMayorista)
                     {
                         var clteMayorista = cliente as ClienteMayorista;
-                        clteMayorista.LoadPropertiesIfNull(contextIP, x => x.DatosEmpresa.Direcciones);
+                        contextIP.LoadPropertiesIfNull(clteMayorista, x => x.DatosEmpresa.Direcciones);
                         var dir = clteMayorista.FirstDireccionFacturacion;
                         if (dir != null)
                         {

@@ -237,7 +237,7 @@ namespace MileLio.Common.BL
             return ret;
         }
 
-        private static FacturaSelectionData CrearFacturaSelectionData(Factura factura)
+        internal static FacturaSelectionData CrearFacturaSelectionData(Factura factura)
         {
             var ret = new FacturaSelectionData()
             {

@@ -15,7 +15,7 @@ namespace MileLio.Common.BL
     /// Reglas de facturacion comunes a la casa central y a las sucursales:
     /// cajas, cotizaciones, medios de pago, recibos y saldos de clientes.
     /// </summary>
-    public class FacturacionCommonMgr : BLManager
+    public partial class FacturacionCommonMgr : BLManager
     {
         public FacturacionCommonMgr(MileLioEntities context, Usuario callerUser, Empresa empresa, Sucursal sucursal)
             : base(context, callerUser, empresa, sucursal)
@@ -279,6 +279,7 @@ namespace MileLio.Common.BL
 
             var medios = query.Select(x => new
             {
+                x.IDFacturaMediopago,
                 x.IDFactura,
                 x.IDMoneda,
                 x.Monto,
@@ -295,6 +296,7 @@ namespace MileLio.Common.BL
 
             return medios.Select(x => new ConsultaMediosPagoData()
             {
+                IDFacturaMedioPago = x.IDFacturaMediopago,
                 IDDocumento = x.IDFactura,
                 IDMoneda = x.IDMoneda ?? 0,
                 IDTarjetaCredito = x.IDTarjetaCredito ?? 0,

@@ -26,7 +26,7 @@ namespace MileLio.Common.BL.ParamObjects
     /// <summary>
     /// Un medio de pago de un documento, con su promocion financiera de tarjeta.
     /// </summary>
-    public class ConsultaMediosPagoData
+    public partial class ConsultaMediosPagoData
     {
         public long IDDocumento { get; set; }
         public long IDMoneda { get; set; }

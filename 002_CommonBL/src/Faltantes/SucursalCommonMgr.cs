@@ -10,7 +10,7 @@ namespace MileLio.Common.BL
     /// <summary>
     /// Reglas de las sucursales comunes a la casa central y a las sucursales: objetivos de venta.
     /// </summary>
-    public class SucursalCommonMgr : BLManager
+    public partial class SucursalCommonMgr : BLManager
     {
         public SucursalCommonMgr(MileLioEntities context, Usuario callerUser, Empresa empresa, Sucursal sucursal)
             : base(context, callerUser, empresa, sucursal)

@@ -109,6 +109,8 @@ namespace MileLio.Entities
         
     
         public bool EsTarjetaCredito{ get { throw new NotImplementedException(); } }
+        long? IFacturaMedioPago.IDMoneda { get { return IDMoneda; } }
+        public decimal GetMontoSigned() { return Monto * (FacturaCompra != null && FacturaCompra.TipoDocumento != null && FacturaCompra.TipoDocumento.EsDevolucion ? -1 : 1); }
         public bool EsTarjetaFidelizacion{ get { throw new NotImplementedException(); } }
         public string TipoMedioPagoDesc{ get { throw new NotImplementedException(); } }
         public string TipoMedioPagoCodigo { get { throw new NotImplementedException(); } }

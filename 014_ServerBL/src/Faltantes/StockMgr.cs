@@ -257,6 +257,160 @@ namespace MileLio.Server.BL
                 stockMgr.AceptarPedido(idPedido);
         }
 
+        /// <summary>
+        /// Graba como pedidos nuevos los pedidos armados en casa central. Las lineas que solo traen el codigo
+        /// (pedidos importados) se buscan por codigo de barras en la empresa de la sucursal de origen.
+        /// </summary>
+        internal void SavePedidos(List<PedidoSelectionData> pedidos)
+        {
+            if (pedidos == null)
+                throw new ArgumentNullException("pedidos");
+
+            var stockMgr = new StockCommonMgr(Context, CallerUser, Empresa, Sucursal);
+            foreach (var p in pedidos)
+            {
+                var lineas = p.Lineas.Where(x => x.Cantidad > 0).ToList();
+                if (!lineas.Any())
+                    continue;
+
+                Sucursal origen = Context.EmptySucursalSet.Where(x => x.IDSucursal == p.IDSucursalOrigen).FirstOrDefault();
+                if (origen == null)
+                    throw new EntityNotFoundException(typeof(Sucursal), p.IDSucursalOrigen);
+
+                Sucursal destino = null;
+                if (p.IDSucursalDestino.HasValue)
+                {
+                    long idDestino = p.IDSucursalDestino.Value;
+                    destino = Context.EmptySucursalSet.Where(x => x.IDSucursal == idDestino).FirstOrDefault();
+                    if (destino == null)
+                        throw new EntityNotFoundException(typeof(Sucursal), idDestino);
+                }
+
+                long? idDireccion = (destino != null ? destino.IDDireccion : null) ?? origen.IDDireccion;
+                if (!idDireccion.HasValue)
+                    throw new BusinessException(StringUtils.FormatString("La sucursal {0} no tiene dirección para el pedido.",
+                        (destino ?? origen).Nombre), ExceptionType.Warning);
+
+                ResolverSKUsPorCodigo(lineas, origen.IDEmpresa);
+
+                var idsSKUs = lineas.Select(x => x.IDSKUEmpresa).Distinct().ToList();
+                var esSaldo = Context.EmptySKUEmpresaSet.Where(x => idsSKUs.Contains(x.IDSKUEmpresa))
+                    .Select(x => new { x.IDSKUEmpresa, x.EsSaldo }).ToList().ToDictionary(x => x.IDSKUEmpresa, x => x.EsSaldo);
+
+                var pedido = new Pedido
+                {
+                    IDSucursalOrigen = origen.IDSucursal,
+                    SucursalOrigen = origen,
+                    IDSucursalDestino = destino != null ? destino.IDSucursal : (long?)null,
+                    IDDireccion = idDireccion.Value,
+                    Descripcion = p.Descripcion,
+                    EstadoPedido = EstadoPedido.Nuevo
+                };
+
+                foreach (var grupo in lineas.GroupBy(x => x.IDSKUEmpresa))
+                {
+                    pedido.SKUs.Add(new PedidoSKU
+                    {
+                        IDSKUEmpresa = grupo.Key,
+                        CantidadPedida = grupo.Sum(x => x.Cantidad),
+                        EsSaldo = esSaldo.ContainsKey(grupo.Key) && esSaldo[grupo.Key],
+                        Vigente = true
+                    });
+                }
+
+                stockMgr.SavePedido(pedido);
+            }
+        }
+
+        private void ResolverSKUsPorCodigo(List<PedidoSelectionData.PedidoLineaSelectionData> lineas, long idEmpresa)
+        {
+            var sinSKU = lineas.Where(x => x.IDSKUEmpresa == 0).ToList();
+            if (!sinSKU.Any())
+                return;
+
+            var codigos = sinSKU.Select(x => (x.CodigoSKU ?? "").Trim().ToUpper()).Distinct().ToList();
+            var skus = Context.EmptyCodigoBarraSet
+                .Where(x => codigos.Contains(x.CodigoBarras.ToUpper()) && x.SKUEmpresa.IDEmpresa == idEmpresa)
+                .Select(x => new { x.CodigoBarras, x.IDSKUEmpresa }).ToList()
+                .GroupBy(x => x.CodigoBarras.ToUpper())
+                .ToDictionary(g => g.Key, g => g.First().IDSKUEmpresa);
+
+            foreach (var l in sinSKU)
+            {
+                long idSKU;
+                if (!skus.TryGetValue((l.CodigoSKU ?? "").Trim().ToUpper(), out idSKU))
+                    throw new BusinessException(StringUtils.FormatString("No existe un artículo con el código {0}.", l.CodigoSKU), ExceptionType.INPUT_INVALID);
+                l.IDSKUEmpresa = idSKU;
+            }
+        }
+
+        /// <summary>
+        /// Arma un pedido por cada local a reponer desde la sucursal de origen.
+        /// Cada item es (ID del SKU, ID de la sucursal que se repone, cantidad).
+        /// </summary>
+        internal List<PedidoSelectionData> CreatePedidosFromReposicionLocales(EntityID<Sucursal> idSucursalOrigen, List<Tuple<long, long, double>> items)
+        {
+            if (idSucursalOrigen == null)
+                throw new ArgumentNullException("idSucursalOrigen");
+            if (items == null)
+                throw new ArgumentNullException("items");
+
+            return CreatePedidos(items.Select(x => new Tuple<long, long, long, double>(x.Item1, idSucursalOrigen.ID, x.Item2, x.Item3)));
+        }
+
+        /// <summary>
+        /// Arma un pedido por cada par de sucursales (origen, destino) de la rotacion de stock.
+        /// Cada item es (SKU, sucursal de donde sale, sucursal a donde va, cantidad).
+        /// </summary>
+        internal List<PedidoSelectionData> CreatePedidosFromRotacionStock(List<Tuple<EntityID<SKUEmpresa>, EntityID<Sucursal>, EntityID<Sucursal>, double>> items)
+        {
+            if (items == null)
+                throw new ArgumentNullException("items");
+
+            return CreatePedidos(items.Select(x => new Tuple<long, long, long, double>(x.Item1.ID, x.Item2.ID, x.Item3.ID, x.Item4)));
+        }
+
+        /// <param name="items">(ID del SKU, ID de la sucursal origen, ID de la sucursal destino, cantidad)</param>
+        private List<PedidoSelectionData> CreatePedidos(IEnumerable<Tuple<long, long, long, double>> items)
+        {
+            var lista = items.Where(x => x.Item4 > 0).ToList();
+
+            var idsSucursales = lista.Select(x => x.Item2).Union(lista.Select(x => x.Item3)).Distinct().ToList();
+            var sucursales = Context.EmptySucursalSet.Where(x => idsSucursales.Contains(x.IDSucursal))
+                .Select(x => new { x.IDSucursal, x.Nombre }).ToList().ToDictionary(x => x.IDSucursal, x => x.Nombre);
+
+            var idsSKUs = lista.Select(x => x.Item1).Distinct().ToList();
+            var codigos = Context.EmptyCodigoBarraSet.Where(x => idsSKUs.Contains(x.IDSKUEmpresa) && x.EsInterno)
+                .Select(x => new { x.IDSKUEmpresa, x.CodigoBarras }).ToList()
+                .GroupBy(x => x.IDSKUEmpresa).ToDictionary(g => g.Key, g => g.First().CodigoBarras);
+
+            var result = new List<PedidoSelectionData>();
+            foreach (var grupo in lista.GroupBy(x => new { Origen = x.Item2, Destino = x.Item3 }))
+            {
+                var pedido = new PedidoSelectionData
+                {
+                    IDSucursalOrigen = grupo.Key.Origen,
+                    SucursalOrigen = sucursales.ContainsKey(grupo.Key.Origen) ? sucursales[grupo.Key.Origen] : null,
+                    IDSucursalDestino = grupo.Key.Destino,
+                    SucursalDestino = sucursales.ContainsKey(grupo.Key.Destino) ? sucursales[grupo.Key.Destino] : null
+                };
+
+                foreach (var sku in grupo.GroupBy(x => x.Item1))
+                {
+                    pedido.Lineas.Add(new PedidoSelectionData.PedidoLineaSelectionData
+                    {
+                        IDSKUEmpresa = sku.Key,
+                        CodigoSKU = codigos.ContainsKey(sku.Key) ? codigos[sku.Key] : null,
+                        Cantidad = sku.Sum(x => x.Item4)
+                    });
+                }
+
+                result.Add(pedido);
+            }
+
+            return result;
+        }
+
         #endregion
     }
 }

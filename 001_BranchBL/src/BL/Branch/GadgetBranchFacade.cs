@@ -2,27 +2,13 @@ using System;
 using System.Collections.Generic;
 using MileLio.Common.BL;
 using MileLio.Entities;
-using MileLio.Entities.Grilla;
 using System.Transactions;
 using System.Linq.Expressions;
 using MileLio.Commons.Utils;
 using System.Diagnostics;
 using MileLio.Commons;
 using MileLio.Commons.Interfaces;
-using MileLio.Common.BL.Entities.ExceptionManager;
-using MileLio.Server.Utils;
 using MileLio.Server.BL.Model.ReportsDTO;
-using MileLio.Server.BL.ReportsManagement.ReportesRemotos;
-using DevExpress.XtraReports.UI;
-using MileLio.Server.BL.ReportsManagement;
-using MileLio.Common.Printer;
-using LAPOS.BusinessLogic.Invoicing.ApplicationServices;
-using MileLio.Validaciones;
-using MileLio.Progress;
-using MileLio.Common.BL.CommonMgrs;
-using MileLio.Common.BL.Cupones;
-using MileLio.Common.XmlEntities;
-using MileLio.Common.BL.Computos;
 
 namespace MileLio.Branch.BL
 {

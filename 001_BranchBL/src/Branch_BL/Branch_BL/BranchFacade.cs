@@ -133,7 +133,7 @@ namespace MileLio.Branch.BL
                 Factura res = this.CloneFactura(idFactura, allCategorias, qHelper);
                 res.IDPOS = this.Pos.ID;
                 res.IDArqueoApertura = this.GetAperturaCajaActual().Item1.ID;
-                res.FechaDocumento = GetFechaActual();
+                res.FechaDocumento = FechaActual();
                 if (res.FechaVencimiento < DateTime.Today)
                 {
                     res.FechaVencimiento = res.FechaDocumento;
@@ -198,13 +198,7 @@ namespace MileLio.Branch.BL
                 {
                     allCategorias.ForEach(aux =>
                     {
-                        PropiedadesProducto prop = aux;
-                        PropiedadProducto auxProd = linea.Producto.PropiedadesProducto.FirstOrDefault(h => h.Propiedad.ID == prop.ID);
-                        if (auxProd != null)
-                        {
-                            prop = linea.Producto.PropiedadesProducto.FirstOrDefault(h => h.Propiedad.ID == prop.ID).Propiedad.Clone();
-                        }
-                        linea.Producto.PropiedadesProducto.Add(prop);
+                        linea.SetValorCategoriaPropertiesForRules(aux);
                     });
                     linea.AddPropiedadesProductoPropertiesForRules();
                 }

@@ -7,51 +7,22 @@ using MileLio.Commons.Exceptions;
 using MileLio.Entities;
 using MileLio.Commons.Utils;
 using System.Data.SqlClient;
+using SqlConnection = Npgsql.NpgsqlConnection;
+using SqlCommand = Npgsql.NpgsqlCommand;
+using SqlDataReader = Npgsql.NpgsqlDataReader;
 using System.Data;
-using MileLio.Commons.Interfaces;
+using System.Data.Common;
 using DevExpress.XtraReports.UI;
+using MileLio.Commons.Interfaces;
 using MileLio.Common.BL.Model;
-using MileLio.Commons.EmpleadosVariables.Attributes;
-using MileLio.Entities.Extensions;
-using DevExpress.XtraReports.DataAccess.ObjectBinding;
-using MileLio.Entities.Consts;
 using MileLio.Common.BL;
+using MileLio.Common.BL.ParamObjects;
 using MileLio.Entities.PresentationModelDefinitions;
-using MileLio.Entities.LogicPOSDBModel;
 using System.Timers;
-using MileLio.Commons.Utils.ImpresoraFiscal;
-using MileLio.Entities.Extensions.CPFCounter;
-using MileLio.Common.BL.Model.CentroDeEmision;
-using Newtonsoft.Json.Linq;
-using MileLio.Common.BL.Model.CentroDeEmision.Conector;
 using MileLio.Common.BL.Utils;
-using MileLio.Commons.Utils.ImpresoraRemisos;
-using MileLio.Common.BL.Model.ConectorServicios.DocumentoFormularioCloud;
-using MileLio.Attributes.Extensions;
-using MileLio.Common.BL.Utils.MaestroImprimibles;
-using MileLio.Common.BL.Utils.DocumentoFormularios;
 using MileLio.Commons;
-using MileLio.Common.BL.Utils.ImpresoraCentroDeEmision;
-using MileLio.Commons.Exceptions.ExceptionModels;
-using MileLio.Common.BL.Model.ImpresionRemotaModel;
-using Newtonsoft.Json;
-using MileLio.Common.BL.Model.MaestroImprimibles;
-using ICSharpCode.SharpZipLib.Zip;
-using MileLio.Commons.Helpers;
-using KellermanSoftware.CompareNetObjects;
-using MileLio.Common.BL.Model.ImpresionRemotaModel.DTO;
-using MileLio.Common.BL.Utils.ImpresoraFotografica;
-using MileLio.Common.BL.Utils.LibSync;
-using MileLio.Commons.Helpers.TimerHelpers;
 using System.Collections.Concurrent;
 using System.Xml.Serialization;
-using MileLio.Common.BL.Model.ValidacionFinanciera;
-using MileLio.WCF.Client;
-using MileLio.Validacion.Financiera.BL;
-using MileLio.Validacion.Financiera.BL.Model;
-using MileLio.Common.BL.Utils.Ubicacion;
-using static MileLio.Common.BL.Utils.ComandosCentroEmisionUtils;
-using MileLio.POT.BL;
 
 namespace MileLio.Branch.BL
 {
@@ -101,7 +72,7 @@ namespace MileLio.Branch.BL
                     {
                         con.Open();
                         SqlCommand cmd = con.CreateCommand();
-                        cmd.CommandText = "SELECT  [CAERucE], [CAETCFE] ,[CAESerie] ,[CAEDNro] ,[CAEHNro] ,[CAENA] ,[CAEFA] ,[CAEFVD] ,[CAEUAS] FROM  [CAES] where  [EmpresaId] = @ID_EMPRESA";
+                        cmd.CommandText = "SELECT  CAERucE, CAETCFE ,CAESerie ,CAEDNro ,CAEHNro ,CAENA ,CAEFA ,CAEFVD ,CAEUAS FROM  CAES where  EmpresaId = @ID_EMPRESA";
                         cmd.Parameters.AddWithValue("@ID_EMPRESA", _idEmpresa);
                         using (SqlDataReader reader = cmd.ExecuteReader())
                         {
@@ -152,7 +123,7 @@ namespace MileLio.Branch.BL
             }
             catch (System.Exception ex)
             {
-                if (ex.Message.Contains("PRIMARY KEY"))
+                if (ex.Message.Contains("PRIMARY KEY") || ex.Message.Contains("23505"))
                     //Tabla de Cae duplicada, se lanza advertencia a la pantalla jerarquica.
                     throw new BusinessException(ex.Message,ExceptionType.Warning);
                 else
@@ -244,15 +215,18 @@ namespace MileLio.Branch.BL
 
                 using (MileLioEntities ctx = this.CreateNewContext())
                 {
-                    using (SqlConnection sqlcnn = ctx.GetSqlConnection())
+                    using (DbConnection sqlcnn = ctx.GetSqlConnection())
                     {
                         if (sqlcnn.State != System.Data.ConnectionState.Open) sqlcnn.Open();
-                        SqlCommand cmd = sqlcnn.CreateCommand();
+                        DbCommand cmd = sqlcnn.CreateCommand();
                         cmd.CommandText = "select TIPO_CFE,Autorizacion_CAE,MAX(Numero_Interno) UltimoCAEUtilizado, Vencimiento_CAE, Inicio_CAE, Fin_CAE, Documento.Serie_Interna from CFE_DATA inner join Documento on Documento.ID_Documento=CFE_DATA.ID_DOCUMENTO where Documento.ID_Sucursal_Emision = @Sucursal " +
                                            " group by TIPO_CFE,Autorizacion_CAE, CFE_DATA.Vencimiento_CAE, CFE_DATA.inicio_CAE, CFE_DATA.fin_CAE, documento.serie_Interna";
-                        cmd.Parameters.AddWithValue("@Sucursal", this.Sucursal.ID);
+                        DbParameter parSucursal = cmd.CreateParameter();
+                        parSucursal.ParameterName = "@Sucursal";
+                        parSucursal.Value = this.Sucursal.ID;
+                        cmd.Parameters.Add(parSucursal);
 
-                        using (SqlDataReader drCae = cmd.ExecuteReader())
+                        using (DbDataReader drCae = cmd.ExecuteReader())
                         {
                             while (drCae.Read())
                             {
@@ -292,7 +266,7 @@ namespace MileLio.Branch.BL
         {
             try
             {
-                string connectionString = tipoConexion == TipoConexion.SucursalServidorPrincipal ? base.GetMainServerConnectionString() : null;
+                string connectionString = tipoConexion == TipoConexion.MAIN_SERVER_CONNECTION ? base.GetMainServerConnectionString() : null;
 
                 using (MileLioEntities ctx = this.CreateNewContext(connectionString))
                 {

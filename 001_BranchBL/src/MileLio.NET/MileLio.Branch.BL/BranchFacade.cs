@@ -4,30 +4,16 @@ using System.Linq;
 using System.Text;
 using MileLio.Common.BL;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Common.BL.Reports;
 using MileLio.Common.BL.Utils;
-using MileLio.Commons.Delegates;
-using MileLio.Commons.Dtos;
+using MileLio.Common.BL.Model;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.HardwareManagement;
-using MileLio.Commons.HardwareManagement.Printing;
-using MileLio.Commons.HardwareManagement.Reports;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Properties;
-using MileLio.Commons.Resources;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using DevExpress.XtraReports.UI;
 using MileLio.Commons;
-using MileLio.Commons.CommonFunctions;
-using MileLio.Common.BL.Mgrs;
-using MileLio.Commons.FilColaImpresion;
-using MileLio.Commons.ImportadorVentas;
 using MileLio.Entities.Utils;
-using MileLio.Commons.VisualizadorDimensiones;
 using MileLio.Commons.CreditValidations;
-using MileLio.Commons.Dtos.IntefacturaGenerica;
-using MileLio.Commons.Rollback;
 
 namespace MileLio.Branch.BL
 {
@@ -49,8 +35,8 @@ namespace MileLio.Branch.BL
                     Empresa = Empresa.CodigoValidacionTC,
                     Sucursal = Sucursal.CodigoValidacionTC,
                     Caja = Pos.CodigoValidacionTC,
-                    DireccionIPServidorCentral = GetValorParametro(Sucursal, ParametrosCodes.SERVER_SWITCH_FINANCIERO).GetString(),
-                    RutaArchivoConexion = GetValorParametro(Sucursal, ParametrosCodes.RUTA_ARCH_CONECION_VAL_TC).GetString(),
+                    DireccionIPServidorCentral = GetValorParametro(Sucursal, ParametrosCodes.SERVER_SWITCH_FINANCIERO, true).GetString(),
+                    RutaArchivoConexion = GetValorParametro(Sucursal, ParametrosCodes.RUTA_ARCH_CONECION_VAL_TC, true).GetString(),
                     ModificarMonto = editable,
                     ModificarCuota = editable,
                     ModificarMoneda = editable,

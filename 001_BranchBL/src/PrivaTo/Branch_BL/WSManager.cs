@@ -4,8 +4,6 @@ using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using MileLio.Common.BL;
 using MileLio.Entities;
-using MileLio.Entities.AppLogic;
-using MileLio.Entities.Exceptions;
 using MileLio.Entities.Utils;
 using System;
 using System.ServiceModel;

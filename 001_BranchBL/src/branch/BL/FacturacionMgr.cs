@@ -14,13 +14,7 @@ namespace MileLio.Branch.BL
   {
     public static bool HayIvaNegativo(Commons.Interfaces.IFactura factura)
     {
-      var imps = factura.LineasReales.Select(x => x.Impuesto).Distinct();
-      if (imps.Count() == 1) return false;
-      var lineas = factura.LineasReales.GroupBy(x => new { x.Impuesto, x.IncluyeIVA }).Select(x => new { Tasa = x.Key.Impuesto, Importe = x.Sum(s => s.IncluyeIVA ? ((s.Monto / s.Cantidad).RoundXTipoRedondeo(XHelper.RedPrecioUnitarioLinea) * s.Cantidad) - s.MontoIVA : s.MontoSinIVA.RoundXTipoRedondeo(XHelper.RedPrecioUnitarioLinea)) }).ToList();
-      var sucesos = lineas.GroupBy(s => s.Tasa).Select(g => new { Tasa = g.Key, Importe = g.Sum(x => x.Importe) }).ToList(); //siempre agrupo para q no me falle el caso que hayan dos tasas con el mismo importe
-      var ivasNegativos = sucesos.Where(x => Math.Round(x.Importe, 2) < 0).ToList();
-      if (ivasNegativos.Count == 0) return false;
-      return true;
+      return MileLio.ImpresionFiscal.ImpresionFiscal.HayIvaNegativo(factura);
     }
 
     private void GenerateMovimientosStockFactura(MileLio.Commons.Interfaces.IFactura factura, TipoDocumento tipoDocFactura, Deposito depositoFacturacion)
@@ -98,7 +92,7 @@ namespace MileLio.Branch.BL
         {
           IDTipoMovimientoCaja = tipoDocFactura.IDTipoMovimientoCaja.Value,
           Descripcion = "",
-          IDCaja = IDCajaAcumula,
+          IDCaja = Pos.IDCajaAcumula.Value,
           IDMoneda = fmp.IDMoneda.Value,
           Monto = fmp.Monto,
           IDTipoMedioPago = tipoMedioPagoEfectivo2.ID,
@@ -118,7 +112,7 @@ namespace MileLio.Branch.BL
         var mcaja = new MovimientoCaja {
           IDTipoMovimientoCaja = tipoDocFactura.IDTipoMovimientoCaja.Value,
           Descripcion = "",
-          IDCaja = IDCajaAcumula,
+          IDCaja = Pos.IDCajaAcumula.Value,
           IDMoneda = fmp.IDMoneda.Value,
           Monto = fmp.GetMontoSigned(),
           IDTipoMedioPago = fmp.IDTipoMedioPago,
@@ -144,14 +138,14 @@ namespace MileLio.Branch.BL
         var tMPago = Context.EmptyTipoMedioPagoSet.Single(x => x.IDTipoMedioPago == fmp.IDTipoMedioPago);
         if (tMPago.TipoMPago == TipoMPago.EFECTIVO || tMPago.TipoMPago == TipoMPago.COBRODEUDA)
         {
-          totalEfectivo += new ProductoCommonMgr(Context, CallerUser, Empresa, Sucursal).ConvertPrecio(fmp.Monto, monedaID, factura.ReferenceID(x => x.Moneda));
+          totalEfectivo += new ProductoCommonMgr(Context, CallerUser, Empresa, Sucursal).ConvertPrecio(fmp.Monto, monedaID, factura.GetReferenceEntityID(x => x.Moneda));
         }
-        totalPagado += new ProductoCommonMgr(Context, CallerUser, Empresa, Sucursal).ConvertPrecio(fmp.Monto, monedaID, factura.ReferenceID(x => x.Moneda));
+        totalPagado += new ProductoCommonMgr(Context, CallerUser, Empresa, Sucursal).ConvertPrecio(fmp.Monto, monedaID, factura.GetReferenceEntityID(x => x.Moneda));
       }
 
       foreach (var tp in factura.TerminosPago)
       {
-        totalPagado += new ProductoCommonMgr(Context, CallerUser, Empresa, Sucursal).ConvertPrecio(tp.Monto, tp.ReferenceID(x => x.Moneda), factura.ReferenceID(x => x.Moneda));
+        totalPagado += new ProductoCommonMgr(Context, CallerUser, Empresa, Sucursal).ConvertPrecio(tp.Monto, tp.GetReferenceEntityID(x => x.Moneda), factura.GetReferenceEntityID(x => x.Moneda));
       }
 
       if (totalPagado >= factura.TotalFinalIVAIncl ||
@@ -181,7 +175,7 @@ namespace MileLio.Branch.BL
         retval.TarjetaFidelizacion = tarjetaFidelizacion.Nombre;
         var tp = totalPagado;
         if (totalPagado > factura.TotalFinalIVAIncl) tp = factura.TotalFinalIVAIncl;
-        retval.PuntosGenerados = ConvertMonedaToPuntos(tp, factura.ReferenceID(x => x.Moneda), tarjetaFidelizacion, true);
+        retval.PuntosGenerados = ConvertMonedaToPuntos(tp, factura.GetReferenceEntityID(x => x.Moneda), tarjetaFidelizacion, true);
       }
 
       return retval;

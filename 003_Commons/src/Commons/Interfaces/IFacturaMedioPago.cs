@@ -25,5 +25,8 @@ namespace MileLio.Commons.Interfaces
         Commons.Utils.TipoMPago TipoMPago { get; }
         decimal ValorCotizacion { get;  }
         DateTime FechaCreacion { get; }
+        long? IDMoneda { get; }
+        long IDTipoMedioPago { get; }
+        decimal GetMontoSigned();
     }
 }

@@ -26,6 +26,8 @@ namespace MileLio.Entities
 
         public long Referencia { get; set; }
 
+        public bool Suspendida { get; set; }
+
         public List<FacturaLineaSelectionData> Lineas { get; set; }
 
         public List<FacturaMedioPagoSelectionData> MediosPago { get; set; }
@@ -325,6 +327,10 @@ namespace MileLio.Entities
             public TipoMPago TipoMPago { get; set; }
             public decimal ValorCotizacion { get; set; }
             public DateTime FechaCreacion { get; set; }
+            public long? IDMoneda { get; set; }
+            public long IDTipoMedioPago { get; set; }
+            public bool EsDevolucion { get; set; }
+            public decimal GetMontoSigned() { return Monto * (EsDevolucion ? -1 : 1); }
         }
     }
 }

@@ -2810,6 +2810,9 @@ namespace MileLio.Entities
             MontoWrp = new FacturaMedioPagoMontoWrapper(this);
         }
 
+        long IFacturaMedioPago.IDTipoMedioPago { get { return IDTipoMedioPago.Value; } }
+        public decimal GetMontoSigned() { return Monto * (Factura != null && Factura.TipoDocumentoEsDevolucion ? -1 : 1); }
+
         #endregion
         #region Detalle
 

@@ -3,18 +3,13 @@ using System.Collections.Generic;
 using System.Data.Objects;
 using System.Linq;
 
-using MileLio.Branch.BL.Model;
-using MileLio.Branch.BL.ParamObjects;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Entities.Migration;
 using MileLio.Common.BL;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Common.BL.Utils;
-using LAPOS.Commons.Exceptions;
-using MileLio.Common.BL.Authorization;
 
 namespace MileLio.Branch.BL
 {
@@ -29,7 +24,7 @@ namespace MileLio.Branch.BL
             {
                 using (var modelo = this.CreateNewContext())
                 {
-                    string defaultString = modelo.GetPropiedadSucursal("PROPIEDAD_SUCURSAL_DESCUENTO_FACTURA_DEAFULT", this.Sucursal.ID, this.Pos.ID);
+                    string defaultString = modelo.GetPropiedadSucursal("PROPIEDAD_SUCURSAL_DESCUENTO_FACTURA_DEAFULT", this.Sucursal.ID, this.Pos.ID, true);
 
                     if (StringUtils.IsNullOrWhiteSpace(defaultString))
                     {
@@ -231,7 +226,7 @@ namespace MileLio.Branch.BL
                 using (var modelo = this.CreateNewContext())
                 {
                     var cajaMgr = new FacturacionMgr(modelo, this.CallerUser, this.Sucursal, this.Pos);
-                    var movimiento = cajaMgr.CreateMovimientoCaja(tipoMovCajaID, tipoMedioPagoID, monedaID, planPagos, montoEnMonedaOrigen, descripcion, nroComprobante);
+                    var movimiento = cajaMgr.CreateMovimientoCaja(tipoMovCajaID, tipoMedioPagoID, monedaID, planPagos, montoEnMonedaOrigen, descripcion, nroComprobante, true);
 
                     modelo.SaveChanges();
                     movimiento.AcceptChanges();
@@ -305,7 +300,7 @@ namespace MileLio.Branch.BL
                 using (var modelo = this.CreateNewContext())
                 {
                     var cajaMgr = new FacturacionMgr(modelo, this.CallerUser, this.Sucursal, this.Pos);
-                    cajaMgr.CreateMovimientosCajaRemesa(valores, comentarios);
+                    cajaMgr.CreateMovimientosCajaRemesa(valores, comentarios, false);
 
                     modelo.SaveChanges();
                 }
@@ -417,11 +412,11 @@ namespace MileLio.Branch.BL
 
                     using (var transaction = modelo.Connection.BeginTransaction())
                     {
-                        var facturaClone = factura.Clone_old(false);
-                        var valeClone = valeManual != null ? valeManual.Clone_old(false) : null;
+                        var facturaClone = factura.Clone(false);
+                        var valeClone = valeManual != null ? valeManual.Clone(false) : null;
 
                         var facturaMgr = new FacturacionMgr(modelo, this.CallerUser, this.Sucursal, this.Pos);
-                        var returnFacturacion = facturaMgr.CreateFactura(facturaClone, valeClone, tarjetaFidelizacion.GetEntityIDOrDefault(),
+                        var returnFacturacion = facturaMgr.CreateFactura(facturaClone, valeClone, tarjetaFidelizacion.GetEntityID(),
                                                     vueltoMonedaLocal, vueltoMonedaUSD, false, idDepositoFacturacion, PagoContado);
 
                         modelo.SaveChanges();
@@ -532,7 +527,7 @@ namespace MileLio.Branch.BL
 
                             // Imprime el documento si corresponde:
                             var docMgr = new DocumentoCommonMgr(modelo, this.CallerUser, this.Empresa, this.Sucursal);
-                            docMgr.PreparePrintDocument(new EntityID<Documento>(facturaClone.ID), facturaClone.GetEntityIDReference(x => x.TipoDocumento),
+                            docMgr.PreparePrintDocument(new EntityID<Documento>(facturaClone.ID), facturaClone.GetReferenceEntityID(x => x.TipoDocumento),
                                         this.Pos.GetEntityID(), facturaClone.CantLineas, facturaClone.FechaDocumento, factura.SerieInterna, factura.NumeroInterno);
                         }                        
 
@@ -558,7 +553,7 @@ namespace MileLio.Branch.BL
             try
             {
                 var facturaMgr = new FacturacionMgr(modelo, this.CallerUser, this.Sucursal, this.Pos);
-                var returnFacturacion = facturaMgr.GetReturnFactura(factura, tarjetaFidelizacion, factura.TipoDocumento.EsDevolucion); //nc por eso es un EsDevolucion
+                var returnFacturacion = facturaMgr.GetReturnFactura(factura, tarjetaFidelizacion, factura.TipoDocumento.EsDevolucion, false); //nc por eso es un EsDevolucion
                 return returnFacturacion;
             }
             catch (Exception ex)

@@ -1,25 +1,9 @@
 using System.Linq;
-using MileLio.Common.BL.TaxCalculations;
 using MileLio.Entities;
-using MileLio.Entities.Enum;
 using System.Data.Entity;
 using System.Data;
-using MileLio.Entities.Tools;
 using MileLio.Common.BL;
-using MileLio.Entities.Tools.Extensions;
-using MileLio.Entities.DTO;
-using MileLio.Common.Interfaces;
-using MileLio.Entities.Exceptions;
-using MileLio.Security.BL;
-using MileLio.Entities.Print;
-using MileLio.Entities.Tools.Pos;
 using MileLio.Commons.Utils;
-using MileLio.Entities.GestionTableComun;
-using ValidacionFinancieraMOC.BL;
-using MileLio.Reports.Services;
-using MileLio.Entities.Admin.TubosDeConsumo;
-using MileLio.Reports.Commons;
-using MileLio.Common.BL.MC_Financieros;
 
 namespace MileLio.Branch.BL
 {

@@ -4,35 +4,18 @@ using MileLio.Commons.Utils;
 using MileLio.Common.BL;
 using MileLio.Commons.Properties;
 using MileLio.Entities;
-using MileLio.Entities.Extensions;
-using MileLio.Entities.Messages;
-using MileLio.Reports.Pos;
 using System;
 using System.Collections.Generic;
-using MileLio.Entities.RelationsCaches;
 using System.Data.Objects;
 using System.Data.Objects.DataClasses;
 using System.Linq;
 using System.Text;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Commons.Utils.Extensions;
-using MileLio.CommonDTO.UnitOfWork;
 using MileLio.Common.BL.Model;
-using MileLio.Commons.Enums;
-using MileLio.Reports;
-using MileLio.Reports.Documentos;
 using MileLio.Common.Utils;
 using System.Net.Mail;
-using MileLio.Reports.ValidacionFinanciera;
-using ValidacionFinancieraMOC;
-using MileLio.TransAct;
-using MileLio.Common.Utils.Extensions;
-using MileLio.Commons.UnitOfWork;
-using MileLio.Entities.Extensions.SelectionData.MethodParameters;
-using da = MileLio.Common.BL.FacturacionCommonMgr.DocumentosAnular;
-using MileLio.BL.ParamObjects;
-using ar = MileLio.Commons.Utils.LayAwayUtils;
 using MileLio.Common;
+using MileLio.Reports;
 
 namespace MileLio.Branch.BL
 {
@@ -128,7 +111,7 @@ namespace MileLio.Branch.BL
             {
                 //Me traigo el codigo de artículo a facturar por mora
                 var CommonMgr = new ConfiguracionCommonMgr(Context, CallerUser, Empresa, Sucursal);
-                var parMora = CommonMgr.GetValorParametro(Sucursal, ParametrosCodes.ART_FACTURAR_POR_MORA);
+                var parMora = CommonMgr.GetValorParametro(Sucursal, ParametrosCodes.ART_FACTURAR_POR_MORA, true);
                 if (parMora == null || parMora.GetString().IsNullOrWhiteSpace())
                     throw new BusinessException("No se definió el parámetro 'ART_FACTURAR_POR_MORA'", ExceptionType.USER_INFORMATIVE);
                 // Ahora me fijo cuál es el articulo con el codigo correspondiente
@@ -143,13 +126,13 @@ namespace MileLio.Branch.BL
                 ParametroInst parTasaMora = null;
                 if (Empresa.Moneda.ID == moneda.ID)
                 {
-                    parTasaMora = CommonMgr.GetValorParametro(Sucursal, ParametrosCodes.TASA_MORA_MONEDA_LOCAL);
+                    parTasaMora = CommonMgr.GetValorParametro(Sucursal, ParametrosCodes.TASA_MORA_MONEDA_LOCAL, true);
                     if (parTasaMora == null)
                         throw new BusinessException("No se definió el parámetro 'TASA_MORA_MONEDA_LOCAL'", ExceptionType.USER_INFORMATIVE);
                 }
                 else
                 {
-                    parTasaMora = CommonMgr.GetValorParametro(Sucursal, ParametrosCodes.TASA_MORA_MONEDA_EXTRANJERA);
+                    parTasaMora = CommonMgr.GetValorParametro(Sucursal, ParametrosCodes.TASA_MORA_MONEDA_EXTRANJERA, true);
                     if (parTasaMora == null)
                         throw new BusinessException("No se definió el parámetro 'TASA_MORA_MONEDA_EXTRANJERA'", ExceptionType.USER_INFORMATIVE);
                 }
@@ -252,8 +235,8 @@ namespace MileLio.Branch.BL
             if (mapeo != null)
             {
                 #region recupero HEADER Y FOOTER del ticket
-                var pHeader = cfgMgr.GetValorParametro(Sucursal, ParametrosCodes.TICKET_CAMBIO_HEADER);
-                var pFooter = cfgMgr.GetValorParametro(Sucursal, ParametrosCodes.TICKET_CAMBIO_FOOTER);
+                var pHeader = cfgMgr.GetValorParametro(Sucursal, ParametrosCodes.TICKET_CAMBIO_HEADER, true);
+                var pFooter = cfgMgr.GetValorParametro(Sucursal, ParametrosCodes.TICKET_CAMBIO_FOOTER, true);
                 if (pHeader == null) throw new BusinessException(Messages.Impresion_TicketCambio_ParamHEADER_NoDefinido, ExceptionType.USER_INFORMATIVE);
                 if (pFooter == null) throw new BusinessException(Messages.Impresion_TicketCambio_ParamFOOTER_NoDefinido, ExceptionType.USER_INFORMATIVE);
                 #endregion
@@ -276,7 +259,7 @@ namespace MileLio.Branch.BL
                 SerieNumero siguienteNroTdoc = null;
 
                 if (tDoc != null && usarPadres)
-                    siguienteNroTdoc = docMgr.GetSiguienteNumeroPreimpreso(new EntityID<FormularioNumerador>(mapeo.IDImpresoraVirtual.Value), true);
+                    siguienteNroTdoc = docMgr.GetSiguienteNumeroPreimpreso(new EntityID<FormularioNumerador>(mapeo.IDImpresoraVirtual.Value), true, true);
 
                 if (imprimir1PorArticulo)
                 {

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MileLio.Entities;
-using MileLio.Commons.Logging;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Configuration;
-using MileLio.Common.Configuration;
 using System.IO;
 using MileLio.Common.BL;
 

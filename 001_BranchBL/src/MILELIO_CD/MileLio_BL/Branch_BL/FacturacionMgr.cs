@@ -13,12 +13,7 @@ using MileLio.Common.BL;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Interfaces;
-using MileLio.Reports.Properties;
 using MileLio.Commons.Properties;
-using MileLio.Branch.BL.Utils;
-using MileLio.Commons.Utils.General;
-using MileLio.Entities.Iva;
-using MileLio.Entities.WorkFlow;
 using System.Transactions;
 
 namespace MileLio.Branch.BL
@@ -60,11 +55,11 @@ namespace MileLio.Branch.BL
 
             var confMgrCommon = new ConfiguracionCommonMgr(Context, CallerUser, Empresa, Sucursal);
             var docMgrCommon = new DocumentoCommonMgr(Context, CallerUser, Empresa, Sucursal);
-            var parTipoDoc = confMgrCommon.GetValorParametro(Sucursal, ParametrosCodes.DEV_PROMO_TARJETA_TIPO_DOC);
-            var parMedPago = confMgrCommon.GetValorParametro(Sucursal, ParametrosCodes.DEV_PROMO_TARJETA_MEDIO_PAGO);
-            var parCodBarras = confMgrCommon.GetValorParametro(Sucursal, ParametrosCodes.DEV_PROMO_TARJETA_CODBARRAS);
-            var parVendedor = confMgrCommon.GetValorParametro(Sucursal, ParametrosCodes.DEV_PROMO_TARJETA_VENDEDOR);
-            var parImporteMaximoFactura = confMgrCommon.GetValorParametro(Sucursal, ParametrosCodes.DEV_PROMO_TARJETA_IMPORTE_MAXIMO_FACTURA);
+            var parTipoDoc = confMgrCommon.GetValorParametro(Sucursal, ParametrosCodes.DEV_PROMO_TARJETA_TIPO_DOC, true);
+            var parMedPago = confMgrCommon.GetValorParametro(Sucursal, ParametrosCodes.DEV_PROMO_TARJETA_MEDIO_PAGO, true);
+            var parCodBarras = confMgrCommon.GetValorParametro(Sucursal, ParametrosCodes.DEV_PROMO_TARJETA_CODBARRAS, true);
+            var parVendedor = confMgrCommon.GetValorParametro(Sucursal, ParametrosCodes.DEV_PROMO_TARJETA_VENDEDOR, true);
+            var parImporteMaximoFactura = confMgrCommon.GetValorParametro(Sucursal, ParametrosCodes.DEV_PROMO_TARJETA_IMPORTE_MAXIMO_FACTURA, true);
 
             if (parTipoDoc == null || parMedPago == null || parCodBarras == null
                 || !parTipoDoc.GetIDEntidad().HasValue
@@ -76,7 +71,7 @@ namespace MileLio.Branch.BL
             var tipoContraDoc = Context.TipoDocumentoSet.Where(x => x.IDTipoDocumento == idTipoContraDoc).First();
 
             var prodMgr = new ProductoCommonMgr(Context, CallerUser, Empresa, Sucursal);
-            var skuEmpresa = prodMgr.GetSKUsEmpresaByCodigoBarras(new List<string>() { parCodBarras.GetString() })
+            var skuEmpresa = prodMgr.GetSKUsEmpresaByCodigoBarras(new List<string>() { parCodBarras.GetString() }, null, null)
                 .FirstOrDefault();
 
             long idMedioPagoContraDoc = parMedPago.GetIDEntidad().Value;

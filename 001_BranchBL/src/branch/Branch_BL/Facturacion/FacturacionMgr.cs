@@ -7,17 +7,9 @@ using MileLio.Entities;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
 using MileLio.Common.BL;
-using MileLio.Commons.Cache;
 using System.Transactions;
-using MileLio.Branch.BL.General;
-using MileLio.Branch.BL.FacturacionUtils;
 using MileLio.Commons.Interfaces;
-using MileLio.TransAct;
-using MileLio.TransAct.TransSell;
-using MileLio.Branch.BL.BancoBL;
-using MileLio.BranchReports.Clases;
 using System.Data;
-using MileLio.Common.BL.StockUtils;
 
 namespace MileLio.Branch.BL
 {
@@ -59,13 +51,13 @@ namespace MileLio.Branch.BL
 				return false;
 			return this.Context.EmptyArqueoCajaSet
 				.Where(x => x.IDCaja == this.Pos.IDCajaAcumula && x.tEstadoAuditoria == (int)EstadoAuditoria.ConDiferenciaFinal)
-				.Select(x => x.IDArqueoCaja).FirstOrDefault().HasValue;
+				.Select(x => (long?)x.IDArqueoCaja).FirstOrDefault().HasValue;
 		}
 
 		internal void AddValoresUltimoArqueoToNewArqueo(ArqueoCajaDTO newArqueo)
 		{
 			var ultimoCierre = new FacturacionCommonMgr(this.Context, this.CallerUser, this.Empresa, this.Sucursal).
-				GetUltimoArqueoCajaAntesDeFecha(null, newArqueo.Caja.ID(), newArqueo.Fecha);
+				GetUltimoArqueoCajaAntesDeFecha(null, newArqueo.Caja.GetEntityID(), newArqueo.Fecha);
             List<long?> planesPagoACargar = ultimoCierre.Valores.Where(x => x.IDPlanPagos != null).Select(x => x.IDPlanPagos).ToList();
             if (planesPagoACargar.Any())
                 (from x in this.Context.EmptyPlanPagosSet where planesPagoACargar.Contains(x.IDPlanPagos) select x).ToList();

@@ -91,6 +91,8 @@ namespace MileLio.Entities
 
         public bool EsTarjetaCredito { get { return TipoMPago == Commons.Utils.TipoMPago.TarjetaCredito; } }
         public bool EsTarjetaFidelizacion { get { return TipoMPago == Commons.Utils.TipoMPago.TarjetaFidelizacion; } }
+        long IFacturaMedioPago.IDTipoMedioPago { get { return IDTipoMedioPago.Value; } }
+        public decimal GetMontoSigned() { return Monto * (Recibo != null && Recibo.TipoDocumento != null && Recibo.TipoDocumento.EsDevolucion ? -1 : 1); }
 
         public string MonedaCodigo
         {

@@ -10,7 +10,6 @@ using MileLio.Commons.Properties;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Server.BL.ParamObjects;
 using MileLio.Common.BL;
-using System.Windows.Controls;
 using System.Transactions;
 
 namespace MileLio.Server.BL

@@ -10,20 +10,10 @@ using System.Data.Common;
 using System.Data.Objects;
 using MileLio.Commons.Interfaces;
 using System.Data.EntityClient;
-using Aplication.Reports;
 using System.Data.Objects.DataClasses;
 using System.ServiceModel;
 using MileLio.Common.BL;
-using MileLio.BLs;
-using Visa.Botones;
-using MileLio.TransAct.BL;
-using ValidacionFinancieraMOC;
-using DevExpress.XtraReports.UI;
-using DevExpress.Printing.Core.Native;
-using MileLio.Commons.Interfaces.Impresoras;
-using DevExpress.XtraPrinting;
-using static MileLio.Commons.Utils.PrinterMapping;
-using MileLio.Commons.DAOs;
+using Utils = MileLio.Commons.Utils;
 
 namespace MileLio.Branch.BL
 {
@@ -149,7 +139,7 @@ namespace MileLio.Branch.BL
                 {
                     valorArqueo = new ArqueoValorCajaDTO();
                     valorArqueo.TipoMedioPago = medioPago;
-                    valorArqueo.Moneda = monedas.Where(x => x.Default == true).First();
+                    valorArqueo.Moneda = monedas.Where(x => x.ID == Pos.IDMonedaFacturacionDefault).First();
                     valorArqueo.ArqueoCaja = arqueo;
                     valorArqueo.TipoValorArqueo = Utils.TipoValorArqueo.Base;
                     valorArqueo.PlanPagos = plan;
@@ -183,7 +173,7 @@ namespace MileLio.Branch.BL
                             {
                                 valorArqueoNuevo = new ArqueoValorCajaDTO();
                                 valorArqueoNuevo.TipoMedioPago = tiposMedioPago.Where(x => x.TipoMPago == Utils.TipoMPago.Efectivo).First();
-                                valorArqueoNuevo.Moneda = monedas.Where(x => x.Default == true).First();
+                                valorArqueoNuevo.Moneda = monedas.Where(x => x.ID == Pos.IDMonedaFacturacionDefault).First();
                                 valorArqueoNuevo.ArqueoCaja = arqueo;
                                 valorArqueoNuevo.TipoValorArqueo = Utils.TipoValorArqueo.ManualAReingr;
                                 valorArqueoNuevo.Nombre = nombreValorArqueo;

@@ -6,16 +6,9 @@ using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Interfaces;
 using System.Data.Objects;
-using MileLio.Entities.Helpers;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Common.BL.Exceptions;
-using MileLio.Branch.BL.ParamObjects;
-using LAPOS.Entities;
-using MileLio.Common.BL.DTO;
-using ReportServer6.TransAccessServices;
-using DevExpress.XtraReports.UI;
 
 
 namespace MileLio.Branch.BL

@@ -15,18 +15,11 @@ using MileLio.Entities;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL.Utils;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Validation;
-using MileLio.Commons.Validation.OperationValidation;
 
 using MileLio.Commons.Properties;
 
-using MileLio.Reports.Kernel;
-using MileLio.Reports;
 
-using MileLio.ValidacionFinancieraMOC;
-using MileLio.Commons.Queries;
 using MileLio.Commons.Interfaces;
-using MileLio.Common.Logging;
 
 namespace MileLio.Branch.BL
 {
@@ -193,7 +186,7 @@ namespace MileLio.Branch.BL
                     Cantidad = item.CantidadEnviar,
                     Comentario = item.Comentario,
                     Descuento = item.Descuento1,
-                    DescuentoPromoReglas = item.Descuento2,
+                    DescuentoPromoReglas = (double)item.Descuento2,
                     EsSaldo = item.SKUEmpresa.EsSaldo,
                     IDImpuestoIVA = tipoDoc.CalculaImpuestos ? item.SKUEmpresa.ProductoEmpresa.IDImpuesto : (long?)null,
                     Impuesto = tipoDoc.CalculaImpuestos ? (decimal)item.SKUEmpresa.ProductoEmpresa.Impuesto.Tasa : 0,

@@ -6,30 +6,15 @@ using System.Data.Objects;
 using System.Data.EntityClient;
 using System.Data.Common;
 using System.Data.Objects.DataClasses;
-using MileLio.Accounting.BL;
-using MileLio.Budget.BL;
-using MileLio.Commons.DataTransferObjects;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using MileLio.Common.BL;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.CreditsAndCollections.BL.ParamObjects;
-using MileLio.CreditsAndCollections.FinancesEngine;
-using MileLio.KitchenOld.BL;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Entities.Utils;
 using MileLio.Common.Utils;
-using MileLio.Reports.BL;
 using MileLio.Branch.BL.MilelioWS;
-using MileLio.BusinessPartners.BL.MyMileLioWS;
-using MileLio.Accounting.BL.Contracts;
-using MileLio.Common.BL.ParamObjects.Caja;
-using MileLio.Common.Entities.Xml;
-using DevExpress.XtraReports.UI;
-using MileLio.Ecommerce.BL;
-using MileLio.Ecommerce.BL.Contracts;
-using MileLio.Commons.Entities.Exceptions;
 
 namespace MileLio.Branch.BL
 {
@@ -62,7 +47,7 @@ namespace MileLio.Branch.BL
         SearchValeParam sc=new SearchValeParam
           {
           MonedaVale=vale.Moneda,
-          EstadoVale=EstadoVale.Cancelado,
+          EstadoVale=EstadoVale.CANCELADO,
           FechaVencimiento=vale.Vencimiento,
           FechaCancelacion=vale.FechaCancelacion.Value,
           ComentariosCancelacion=vale.ComentariosCancelacion
@@ -74,7 +59,7 @@ namespace MileLio.Branch.BL
         SearchValeParam sc=new SearchValeParam
           {
           MonedaVale=vale.Moneda,
-          EstadoVale=EstadoVale.Utilizado,
+          EstadoVale=EstadoVale.UTILIZADO,
           FechaVencimiento=vale.Vencimiento,
           FechaUtilizacion=vale.FechaUso.Value
           };
@@ -92,7 +77,7 @@ namespace MileLio.Branch.BL
           SearchValeParam sc=new SearchValeParam
             {
             MonedaVale=vale.Moneda,
-            EstadoVale=EstadoVale.Vencido,
+            EstadoVale=EstadoVale.VENCIDO,
             Vale=vale,
             FechaVencimiento=vale.Vencimiento
             };
@@ -102,7 +87,7 @@ namespace MileLio.Branch.BL
       SearchValeParam sc3=new SearchValeParam
         {
         MonedaVale=vale.Moneda,
-        EstadoVale=EstadoVale.Disponible,
+        EstadoVale=EstadoVale.DISPONIBLE,
         Vale=vale,
         FechaVencimiento=vale.Vencimiento
         };
@@ -226,7 +211,7 @@ namespace MileLio.Branch.BL
         if (idFacturaOrigen == null) throw new ArgumentNullException("idFacturaOrigen");
           FacturaDTO_V1 fdto = null;
           try{
-              using (PointWSSoapClient ws = WSManager.GetMilelioWebServiceInstance(Context, CallerUser, Empresa, Sucursal, (long)WSExceptionLogSistModule.Branch_DatosCompartidos))
+              using (PointWSSoapClient ws = WSManager.GetMilelioWebServiceInstance(Context, CallerUser, Empresa, Sucursal))
               {
                 var usuario = new ConfiguracionCommonMgr(Context, CallerUser, Empresa, Sucursal).GetValorParametro(Sucursal, ParametrosCodes.WS_USUARIO, true).GetString();
 
@@ -246,7 +231,7 @@ namespace MileLio.Branch.BL
 
     internal List<TipoDocumento> GetTiposDocumentosForVentaVale()
     {
-      return Context.TipoDocumentoSet.Where(t => !t.Borrado && t.tTipo==(short)TipoTipoDocumento.Vales).ToList();
+      return Context.TipoDocumentoSet.Where(t => !t.Borrado && t.tTipo==(short)TipoDoc.VALE).ToList();
     }
 
     internal bool AreFacturasSuspendidas()

@@ -47,13 +47,13 @@ namespace MileLio.Branch.BL
             var tipoMovCaja = Context.EmptyTipoMovimientoCajaSet.Where(x => x.InternoSistema && x.Codigo == "COMP_MEDIO_PAGO").First();
             Guid referenciaCaja = Guid.NewGuid();
             MovimientoCaja movCaja = CreateMovimientoCaja(tipoMovCaja.GetEntityID(),
-                medioPago, moneda, planPagos, -1 * monto, descripcion, cajaReferencia: referenciaCaja);
+                medioPago, moneda, planPagos, -1 * monto, descripcion, null, true, batchID: referenciaCaja);
             List<MovimientoCaja> result = new List<MovimientoCaja>() { movCaja };
             foreach (var item in items)
             {
                 result.Add(CreateMovimientoCaja(tipoMovCaja.GetEntityID(), item.TipoMedioPago.GetEntityID(),
                     item.Moneda.GetEntityID(), item.PlanPagos.GetEntityID(), item.Monto,
-                    descripcion, cajaReferencia: referenciaCaja));
+                    descripcion, null, true, batchID: referenciaCaja));
             }
             return result;
         }
