@@ -518,6 +518,14 @@ static class GeneradorModelo
             new[] { "ID_Documento", "Int64", "int8", "In" }, new[] { "ID_POS", "Int64", "int8", "In" }, new[] { "Fecha_Impresion", "DateTime", "timestamp", "In" },
             new[] { "Fecha_Documento", "DateTime", "timestamp", "In" }, new[] { "ID_Impresora", "Int64", "int8", "In" }, new[] { "ID_Usuario_Creacion", "Int64", "int8", "In" },
             new[] { "Fecha_Creacion", "DateTime", "timestamp", "In" }, new[] { "Cant_Lineas_Doc", "Int32", "int4", "In" } } },
+        new Funcion { Nombre = "TakeNextNumeroDocumento", Parametros = new[] {
+            new[] { "ID_TIPO_DOCUMENTO", "Int64", "int8", "In" }, new[] { "ID_Sucursal", "Int64", "int8", "In" }, new[] { "NUM_TEMP", "Boolean", "bool", "In" }, new[] { "Return_Serie", "String", "varchar", "Out" }, new[] { "Return_Numero", "Int64", "int8", "Out" } } },
+        new Funcion { Nombre = "Create_Producto_Categorias_Table", Parametros = new string[0][] },
+        new Funcion { Nombre = "Create_SKU_Categorias_Table", Parametros = new string[0][] },
+        new Funcion { Nombre = "LOAD_PRODUCTOS", Parametros = new[] {
+            new[] { "Process_ID", "Int64", "int8", "In" }, new[] { "ID_EMPRESA", "Int64", "int8", "In" }, new[] { "PRECIOS_IVA_INC", "Boolean", "bool", "In" }, new[] { "BLOQUEAR_SKUS_INEXISTENTES", "Boolean", "bool", "In" }, new[] { "APLICAR_ACTUALIZACION", "Boolean", "bool", "In" }, new[] { "COD_VAL_CAT_NO_ENCONTRADO", "String", "varchar", "In" }, new[] { "ID_LISTA_PRECIOS_1", "Int64", "int8", "In" }, new[] { "ID_LISTA_PRECIOS_2", "Int64", "int8", "In" }, new[] { "ID_LISTA_PRECIOS_3", "Int64", "int8", "In" }, new[] { "ID_LISTA_PRECIOS_4", "Int64", "int8", "In" }, new[] { "ID_LISTA_PRECIOS_5", "Int64", "int8", "In" }, new[] { "ID_LISTA_PRECIOS_6", "Int64", "int8", "In" } } },
+        new Funcion { Nombre = "UPDATE_PRECIOS", Parametros = new[] {
+            new[] { "Process_ID", "Int64", "int8", "In" }, new[] { "ID_EMPRESA", "Int64", "int8", "In" }, new[] { "PRECIOS_IVA_INC", "Boolean", "bool", "In" }, new[] { "APLICAR_ACTUALIZACION", "Boolean", "bool", "In" }, new[] { "ID_LISTA_PRECIOS_1", "Int64", "int8", "In" }, new[] { "ID_LISTA_PRECIOS_2", "Int64", "int8", "In" }, new[] { "ID_LISTA_PRECIOS_3", "Int64", "int8", "In" }, new[] { "ID_LISTA_PRECIOS_4", "Int64", "int8", "In" }, new[] { "ID_LISTA_PRECIOS_5", "Int64", "int8", "In" }, new[] { "ID_LISTA_PRECIOS_6", "Int64", "int8", "In" } } },
     };
 
     static void EscribirSsdl(string archivo)

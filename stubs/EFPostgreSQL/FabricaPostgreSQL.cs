@@ -37,8 +37,18 @@ namespace EFPostgreSQL
         public static void Registrar()
         {
             RegistrarRecursosEsquemas();
-            if (registrada) return;
-            registrada = true;
+            lock (bloqueo)
+            {
+                if (registrada) return;
+                registrada = true;
+                RegistrarFabrica();
+            }
+        }
+
+        private static readonly object bloqueo = new object();
+
+        private static void RegistrarFabrica()
+        {
             DataTable clases = DbProviderFactories.GetFactoryClasses();
             FieldInfo campo = typeof(DbProviderFactories).GetField("_providerTable", BindingFlags.NonPublic | BindingFlags.Static);
             var tabla = campo == null ? null : campo.GetValue(null) as DataTable;
@@ -70,9 +80,12 @@ namespace EFPostgreSQL
         /// </summary>
         public static void RegistrarRecursosEsquemas()
         {
-            if (recursosRegistrados) return;
-            recursosRegistrados = true;
-            AppDomain.CurrentDomain.ResourceResolve += ResolverRecurso;
+            lock (typeof(FabricaPostgreSQL))
+            {
+                if (recursosRegistrados) return;
+                recursosRegistrados = true;
+                AppDomain.CurrentDomain.ResourceResolve += ResolverRecurso;
+            }
         }
 
         private static Assembly ensambladoRecursos;

@@ -73,7 +73,7 @@ namespace EFPostgreSQL
             { "Hour", "CAST(date_part('hour', {0}) AS int4)" },
             { "Minute", "CAST(date_part('minute', {0}) AS int4)" },
             { "Second", "CAST(floor(date_part('second', {0})) AS int4)" },
-            { "Millisecond", "CAST(floor(date_part('milliseconds', {0})) AS int4) % 1000" },
+            { "Millisecond", "(CAST(floor(date_part('milliseconds', {0})) AS int4) % 1000)" },
             { "DayOfYear", "CAST(date_part('doy', {0}) AS int4)" },
             { "GetTotalOffsetMinutes", "CAST(date_part('timezone', {0}) / 60 AS int4)" },
             { "CurrentDateTime", "LOCALTIMESTAMP" },

@@ -119,12 +119,7 @@ namespace EFPostgreSQL
                 b.Append(" THEN ");
                 b.Append(e.Then[i].Accept(this));
             }
-            if (e.Else != null && !(e.Else is DbNullExpression))
-            {
-                b.Append(" ELSE ");
-                b.Append(e.Else.Accept(this));
-            }
-            else if (e.Else != null)
+            if (e.Else != null)
             {
                 b.Append(" ELSE ");
                 b.Append(e.Else.Accept(this));
@@ -550,6 +545,7 @@ namespace EFPostgreSQL
                 AddFromSymbol(result, "top", fromSymbol, false);
             }
             result.Top = e.Limit.Accept(this);
+            result.TopWithTies = e.WithTies;
             return result;
         }
 

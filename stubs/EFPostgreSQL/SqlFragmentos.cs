@@ -173,6 +173,7 @@ namespace EFPostgreSQL
         public Dictionary<Symbol, bool> OuterExtents { get; private set; }
         public ISqlFragment Top { get; set; }
         public ISqlFragment Skip { get; set; }
+        public bool TopWithTies { get; set; }
         public SqlBuilder Select { get; private set; }
         public SqlBuilder From { get; private set; }
         public SqlBuilder Where { get; private set; }
@@ -243,15 +244,21 @@ namespace EFPostgreSQL
                 writer.Write("\nORDER BY ");
                 OrderBy.WriteSql(writer, sqlGenerator);
             }
-            if (Top != null)
-            {
-                writer.Write("\nLIMIT ");
-                Top.WriteSql(writer, sqlGenerator);
-            }
             if (Skip != null)
             {
                 writer.Write("\nOFFSET ");
                 Skip.WriteSql(writer, sqlGenerator);
+            }
+            if (Top != null && TopWithTies && !OrderBy.IsEmpty)
+            {
+                writer.Write("\nFETCH FIRST (");
+                Top.WriteSql(writer, sqlGenerator);
+                writer.Write(") ROWS WITH TIES");
+            }
+            else if (Top != null)
+            {
+                writer.Write("\nLIMIT ");
+                Top.WriteSql(writer, sqlGenerator);
             }
         }
     }

@@ -42,6 +42,31 @@ namespace MileLio.Tests.Database
         }
 
         [Fact]
+        public void CadaConjuntoDelContextoArmaSuConsultaConSusIncludeYFiltros()
+        {
+            using (var ctx = new MileLioEntities { CallerUser = new Usuario { IDUsuario = 1 } })
+            {
+                // los conjuntos que expone el contexto (AdelantoSueldoSet, EmpresaSet, _SucursalSet...): sus Include y Where
+                // nombran miembros del modelo; las tablas y columnas ya las consulta CadaConjuntoDelModeloSeConsultaEnLaBase
+                var getters = typeof(MileLioEntities).GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                    .Where(p => typeof(ObjectQuery).IsAssignableFrom(p.PropertyType) && p.GetIndexParameters().Length == 0).ToList();
+                var fallas = getters.Select(p =>
+                {
+                    try
+                    {
+                        var consulta = (ObjectQuery)p.GetValue(ctx, null);
+                        consulta.ToTraceString();
+                        return null;
+                    }
+                    catch (Exception ex) { return p.Name + ": " + (ex.InnerException ?? ex).Message; }
+                }).Where(f => f != null).ToList();
+
+                Assert.True(getters.Count > 500);
+                Assert.True(fallas.Count == 0, fallas.Count + " de " + getters.Count + "\n" + string.Join("\n", fallas));
+            }
+        }
+
+        [Fact]
         public void FacturaConDosLineasSeGuardaYSeLeeConSusLineas()
         {
             long id;
@@ -90,7 +115,7 @@ namespace MileLio.Tests.Database
         {
             using (var ctx = new MileLioEntities { CallerUser = new Usuario { IDUsuario = 1 } })
             {
-                var impresora = new FormularioNumerador { Nombre = "Impresora", NumeroInicial = 1, NumeroFinal = 1000, UltimaSerieImpresa = "A", UltimoNumeroImpreso = 41 };
+                var impresora = new FormularioNumerador { Nombre = "Impresora " + Guid.NewGuid().ToString("N").Substring(0, 6), NumeroInicial = 1, NumeroFinal = 1000, UltimaSerieImpresa = "A", UltimoNumeroImpreso = 41 };
                 ctx.ApplyChanges(impresora);
                 ctx.SaveChanges();
 
@@ -135,8 +160,9 @@ namespace MileLio.Tests.Database
             using (var ctx = new MileLioEntities { CallerUser = new Usuario { IDUsuario = 1 } })
             {
                 // 25 líneas en formularios de 10 líneas = 3 hojas, en 2 vías
-                var tipo = new TipoDocumento { Nombre = "Remito preimpreso", Codigo = "RP", Prefijo = "R", MueveStock = false, CantLineasFormulario = 10, CantViasImprimir = 2 };
-                var impresora = new FormularioNumerador { Nombre = "Matricial", NumeroInicial = 1, NumeroFinal = 500, UltimaSerieImpresa = "B", UltimoNumeroImpreso = 499 };
+                string prefijo = "R" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var tipo = new TipoDocumento { Nombre = "Remito preimpreso " + prefijo, Codigo = prefijo, Prefijo = prefijo, MueveStock = false, CantLineasFormulario = 10, CantViasImprimir = 2 };
+                var impresora = new FormularioNumerador { Nombre = "Matricial " + prefijo, NumeroInicial = 1, NumeroFinal = 500, UltimaSerieImpresa = "B", UltimoNumeroImpreso = 499 };
                 ctx.ApplyChanges(tipo);
                 ctx.ApplyChanges(impresora);
                 ctx.SaveChanges();

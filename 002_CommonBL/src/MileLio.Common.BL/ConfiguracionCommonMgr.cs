@@ -905,13 +905,13 @@ namespace MileLio.Common.BL
         {
             try
             {
-                Context.ExecuteStoreCommand(@"Exec sp_msForEachTable @COMMAND1= 'DBCC DBREINDEX ( ""?"")'");
-                Context.ExecuteStoreCommand(@"Exec sp_msForEachTable @COMMAND1= 'update statistics ? with fullscan; '");
-                Context.ExecuteStoreCommand(@"DBCC DBREINDEX ('MSmerge_contents')");
-                Context.ExecuteStoreCommand(@"DBCC DBREINDEX ('MSmerge_genhistory')");
-                Context.ExecuteStoreCommand(@"DBCC DBREINDEX ('MSmerge_tombstone')");
-                Context.ExecuteStoreCommand(@"DBCC DBREINDEX ('MSmerge_current_partition_mappings')");
-                Context.ExecuteStoreCommand(@"DBCC DBREINDEX ('MSmerge_past_partition_mappings')");
+                Context.ExecuteStoreCommand(@"REINDEX SCHEMA dbo");
+                Context.ExecuteStoreCommand(@"ANALYZE");
+                Context.ExecuteStoreCommand(@"REINDEX TABLE pg_catalog.pg_subscription_rel");
+                Context.ExecuteStoreCommand(@"REINDEX TABLE pg_catalog.pg_replication_origin");
+                Context.ExecuteStoreCommand(@"REINDEX TABLE pg_catalog.pg_publication_rel");
+                Context.ExecuteStoreCommand(@"REINDEX TABLE pg_catalog.pg_publication");
+                Context.ExecuteStoreCommand(@"REINDEX TABLE pg_catalog.pg_subscription");
             }
             catch
             {
@@ -922,15 +922,15 @@ namespace MileLio.Common.BL
             try
             {
                 cn.ChangeDatabase("efactura");
-                Context.ExecuteStoreCommand(@"Exec sp_msForEachTable @COMMAND1= 'DBCC DBREINDEX ( ""?"")'");
-                Context.ExecuteStoreCommand(@"Exec sp_msForEachTable @COMMAND1= 'update statistics ? with fullscan; '");
+                Context.ExecuteStoreCommand(@"REINDEX DATABASE efactura");
+                Context.ExecuteStoreCommand(@"ANALYZE");
             }
             catch
             {
             }
             finally
             {
-                cn.ChangeDatabase(oldBD);
+                if (cn.State == ConnectionState.Open) cn.ChangeDatabase(oldBD);
             }
         }
 

@@ -23,9 +23,9 @@ namespace MileLio.Common.BL
 
             string sql2 = @"select ID_SKU_Empresa from SKU_Empresa 
  inner join Producto_Empresa on SKU_Empresa.ID_Producto_Empresa = Producto_Empresa.ID_Producto_Empresa 
- inner join (SELECT ID FROM @param_PROD) filter on filter.id = Producto_Empresa.ID_Producto";
+ inner join (SELECT ID FROM unnest(@param_PROD) AS t(ID)) filter on filter.id = Producto_Empresa.ID_Producto";
 
-            var res = Context.ExecuteQuery(sql2, Entities.Utils.StoredProcedureParameter.CreateIDsTableParameter("param_PROD", idsProductos));
+            var res = Context.ExecuteQuery(sql2, new Entities.Utils.StoredProcedureParameter("param_PROD", idsProductos.ToArray(), System.Data.DbType.Object, false));
             foreach (System.Data.DataRow r in res.Rows)
             {
                 idsSkuEmpresa.Add((long)r[0]);

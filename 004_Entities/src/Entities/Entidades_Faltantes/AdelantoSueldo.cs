@@ -9,6 +9,7 @@ namespace MileLio.Entities
     using MileLio.Commons.Utils;
 
     [KnownType(typeof(Usuario))]
+    [KnownType(typeof(Sucursal))]
     [DataContract(IsReference = true)]
     public partial class AdelantoSueldo : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
@@ -85,6 +86,29 @@ namespace MileLio.Entities
             }
         }
         private long _iDUsuario;
+
+        [DataMember]
+        public long? IDSucursalEmision
+        {
+            get { return _iDSucursalEmision; }
+            set
+            {
+                if (_iDSucursalEmision != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDSucursalEmision", _iDSucursalEmision);
+                    if (!IsDeserializing)
+                    {
+                        if (SucursalEmision != null && SucursalEmision.IDSucursal != value)
+                        {
+                            SucursalEmision = null;
+                        }
+                    }
+                    _iDSucursalEmision = value;
+                    OnPropertyChanged("IDSucursalEmision");
+                }
+            }
+        }
+        private long? _iDSucursalEmision;
 
         [DataMember]
         public long UsrCreacion
@@ -190,6 +214,26 @@ namespace MileLio.Entities
         }
         private Usuario _usuario;
 
+        [DataMember]
+        public Sucursal SucursalEmision
+        {
+            get { return _sucursalEmision; }
+            set
+            {
+                if (!ReferenceEquals(_sucursalEmision, value))
+                {
+                    var previousValue = ChangeTracker.ManualPropertySet ? null : _sucursalEmision;
+                    _sucursalEmision = value;
+                    if (!ChangeTracker.ManualPropertySet)
+                    {
+                        FixupSucursalEmision(previousValue);
+                        OnNavigationPropertyChanged("SucursalEmision");
+                    }
+                }
+            }
+        }
+        private Sucursal _sucursalEmision;
+
         #endregion
 
         #region ChangeTracking
@@ -293,6 +337,7 @@ namespace MileLio.Entities
         protected virtual void ClearNavigationProperties()
         {
             Usuario = null;
+            SucursalEmision = null;
         }
 
         private void FixupUsuario(Usuario previousValue)
@@ -330,6 +375,40 @@ namespace MileLio.Entities
                 if (Usuario != null && !Usuario.ChangeTracker.ChangeTrackingEnabled)
                 {
                     Usuario.StartTracking();
+                }
+            }
+        }
+
+        private void FixupSucursalEmision(Sucursal previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (SucursalEmision != null)
+            {
+                IDSucursalEmision = SucursalEmision.IDSucursal;
+            }
+            else
+            {
+                IDSucursalEmision = null;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                if (ChangeTracker.OriginalValues.ContainsKey("SucursalEmision")
+                    && (ChangeTracker.OriginalValues["SucursalEmision"] == SucursalEmision))
+                {
+                    ChangeTracker.OriginalValues.Remove("SucursalEmision");
+                }
+                else
+                {
+                    ChangeTracker.RecordOriginalValue("SucursalEmision", previousValue);
+                }
+                if (SucursalEmision != null && !SucursalEmision.ChangeTracker.ChangeTrackingEnabled)
+                {
+                    SucursalEmision.StartTracking();
                 }
             }
         }

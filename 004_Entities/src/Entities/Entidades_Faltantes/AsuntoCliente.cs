@@ -15,6 +15,7 @@ namespace MileLio.Entities
     [KnownType(typeof(TipoAsuntoCliente))]
     [KnownType(typeof(UnidadFisica))]
     [KnownType(typeof(Usuario))]
+    [KnownType(typeof(Sucursal))]
     [DataContract(IsReference = true)]
     public partial class AsuntoCliente : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
@@ -229,6 +230,29 @@ namespace MileLio.Entities
             }
         }
         private long? _iDUsuarioResponsable;
+
+        [DataMember]
+        public long? IDSucursal
+        {
+            get { return _iDSucursal; }
+            set
+            {
+                if (_iDSucursal != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal);
+                    if (!IsDeserializing)
+                    {
+                        if (Sucursal != null && Sucursal.IDSucursal != value)
+                        {
+                            Sucursal = null;
+                        }
+                    }
+                    _iDSucursal = value;
+                    OnPropertyChanged("IDSucursal");
+                }
+            }
+        }
+        private long? _iDSucursal;
 
         [DataMember]
         public long UsrCreacion
@@ -454,6 +478,26 @@ namespace MileLio.Entities
         }
         private Usuario _usuarioResponsable;
 
+        [DataMember]
+        public Sucursal Sucursal
+        {
+            get { return _sucursal; }
+            set
+            {
+                if (!ReferenceEquals(_sucursal, value))
+                {
+                    var previousValue = ChangeTracker.ManualPropertySet ? null : _sucursal;
+                    _sucursal = value;
+                    if (!ChangeTracker.ManualPropertySet)
+                    {
+                        FixupSucursal(previousValue);
+                        OnNavigationPropertyChanged("Sucursal");
+                    }
+                }
+            }
+        }
+        private Sucursal _sucursal;
+
         #endregion
 
         #region ChangeTracking
@@ -563,6 +607,7 @@ namespace MileLio.Entities
             TipoAsuntoCliente = null;
             UnidadFisica = null;
             UsuarioResponsable = null;
+            Sucursal = null;
         }
 
         private void FixupArea(Area previousValue, bool skipKeys = false)
@@ -858,6 +903,40 @@ namespace MileLio.Entities
                 if (UsuarioResponsable != null && !UsuarioResponsable.ChangeTracker.ChangeTrackingEnabled)
                 {
                     UsuarioResponsable.StartTracking();
+                }
+            }
+        }
+
+        private void FixupSucursal(Sucursal previousValue, bool skipKeys = false)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (Sucursal != null)
+            {
+                IDSucursal = Sucursal.IDSucursal;
+            }
+            else if (!skipKeys)
+            {
+                IDSucursal = null;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                if (ChangeTracker.OriginalValues.ContainsKey("Sucursal")
+                    && (ChangeTracker.OriginalValues["Sucursal"] == Sucursal))
+                {
+                    ChangeTracker.OriginalValues.Remove("Sucursal");
+                }
+                else
+                {
+                    ChangeTracker.RecordOriginalValue("Sucursal", previousValue);
+                }
+                if (Sucursal != null && !Sucursal.ChangeTracker.ChangeTrackingEnabled)
+                {
+                    Sucursal.StartTracking();
                 }
             }
         }

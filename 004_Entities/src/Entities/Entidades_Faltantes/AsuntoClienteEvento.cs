@@ -9,6 +9,7 @@ namespace MileLio.Entities
     using MileLio.Commons.Utils;
 
     [KnownType(typeof(Usuario))]
+    [KnownType(typeof(AsuntoCliente))]
     [DataContract(IsReference = true)]
     public partial class AsuntoClienteEvento : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
@@ -85,6 +86,29 @@ namespace MileLio.Entities
             }
         }
         private long _iDUsuario;
+
+        [DataMember]
+        public long IDAsuntoCliente
+        {
+            get { return _iDAsuntoCliente; }
+            set
+            {
+                if (_iDAsuntoCliente != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDAsuntoCliente", _iDAsuntoCliente);
+                    if (!IsDeserializing)
+                    {
+                        if (AsuntoCliente != null && AsuntoCliente.IDAsuntoCliente != value)
+                        {
+                            AsuntoCliente = null;
+                        }
+                    }
+                    _iDAsuntoCliente = value;
+                    OnPropertyChanged("IDAsuntoCliente");
+                }
+            }
+        }
+        private long _iDAsuntoCliente;
 
         [DataMember]
         public long UsrCreacion
@@ -190,6 +214,26 @@ namespace MileLio.Entities
         }
         private Usuario _usuario;
 
+        [DataMember]
+        public AsuntoCliente AsuntoCliente
+        {
+            get { return _asuntoCliente; }
+            set
+            {
+                if (!ReferenceEquals(_asuntoCliente, value))
+                {
+                    var previousValue = ChangeTracker.ManualPropertySet ? null : _asuntoCliente;
+                    _asuntoCliente = value;
+                    if (!ChangeTracker.ManualPropertySet)
+                    {
+                        FixupAsuntoCliente(previousValue);
+                        OnNavigationPropertyChanged("AsuntoCliente");
+                    }
+                }
+            }
+        }
+        private AsuntoCliente _asuntoCliente;
+
         #endregion
 
         #region ChangeTracking
@@ -293,6 +337,7 @@ namespace MileLio.Entities
         protected virtual void ClearNavigationProperties()
         {
             Usuario = null;
+            AsuntoCliente = null;
         }
 
         private void FixupUsuario(Usuario previousValue)
@@ -330,6 +375,36 @@ namespace MileLio.Entities
                 if (Usuario != null && !Usuario.ChangeTracker.ChangeTrackingEnabled)
                 {
                     Usuario.StartTracking();
+                }
+            }
+        }
+
+        private void FixupAsuntoCliente(AsuntoCliente previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (AsuntoCliente != null)
+            {
+                IDAsuntoCliente = AsuntoCliente.IDAsuntoCliente;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                if (ChangeTracker.OriginalValues.ContainsKey("AsuntoCliente")
+                    && (ChangeTracker.OriginalValues["AsuntoCliente"] == AsuntoCliente))
+                {
+                    ChangeTracker.OriginalValues.Remove("AsuntoCliente");
+                }
+                else
+                {
+                    ChangeTracker.RecordOriginalValue("AsuntoCliente", previousValue);
+                }
+                if (AsuntoCliente != null && !AsuntoCliente.ChangeTracker.ChangeTrackingEnabled)
+                {
+                    AsuntoCliente.StartTracking();
                 }
             }
         }

@@ -113,6 +113,22 @@ namespace MileLio.Entities
         private int _orden;
 
         [DataMember]
+        public bool Borrado
+        {
+            get { return _borrado; }
+            set
+            {
+                if (_borrado != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Borrado", _borrado);
+                    _borrado = value;
+                    OnPropertyChanged("Borrado");
+                }
+            }
+        }
+        private bool _borrado;
+
+        [DataMember]
         public long UsrCreacion
         {
             get { return _usrCreacion; }

@@ -367,6 +367,22 @@ namespace MileLio.Entities
         private long? _iDTipoDocumentoIdentidadDefault;
 
         [DataMember]
+        public bool Borrado
+        {
+            get { return _borrado; }
+            set
+            {
+                if (_borrado != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Borrado", _borrado);
+                    _borrado = value;
+                    OnPropertyChanged("Borrado");
+                }
+            }
+        }
+        private bool _borrado;
+
+        [DataMember]
         public long UsrCreacion
         {
             get { return _usrCreacion; }

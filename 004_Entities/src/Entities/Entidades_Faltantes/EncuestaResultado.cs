@@ -11,6 +11,7 @@ namespace MileLio.Entities
     [KnownType(typeof(Encuesta))]
     [KnownType(typeof(Usuario))]
     [KnownType(typeof(EncuestaResultPreg))]
+    [KnownType(typeof(Sucursal))]
     [DataContract(IsReference = true)]
     public partial class EncuestaResultado : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
@@ -110,6 +111,29 @@ namespace MileLio.Entities
             }
         }
         private long _iDUsuario;
+
+        [DataMember]
+        public long? IDSucursal
+        {
+            get { return _iDSucursal; }
+            set
+            {
+                if (_iDSucursal != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal);
+                    if (!IsDeserializing)
+                    {
+                        if (Sucursal != null && Sucursal.IDSucursal != value)
+                        {
+                            Sucursal = null;
+                        }
+                    }
+                    _iDSucursal = value;
+                    OnPropertyChanged("IDSucursal");
+                }
+            }
+        }
+        private long? _iDSucursal;
 
         [DataMember]
         public long UsrCreacion
@@ -234,6 +258,26 @@ namespace MileLio.Entities
             }
         }
         private Usuario _usuario;
+
+        [DataMember]
+        public Sucursal Sucursal
+        {
+            get { return _sucursal; }
+            set
+            {
+                if (!ReferenceEquals(_sucursal, value))
+                {
+                    var previousValue = ChangeTracker.ManualPropertySet ? null : _sucursal;
+                    _sucursal = value;
+                    if (!ChangeTracker.ManualPropertySet)
+                    {
+                        FixupSucursal(previousValue);
+                        OnNavigationPropertyChanged("Sucursal");
+                    }
+                }
+            }
+        }
+        private Sucursal _sucursal;
 
         [DataMember]
         public TrackableCollection<EncuestaResultPreg> ResultadosPreguntas
@@ -376,6 +420,7 @@ namespace MileLio.Entities
             Encuesta = null;
             Usuario = null;
             ResultadosPreguntas.Clear();
+            Sucursal = null;
         }
 
         private void FixupEncuesta(Encuesta previousValue)
@@ -491,6 +536,40 @@ namespace MileLio.Entities
                     {
                         ChangeTracker.RecordRemovalFromCollectionProperties("ResultadosPreguntas", item);
                     }
+                }
+            }
+        }
+
+        private void FixupSucursal(Sucursal previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (Sucursal != null)
+            {
+                IDSucursal = Sucursal.IDSucursal;
+            }
+            else
+            {
+                IDSucursal = null;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                if (ChangeTracker.OriginalValues.ContainsKey("Sucursal")
+                    && (ChangeTracker.OriginalValues["Sucursal"] == Sucursal))
+                {
+                    ChangeTracker.OriginalValues.Remove("Sucursal");
+                }
+                else
+                {
+                    ChangeTracker.RecordOriginalValue("Sucursal", previousValue);
+                }
+                if (Sucursal != null && !Sucursal.ChangeTracker.ChangeTrackingEnabled)
+                {
+                    Sucursal.StartTracking();
                 }
             }
         }

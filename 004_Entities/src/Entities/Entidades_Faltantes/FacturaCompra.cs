@@ -14,6 +14,10 @@ namespace MileLio.Entities
     [KnownType(typeof(FacturaCompraLinea))]
     [KnownType(typeof(FacturaCompraMedioPago))]
     [KnownType(typeof(FacturaCompraVencimiento))]
+    [KnownType(typeof(Sucursal))]
+    [KnownType(typeof(Usuario))]
+    [KnownType(typeof(TerminoPago))]
+    [KnownType(typeof(Documento))]
     [DataContract(IsReference = true)]
     public partial class FacturaCompra : Documento, IFactura
     {
@@ -127,6 +131,121 @@ namespace MileLio.Entities
         }
         private long? _iDOrden;
 
+        [DataMember]
+        public long? IDSucursalImputacion
+        {
+            get { return _iDSucursalImputacion; }
+            set
+            {
+                if (_iDSucursalImputacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDSucursalImputacion", _iDSucursalImputacion);
+                    if (!IsDeserializing)
+                    {
+                        if (SucursalImputacion != null && SucursalImputacion.IDSucursal != value)
+                        {
+                            SucursalImputacion = null;
+                        }
+                    }
+                    _iDSucursalImputacion = value;
+                    OnPropertyChanged("IDSucursalImputacion");
+                }
+            }
+        }
+        private long? _iDSucursalImputacion;
+
+        [DataMember]
+        public long? IDUsuarioCajero
+        {
+            get { return _iDUsuarioCajero; }
+            set
+            {
+                if (_iDUsuarioCajero != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDUsuarioCajero", _iDUsuarioCajero);
+                    if (!IsDeserializing)
+                    {
+                        if (Cajero != null && Cajero.IDUsuario != value)
+                        {
+                            Cajero = null;
+                        }
+                    }
+                    _iDUsuarioCajero = value;
+                    OnPropertyChanged("IDUsuarioCajero");
+                }
+            }
+        }
+        private long? _iDUsuarioCajero;
+
+        [DataMember]
+        public long? IDUsuarioRecepcion
+        {
+            get { return _iDUsuarioRecepcion; }
+            set
+            {
+                if (_iDUsuarioRecepcion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDUsuarioRecepcion", _iDUsuarioRecepcion);
+                    if (!IsDeserializing)
+                    {
+                        if (UsuarioRecepcion != null && UsuarioRecepcion.IDUsuario != value)
+                        {
+                            UsuarioRecepcion = null;
+                        }
+                    }
+                    _iDUsuarioRecepcion = value;
+                    OnPropertyChanged("IDUsuarioRecepcion");
+                }
+            }
+        }
+        private long? _iDUsuarioRecepcion;
+
+        [DataMember]
+        public long? IDTerminoPago
+        {
+            get { return _iDTerminoPago; }
+            set
+            {
+                if (_iDTerminoPago != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDTerminoPago", _iDTerminoPago);
+                    if (!IsDeserializing)
+                    {
+                        if (Termino_Pago != null && Termino_Pago.IDTerminoPago != value)
+                        {
+                            Termino_Pago = null;
+                        }
+                    }
+                    _iDTerminoPago = value;
+                    OnPropertyChanged("IDTerminoPago");
+                }
+            }
+        }
+        private long? _iDTerminoPago;
+
+        [DataMember]
+        public long? IDOrdenCompra
+        {
+            get { return _iDOrdenCompra; }
+            set
+            {
+                if (_iDOrdenCompra != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDOrdenCompra", _iDOrdenCompra);
+                    if (!IsDeserializing)
+                    {
+                        if (Documento != null && Documento.IDDocumento != value)
+                        {
+                            Documento = null;
+                        }
+                    }
+                    _iDOrdenCompra = value;
+                    OnPropertyChanged("IDOrdenCompra");
+                }
+            }
+        }
+        private long? _iDOrdenCompra;
+
         #endregion
 
         #region Navigation Properties
@@ -210,6 +329,106 @@ namespace MileLio.Entities
             }
         }
         private Proveedor _proveedor;
+
+        [DataMember]
+        public Sucursal SucursalImputacion
+        {
+            get { return _sucursalImputacion; }
+            set
+            {
+                if (!ReferenceEquals(_sucursalImputacion, value))
+                {
+                    var previousValue = ChangeTracker.ManualPropertySet ? null : _sucursalImputacion;
+                    _sucursalImputacion = value;
+                    if (!ChangeTracker.ManualPropertySet)
+                    {
+                        FixupSucursalImputacion(previousValue);
+                        OnNavigationPropertyChanged("SucursalImputacion");
+                    }
+                }
+            }
+        }
+        private Sucursal _sucursalImputacion;
+
+        [DataMember]
+        public Usuario Cajero
+        {
+            get { return _cajero; }
+            set
+            {
+                if (!ReferenceEquals(_cajero, value))
+                {
+                    var previousValue = ChangeTracker.ManualPropertySet ? null : _cajero;
+                    _cajero = value;
+                    if (!ChangeTracker.ManualPropertySet)
+                    {
+                        FixupCajero(previousValue);
+                        OnNavigationPropertyChanged("Cajero");
+                    }
+                }
+            }
+        }
+        private Usuario _cajero;
+
+        [DataMember]
+        public Usuario UsuarioRecepcion
+        {
+            get { return _usuarioRecepcion; }
+            set
+            {
+                if (!ReferenceEquals(_usuarioRecepcion, value))
+                {
+                    var previousValue = ChangeTracker.ManualPropertySet ? null : _usuarioRecepcion;
+                    _usuarioRecepcion = value;
+                    if (!ChangeTracker.ManualPropertySet)
+                    {
+                        FixupUsuarioRecepcion(previousValue);
+                        OnNavigationPropertyChanged("UsuarioRecepcion");
+                    }
+                }
+            }
+        }
+        private Usuario _usuarioRecepcion;
+
+        [DataMember]
+        public TerminoPago Termino_Pago
+        {
+            get { return _termino_Pago; }
+            set
+            {
+                if (!ReferenceEquals(_termino_Pago, value))
+                {
+                    var previousValue = ChangeTracker.ManualPropertySet ? null : _termino_Pago;
+                    _termino_Pago = value;
+                    if (!ChangeTracker.ManualPropertySet)
+                    {
+                        FixupTermino_Pago(previousValue);
+                        OnNavigationPropertyChanged("Termino_Pago");
+                    }
+                }
+            }
+        }
+        private TerminoPago _termino_Pago;
+
+        [DataMember]
+        public Documento Documento
+        {
+            get { return _documento; }
+            set
+            {
+                if (!ReferenceEquals(_documento, value))
+                {
+                    var previousValue = ChangeTracker.ManualPropertySet ? null : _documento;
+                    _documento = value;
+                    if (!ChangeTracker.ManualPropertySet)
+                    {
+                        FixupDocumento(previousValue);
+                        OnNavigationPropertyChanged("Documento");
+                    }
+                }
+            }
+        }
+        private Documento _documento;
 
         [DataMember]
         public TrackableCollection<FacturaCompraLinea> Lineas
@@ -333,6 +552,11 @@ namespace MileLio.Entities
             Lineas.Clear();
             MediosPago.Clear();
             Vencimientos.Clear();
+            SucursalImputacion = null;
+            Cajero = null;
+            UsuarioRecepcion = null;
+            Termino_Pago = null;
+            Documento = null;
         }
 
         private void FixupAperturaCaja(ArqueoCaja previousValue, bool skipKeys = false)
@@ -620,6 +844,176 @@ namespace MileLio.Entities
                     {
                         ChangeTracker.RecordRemovalFromCollectionProperties("Vencimientos", item);
                     }
+                }
+            }
+        }
+
+        private void FixupSucursalImputacion(Sucursal previousValue, bool skipKeys = false)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (SucursalImputacion != null)
+            {
+                IDSucursalImputacion = SucursalImputacion.IDSucursal;
+            }
+            else if (!skipKeys)
+            {
+                IDSucursalImputacion = null;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                if (ChangeTracker.OriginalValues.ContainsKey("SucursalImputacion")
+                    && (ChangeTracker.OriginalValues["SucursalImputacion"] == SucursalImputacion))
+                {
+                    ChangeTracker.OriginalValues.Remove("SucursalImputacion");
+                }
+                else
+                {
+                    ChangeTracker.RecordOriginalValue("SucursalImputacion", previousValue);
+                }
+                if (SucursalImputacion != null && !SucursalImputacion.ChangeTracker.ChangeTrackingEnabled)
+                {
+                    SucursalImputacion.StartTracking();
+                }
+            }
+        }
+
+        private void FixupCajero(Usuario previousValue, bool skipKeys = false)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (Cajero != null)
+            {
+                IDUsuarioCajero = Cajero.IDUsuario;
+            }
+            else if (!skipKeys)
+            {
+                IDUsuarioCajero = null;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                if (ChangeTracker.OriginalValues.ContainsKey("Cajero")
+                    && (ChangeTracker.OriginalValues["Cajero"] == Cajero))
+                {
+                    ChangeTracker.OriginalValues.Remove("Cajero");
+                }
+                else
+                {
+                    ChangeTracker.RecordOriginalValue("Cajero", previousValue);
+                }
+                if (Cajero != null && !Cajero.ChangeTracker.ChangeTrackingEnabled)
+                {
+                    Cajero.StartTracking();
+                }
+            }
+        }
+
+        private void FixupUsuarioRecepcion(Usuario previousValue, bool skipKeys = false)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (UsuarioRecepcion != null)
+            {
+                IDUsuarioRecepcion = UsuarioRecepcion.IDUsuario;
+            }
+            else if (!skipKeys)
+            {
+                IDUsuarioRecepcion = null;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                if (ChangeTracker.OriginalValues.ContainsKey("UsuarioRecepcion")
+                    && (ChangeTracker.OriginalValues["UsuarioRecepcion"] == UsuarioRecepcion))
+                {
+                    ChangeTracker.OriginalValues.Remove("UsuarioRecepcion");
+                }
+                else
+                {
+                    ChangeTracker.RecordOriginalValue("UsuarioRecepcion", previousValue);
+                }
+                if (UsuarioRecepcion != null && !UsuarioRecepcion.ChangeTracker.ChangeTrackingEnabled)
+                {
+                    UsuarioRecepcion.StartTracking();
+                }
+            }
+        }
+
+        private void FixupTermino_Pago(TerminoPago previousValue, bool skipKeys = false)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (Termino_Pago != null)
+            {
+                IDTerminoPago = Termino_Pago.IDTerminoPago;
+            }
+            else if (!skipKeys)
+            {
+                IDTerminoPago = null;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                if (ChangeTracker.OriginalValues.ContainsKey("Termino_Pago")
+                    && (ChangeTracker.OriginalValues["Termino_Pago"] == Termino_Pago))
+                {
+                    ChangeTracker.OriginalValues.Remove("Termino_Pago");
+                }
+                else
+                {
+                    ChangeTracker.RecordOriginalValue("Termino_Pago", previousValue);
+                }
+                if (Termino_Pago != null && !Termino_Pago.ChangeTracker.ChangeTrackingEnabled)
+                {
+                    Termino_Pago.StartTracking();
+                }
+            }
+        }
+
+        private void FixupDocumento(Documento previousValue, bool skipKeys = false)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (Documento != null)
+            {
+                IDOrdenCompra = Documento.IDDocumento;
+            }
+            else if (!skipKeys)
+            {
+                IDOrdenCompra = null;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                if (ChangeTracker.OriginalValues.ContainsKey("Documento")
+                    && (ChangeTracker.OriginalValues["Documento"] == Documento))
+                {
+                    ChangeTracker.OriginalValues.Remove("Documento");
+                }
+                else
+                {
+                    ChangeTracker.RecordOriginalValue("Documento", previousValue);
+                }
+                if (Documento != null && !Documento.ChangeTracker.ChangeTrackingEnabled)
+                {
+                    Documento.StartTracking();
                 }
             }
         }

@@ -290,6 +290,29 @@ namespace MileLio.Entities
         private long? _iDDepositoTransferencias;
 
         [DataMember]
+        public long? IDSucursalPrespuestoOutlet
+        {
+            get { return _iDSucursalPrespuestoOutlet; }
+            set
+            {
+                if (_iDSucursalPrespuestoOutlet != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDSucursalPrespuestoOutlet", _iDSucursalPrespuestoOutlet);
+                    if (!IsDeserializing)
+                    {
+                        if (SucursalPresupuesto != null && SucursalPresupuesto.IDSucursal != value)
+                        {
+                            SucursalPresupuesto = null;
+                        }
+                    }
+                    _iDSucursalPrespuestoOutlet = value;
+                    OnPropertyChanged("IDSucursalPrespuestoOutlet");
+                }
+            }
+        }
+        private long? _iDSucursalPrespuestoOutlet;
+
+        [DataMember]
         public string Telefono1
         {
             get { return _telefono1; }
@@ -663,6 +686,27 @@ namespace MileLio.Entities
             }
         }
         private Deposito _depositoTransferencias;
+
+        [DataMember]
+        public Sucursal SucursalPresupuesto
+        {
+            get { return _sucursalPresupuesto; }
+            set
+            {
+                if (!ReferenceEquals(_sucursalPresupuesto, value))
+                {
+                    Sucursal previousValue = null;
+                    if (!ChangeTracker.ManualPropertySet) previousValue = _sucursalPresupuesto;
+                    _sucursalPresupuesto = value;
+                    if (!ChangeTracker.ManualPropertySet)
+                    {
+                        FixupSucursalPresupuesto(previousValue);
+                        OnNavigationPropertyChanged("SucursalPresupuesto");
+                    }
+                }
+            }
+        }
+        private Sucursal _sucursalPresupuesto;
 
         [DataMember]
         public TrackableCollection<Deposito> Depositos
@@ -1987,6 +2031,44 @@ namespace MileLio.Entities
             ImagenReportes = null;
             DepositoVentas = null;
             DepositoTransferencias = null;
+            SucursalPresupuesto = null;
+        }
+
+        private void FixupSucursalPresupuesto(Sucursal previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (SucursalPresupuesto != null)
+            {
+                if (IDSucursalPrespuestoOutlet != SucursalPresupuesto.IDSucursal)
+                {
+                    IDSucursalPrespuestoOutlet = SucursalPresupuesto.IDSucursal;
+                }
+            }
+            else
+            {
+                IDSucursalPrespuestoOutlet = null;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                if (ChangeTracker.OriginalValues.ContainsKey("SucursalPresupuesto")
+                    && ReferenceEquals(ChangeTracker.OriginalValues["SucursalPresupuesto"], SucursalPresupuesto))
+                {
+                    ChangeTracker.OriginalValues.Remove("SucursalPresupuesto");
+                }
+                else
+                {
+                    ChangeTracker.RecordOriginalValue("SucursalPresupuesto", previousValue);
+                }
+                if (SucursalPresupuesto != null && !SucursalPresupuesto.ChangeTracker.ChangeTrackingEnabled)
+                {
+                    SucursalPresupuesto.StartTracking();
+                }
+            }
         }
 
         private void FixupEmpresa(Empresa previousValue)

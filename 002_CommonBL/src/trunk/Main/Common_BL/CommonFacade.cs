@@ -379,13 +379,13 @@ namespace MileLio.Common.BL
             try
             {
                 string sqlQuery = @"
-                select top 1 Nro_Cliente_Contabilidad
+                select Nro_Cliente_Contabilidad
                 from cliente_mayorista
                 order by 
-                case IsNumeric(Nro_Cliente_Contabilidad) 
-                    when 1 then Replicate('0', 100 - Len(Nro_Cliente_Contabilidad)) + Nro_Cliente_Contabilidad
+                case Nro_Cliente_Contabilidad ~ '^\s*[-+]?[0-9]+([.,][0-9]*)?\s*$' 
+                    when true then lpad(Nro_Cliente_Contabilidad, 100, '0')
                     else Nro_Cliente_Contabilidad
-                end desc
+                end desc limit 1
                 ";
 
                 var dt = this.ExecuteSelectSQL(sqlQuery);

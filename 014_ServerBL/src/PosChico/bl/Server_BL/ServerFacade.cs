@@ -119,7 +119,7 @@ namespace MileLio.Server.BL
                     string sql = @"SELECT MAX(PROCESS_ID) Process_ID  FROM 
                         (Select MAX(PROCESS_ID) Process_ID FROM __Load_Productos_Entry 
                         UNION 
-                        Select MAX(Process_ID) Process_ID  FROM [__Load_Productos_Log] ) tab_a ";
+                        Select MAX(Process_ID) Process_ID  FROM __Load_Productos_Log ) tab_a ";
                     
                     long? processID = ipEntities.ExecuteStoreQuery<long?>(sql).FirstOrDefault();
                     if (processID == null)
@@ -399,7 +399,7 @@ namespace MileLio.Server.BL
 
                 using (MileLioEntities ipEntities = CreateNewContext())
                 {
-                    string sql = "DELETE FROM PLAN_VENTA_DIARIA WHERE FECHA BETWEEN CONVERT(DATETIME,'{0}',105) AND CONVERT(DATETIME,'{1}',105) ";
+                    string sql = "DELETE FROM PLAN_VENTA_DIARIA WHERE FECHA BETWEEN to_date('{0}','DD-MM-YYYY') AND to_date('{1}','DD-MM-YYYY') ";
                     sql += idSucursal != null ? " AND ID_SUCURSAL = " + idSucursal.ID : "";
                     sql = StringUtils.FormatString(sql, fechaDesde.ToString("dd-MM-yyyy"), fechaHasta.ToString("dd-MM-yyyy"));
 

@@ -127,7 +127,7 @@ namespace MileLio.Common.BL
             List<TuplaCategoriaValor> tupla;
             if (!onlyCategoriasSKUs)
             {
-                query = "SELECT COUNT(*) FROM  (Select distinct ID_PRODUCTO from Producto_Valores_Asignados) as t";
+                query = "SELECT COUNT(*)::int FROM  (Select distinct ID_PRODUCTO from Producto_Valores_Asignados) as t";
                 r = (int) this.Context.ExecuteQuery(query).Rows[0][0];
                 var seHacenContains1 = (((double) r/skusSinCategorias.Select(x => x.IDProducto).Distinct().ToList().Count) >
                                         limitantePRoduct_SKu);
@@ -135,11 +135,11 @@ namespace MileLio.Common.BL
                 // pero ponerle muchos parametros evita tener un lista grande, ademas tener una lista grande implica una alocacion inicial de memoria demasiado grande
                 query =
                     "select  ID_PRODUCTO,val.ID_VALOR_CATEGORIA,CODIGO,VALOR,ID_CATEGORIA_PRODUCTO  from Producto_Valores_Asignados sku_val inner join valor_categoria val on val.id_valor_categoria=sku_val.id_valor_categoria " +
-                    (seHacenContains1 ? "where ID_PRODUCTO in (SELECT ID FROM @param_PROD) " : "");
+                    (seHacenContains1 ? "where ID_PRODUCTO in (SELECT ID FROM unnest(@param_PROD) AS t(ID)) " : "");
                 var listaprod = skusSinCategorias.Select(x => x.IDProducto).Distinct().ToList();
                 var data = this.Context.ExecuteQuery(query,
                     seHacenContains1
-                        ? StoredProcedureParameter.CreateIDsTableParameter("param_PROD", listaprod)
+                        ? new StoredProcedureParameter("param_PROD", listaprod.ToArray(), DbType.Object, false)
                         : null);
                 foreach (DataRow row in data.Rows)
                 {
@@ -176,15 +176,15 @@ namespace MileLio.Common.BL
                     }
                 }
             }
-            query = "SELECT COUNT(*) FROM  (Select distinct ID_SKU from SKU_Valores_Asignados) as t";
+            query = "SELECT COUNT(*)::int FROM  (Select distinct ID_SKU from SKU_Valores_Asignados) as t";
             r = (int) this.Context.ExecuteQuery(query).Rows[0][0];
             var seHacenContains = (((double)r / skusSinCategorias.Select(x => x.IDProducto).Distinct().ToList().Count) > limitantePRoduct_SKu);
             var listaSKU = skusSinCategorias.Select(x => x.IDSKU).Distinct().ToList();
             query =
                 "select  ID_SKU,val.ID_VALOR_CATEGORIA,CODIGO,VALOR,ID_CATEGORIA_PRODUCTO  from SKU_Valores_Asignados sku_val inner join valor_categoria val on val.id_valor_categoria=sku_val.id_valor_categoria " +
-                (seHacenContains ? "where ID_SKU in (SELECT ID FROM @param_SKU)" : "");
+                (seHacenContains ? "where ID_SKU in (SELECT ID FROM unnest(@param_SKU) AS t(ID))" : "");
             var data1 = this.Context.ExecuteQuery(query,
-                seHacenContains ? StoredProcedureParameter.CreateIDsTableParameter("param_SKU", listaSKU) : null);
+                seHacenContains ? new StoredProcedureParameter("param_SKU", listaSKU.ToArray(), DbType.Object, false) : null);
             foreach (DataRow row in data1.Rows)
             {
                 var id = (long)row["ID_SKU"];
