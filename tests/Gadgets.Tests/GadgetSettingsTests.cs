@@ -28,8 +28,8 @@ namespace Gadgets.Tests
             {
                 if (idUsuario == 0)
                 {
-                    Ejecutar("INSERT INTO dbo.grupo_comercial (usr_creacion, fecha_creacion) SELECT 1, now() WHERE NOT EXISTS (SELECT 1 FROM dbo.grupo_comercial)");
-                    idEmpresa = (long)Ejecutar("INSERT INTO dbo.empresa (id_pais, id_impuestoiva, usr_creacion, fecha_creacion) VALUES (1, 1, 1, now()) RETURNING id_empresa");
+                    // la empresa de los datos iniciales (004_Entities/db/09_datos_iniciales.sql)
+                    idEmpresa = (long)Ejecutar("SELECT min(id_empresa) FROM dbo.empresa");
                     idUsuario = (long)Ejecutar("INSERT INTO dbo.usuario (nombre_usuario, tope_descuento_linea_factura, tope_descuento_total_factura, usr_creacion, fecha_creacion, borrado) " +
                                                "VALUES ('" + NOMBRE_USUARIO + "', 0, 0, 1, now(), false) RETURNING id_usuario");
                 }
