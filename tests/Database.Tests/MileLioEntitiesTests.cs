@@ -44,26 +44,28 @@ namespace MileLio.Tests.Database
         [Fact]
         public void CadaConjuntoDelContextoArmaSuConsultaConSusIncludeYFiltros()
         {
+            // los conjuntos que expone el contexto (AdelantoSueldoSet, EmpresaSet, _SucursalSet...): sus Include y Where
+            // nombran miembros del modelo; las tablas y columnas ya las consulta CadaConjuntoDelModeloSeConsultaEnLaBase
+            var getters = typeof(MileLioEntities).GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .Where(p => typeof(ObjectQuery).IsAssignableFrom(p.PropertyType) && p.GetIndexParameters().Length == 0).ToList();
+            // las vistas del modelo se arman una vez; luego cada consulta se arma en su propio contexto, en paralelo
             using (var ctx = new MileLioEntities { CallerUser = new Usuario { IDUsuario = 1 } })
+                ctx.EmptyAreaSet.ToTraceString();
+            var fallas = System.Collections.Concurrent.Partitioner.Create(getters, true).AsParallel().Select(p =>
             {
-                // los conjuntos que expone el contexto (AdelantoSueldoSet, EmpresaSet, _SucursalSet...): sus Include y Where
-                // nombran miembros del modelo; las tablas y columnas ya las consulta CadaConjuntoDelModeloSeConsultaEnLaBase
-                var getters = typeof(MileLioEntities).GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                    .Where(p => typeof(ObjectQuery).IsAssignableFrom(p.PropertyType) && p.GetIndexParameters().Length == 0).ToList();
-                var fallas = getters.Select(p =>
+                using (var ctx = new MileLioEntities { CallerUser = new Usuario { IDUsuario = 1 } })
                 {
                     try
                     {
-                        var consulta = (ObjectQuery)p.GetValue(ctx, null);
-                        consulta.ToTraceString();
+                        ((ObjectQuery)p.GetValue(ctx, null)).ToTraceString();
                         return null;
                     }
                     catch (Exception ex) { return p.Name + ": " + (ex.InnerException ?? ex).Message; }
-                }).Where(f => f != null).ToList();
+                }
+            }).Where(f => f != null).ToList();
 
-                Assert.True(getters.Count > 500);
-                Assert.True(fallas.Count == 0, fallas.Count + " de " + getters.Count + "\n" + string.Join("\n", fallas));
-            }
+            Assert.True(getters.Count > 500);
+            Assert.True(fallas.Count == 0, fallas.Count + " de " + getters.Count + "\n" + string.Join("\n", fallas));
         }
 
         [Fact]
