@@ -86,3 +86,34 @@ BEGIN
         EXECUTE format('SELECT setval(pg_get_serial_sequence(%L, %L), (SELECT max(%I) FROM dbo.%I))', 'dbo.' || t, c, c, t);
     END LOOP;
 END $$;
+
+-- ==== Venta en el POS (facturacion contado): caja, deposito de ventas, medio de pago efectivo y tipos de movimiento ====
+-- La caja 1 acumula los movimientos del POS 1; el deposito 1 (ubicacion 1) es el de ventas de la sucursal;
+-- el ticket contado mueve la caja (Venta) y el stock (salida por venta, entrada por devolucion).
+INSERT INTO dbo.caja (id_caja, nombre_caja, id_sucursal, borrado, usr_creacion, fecha_creacion)
+VALUES (1, 'Caja 1', 1, false, 1, now()) ON CONFLICT DO NOTHING;
+INSERT INTO dbo.deposito (id_deposito, codigo, nombre, deposito_con_interfaz_stock, es_logico, id_sucursal, id_unicacion_default, borrado, usr_creacion, fecha_creacion)
+VALUES (1, 'VTA', 'Ventas Centro', false, false, 1, 1, false, 1, now()) ON CONFLICT DO NOTHING;
+INSERT INTO dbo.deposito_ubicacion (id_deposito_ubicacion, id_deposito, borrado, usr_creacion, fecha_creacion)
+VALUES (1, 1, false, 1, now()) ON CONFLICT DO NOTHING;
+INSERT INTO dbo.tipo_medio_pago (id_tipo_medio_pago, nombre, medio_pago, codigo, borrado, habilitado_cobranza, es_depositable, cierre_caja_negativo, solicitar_en_arqueo, usr_creacion, fecha_creacion)
+VALUES (1, 'Efectivo', 0, 'EFE', false, true, true, false, true, 1, now()) ON CONFLICT DO NOTHING;
+INSERT INTO dbo.tipo_movimiento_caja (id_tipo_movimiento_caja, codigo, nombre, interno_sistema, requiere_descripcion, signo, borrado, habilitado_mov_manual, es_deposito, requiere_autorizacion, usr_creacion, fecha_creacion)
+VALUES (1, 'VTA', 'Venta', true, false, 1, false, false, false, false, 1, now()) ON CONFLICT DO NOTHING;
+INSERT INTO dbo.tipo_movimiento_stock (id_tipo_movimiento_stock, codigo, nombre, signo, interno_sistema, requiere_documento, borrado, usr_creacion, fecha_creacion)
+VALUES (1, 'VTA', 'Salida por venta', -1, true, true, false, 1, now()),
+       (2, 'DEV', 'Entrada por devolucion', 1, true, true, false, 1, now()) ON CONFLICT DO NOTHING;
+UPDATE dbo.pos SET id_caja_acumula = 1 WHERE id_pos = 1 AND id_caja_acumula IS NULL;
+UPDATE dbo.sucursal SET id_deposito_ventas = 1 WHERE id_sucursal = 1 AND id_deposito_ventas IS NULL;
+UPDATE dbo.tipo_documento SET id_tipo_movimiento_stock = 1, id_tipo_movimiento_stock1 = 2, id_tipo_movimiento_caja = 1
+ WHERE id_tipo_documento = 1 AND id_tipo_movimiento_caja IS NULL;
+DO $$
+DECLARE t text; c text;
+BEGIN
+    FOR t, c IN VALUES ('caja', 'id_caja'), ('deposito', 'id_deposito'), ('deposito_ubicacion', 'id_deposito_ubicacion'), ('tipo_medio_pago', 'id_tipo_medio_pago'),
+                       ('tipo_movimiento_caja', 'id_tipo_movimiento_caja'), ('tipo_movimiento_stock', 'id_tipo_movimiento_stock')
+    LOOP
+        EXECUTE format('SELECT setval(pg_get_serial_sequence(%L, %L), (SELECT max(%I) FROM dbo.%I))', 'dbo.' || t, c, c, t);
+    END LOOP;
+END $$;
+-- ==== fin venta en el POS ====

@@ -83,6 +83,13 @@ namespace MileLio.Branch.BL
                 factura.ValeAutoGenerado = valeManual;
             }
 
+            // La fachada clona la factura sin navegaciones: los medios de pago llegan con el ID de su tipo, que el stock, la caja y el vuelto leen.
+            foreach (FacturaMedioPago fmp in factura.MediosPago.Where(x => x.TipoMedioPago == null && x.IDTipoMedioPago.HasValue))
+            {
+                long idTipoMedioPago = fmp.IDTipoMedioPago.Value;
+                fmp.TipoMedioPago = Context.EmptyTipoMedioPagoSet.Single(x => x.IDTipoMedioPago == idTipoMedioPago);
+            }
+
             Context.ApplyChanges(factura);
 
             if (tipoDoc.MueveStock)
