@@ -16,7 +16,7 @@ namespace MileLio.Tests.BranchBL
         private static readonly string Conexion = ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString;
 
         // Un articulo a la venta (producto, SKU y SKU de la empresa) y la caja 1 abierta.
-        private const string DatosVenta = @"
+        internal const string DatosVenta = @"
             INSERT INTO dbo.unidad (id_unidad, codigo, nombre, cant_decimales, usr_creacion, fecha_creacion) VALUES (9001, 'UN', 'Unidad', 0, 1, now()) ON CONFLICT DO NOTHING;
             INSERT INTO dbo.producto (id_producto, codigo_interno, nombre, requiere_talle, usa_lote, stock_a_nivel_producto, id_tipo_producto, id_unidad_gestion, id_unidad_medida,
                                       id_unidad_vta_defecto, id_unidad_stock_defecto, borrado, cambiar_desc, cambiar_precio, temporalidad, temporada_a_nivel_producto,

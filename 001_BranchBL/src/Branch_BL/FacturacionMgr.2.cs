@@ -225,6 +225,7 @@ namespace MileLio.Branch.BL
                 var medio = new FacturaMedioPago
                                 {
                                     IDCotizacion = fmp.IDCotizacion,
+                                    ValorCotizacion = fmp.ValorCotizacion,
                                     IDMoneda = fmp.IDMoneda,
                                     Monto = fmp.Monto,
                                     TipoMedioPago = fmp.TipoMedioPago
