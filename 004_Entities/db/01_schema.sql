@@ -5144,3 +5144,11 @@ CREATE TABLE dbo."talleria_producto_talle" (
     "id_talleria" int8 NOT NULL,
     PRIMARY KEY ("id_talle", "id_talleria")
 );
+ALTER TABLE dbo."documento_formulario" ADD CONSTRAINT "fk_documentoformulario_documento" FOREIGN KEY ("id_documento") REFERENCES dbo."documento" ("id_documento") ON DELETE CASCADE;
+ALTER TABLE dbo."factura_linea" ADD CONSTRAINT "fk_facturalinea_factura" FOREIGN KEY ("id_facura") REFERENCES dbo."factura" ("id_documento") ON DELETE CASCADE;
+ALTER TABLE dbo."pedido_sku" ADD CONSTRAINT "fk_pedidosku_pedido" FOREIGN KEY ("id_pedido") REFERENCES dbo."pedido" ("id_documento") ON DELETE CASCADE;
+ALTER TABLE dbo."promocion_aplicada" ADD CONSTRAINT "fk_promocionaplicada_factura" FOREIGN KEY ("id_factura") REFERENCES dbo."factura" ("id_documento") ON DELETE CASCADE;
+ALTER TABLE dbo."promocion_aplicada" ADD CONSTRAINT "fk_promocionaplicada_facturalinea" FOREIGN KEY ("id_factura_linea") REFERENCES dbo."factura_linea" ("id_factura_linea") ON DELETE CASCADE;
+ALTER TABLE dbo."recibo_medio_pago" ADD CONSTRAINT "fk_recibomediopago_recibo" FOREIGN KEY ("id_recibo") REFERENCES dbo."recibo" ("id_documento") ON DELETE CASCADE;
+ALTER TABLE dbo."recibo_vencimiento_pago" ADD CONSTRAINT "fk_recibovencimientopago_recibo" FOREIGN KEY ("id_recibo") REFERENCES dbo."recibo" ("id_documento") ON DELETE CASCADE;
+ALTER TABLE dbo."remito_linea" ADD CONSTRAINT "fk_remitolinea_remito" FOREIGN KEY ("id_documento") REFERENCES dbo."remito" ("id_documento") ON DELETE CASCADE;

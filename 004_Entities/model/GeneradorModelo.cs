@@ -17,7 +17,7 @@ class Propiedad { public string Nombre, Edm, Pg, Columna; public bool Nulable, C
 class Navegacion { public string Nombre, Destino; public bool Coleccion; public PropertyInfo Info; public string Asociacion, Desde, Hacia; }
 class Entidad { public Entidad Base; public Type Tipo; public string Nombre, Conjunto, Tabla; public List<Propiedad> Props = new List<Propiedad>(); public List<Navegacion> Navs = new List<Navegacion>(); public Dictionary<string, string> Columnas; }
 class Extremo { public Entidad E; public string Rol, Mult; public Navegacion Nav; }
-class Asociacion { public string Nombre, Tabla, Columna; public Extremo A, B; public List<string> ClavesA, FKsB; public List<string> ColA, ColB; }
+class Asociacion { public string Nombre, Tabla, Columna; public Extremo A, B; public bool Cascada; public List<string> ClavesA, FKsB; public List<string> ColA, ColB; }
 
 static class GeneradorModelo
 {
@@ -83,6 +83,7 @@ static class GeneradorModelo
         foreach (var e in entidades.Values) LeerPropiedades(e);
         foreach (var e in entidades.Values) LeerNavegaciones(e);
         ArmarAsociaciones(vistas);
+        MarcarCascadas();
 
         Directory.CreateDirectory(salida);
         EscribirCsdl(Path.Combine(salida, "EFModel.csdl"));
@@ -427,6 +428,37 @@ static class GeneradorModelo
         { int i = 0; foreach (var a in g.Skip(1)) { a.Nombre += ++i; if (a.A.Nav != null) a.A.Nav.Asociacion = a.Nombre; if (a.B.Nav != null) a.B.Nav.Asociacion = a.Nombre; } }
     }
 
+    // Borrado en cascada (OnDelete Cascade del EDMX original) de las partes de un documento: asociaciones con
+    // clave foránea cuyo principal es un Documento (o una parte de uno, p. ej. una línea) y tiene a la dependiente
+    // como colección, y cuyo Fixup de esa colección suscribe la dependiente a ObjectStateChanging del principal
+    // (HandleCascadeDelete: la marca que dejó la plantilla de entidades en las asociaciones en cascada).
+    static void MarcarCascadas()
+    {
+        var documentos = new HashSet<Entidad>(entidades.Values.Where(x => Raiz(x).Nombre == "Documento"));
+        for (bool mas = true; mas; )
+        {
+            mas = false;
+            foreach (var a in asociaciones.Where(x => !x.Cascada && x.ClavesA != null && x.A.Nav != null && x.A.Nav.Coleccion && documentos.Contains(x.A.E) && Raiz(x.B.E).Nombre != "Documento"))
+            {
+                bool suscribe = a.A.E.Tipo.GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Where(m => m.Name == "Fixup" + a.A.Nav.Nombre)
+                    .Any(m => Llamadas(m).OfType<MethodInfo>().Any(l => l.Name == "add_ObjectStateChanging"));
+                if (!suscribe) continue;
+                a.Cascada = true; mas = true;
+                foreach (var x in entidades.Values.Where(x => x == a.B.E || EsDe(x, a.B.E))) documentos.Add(x);
+            }
+        }
+        foreach (var a in asociaciones.Where(x => x.Cascada)) Console.Error.WriteLine("en cascada: " + a.Nombre);
+    }
+
+    static bool EsDe(Entidad e, Entidad b) { return e.Base != null && (e.Base == b || EsDe(e.Base, b)); }
+
+    // Tabla (de la jerarquía) que guarda una propiedad de la entidad
+    static Entidad TablaDe(Entidad e, string propiedad)
+    {
+        for (var x = e; x != null; x = x.Base) if (x.Props.Any(p => p.Nombre == propiedad)) return x;
+        return e;
+    }
+
     static KeyValuePair<string, string[]> TablaIntermedia(Dictionary<string, string[]> vistas, Entidad e, Entidad d)
     {
         foreach (var v in vistas.Where(x => x.Key.StartsWith("MileLioEntities.") && x.Value[1].Contains("CreateRef(")))
@@ -495,7 +527,8 @@ static class GeneradorModelo
         foreach (var a in asociaciones)
         {
             var x = new XElement(Csdl + "Association", new XAttribute("Name", a.Nombre),
-                new XElement(Csdl + "End", new XAttribute("Role", a.A.Rol), new XAttribute("Type", "MileLioModel." + a.A.E.Nombre), new XAttribute("Multiplicity", a.A.Mult)),
+                new XElement(Csdl + "End", new XAttribute("Role", a.A.Rol), new XAttribute("Type", "MileLioModel." + a.A.E.Nombre), new XAttribute("Multiplicity", a.A.Mult),
+                    a.Cascada ? new XElement(Csdl + "OnDelete", new XAttribute("Action", "Cascade")) : null),
                 new XElement(Csdl + "End", new XAttribute("Role", a.B.Rol), new XAttribute("Type", "MileLioModel." + a.B.E.Nombre), new XAttribute("Multiplicity", a.B.Mult)));
             if (a.Tabla == null && a.Columna == null)
                 x.Add(new XElement(Csdl + "ReferentialConstraint",
@@ -560,6 +593,21 @@ static class GeneradorModelo
             for (int i = 0; i < ka.Count; i++) t.Add(ColumnaSsdl(a.ColA[i], ka[i].Pg, false, false));
             for (int i = 0; i < kb.Count; i++) t.Add(ColumnaSsdl(a.ColB[i], kb[i].Pg, false, false));
             schema.Add(t);
+        }
+        // claves foráneas en cascada de las partes de un documento
+        foreach (var a in asociaciones.Where(x => x.Cascada))
+        {
+            var tb = TablaDe(a.B.E, a.FKsB[0]);
+            cont.Add(new XElement(Ssdl + "AssociationSet", new XAttribute("Name", a.Nombre), new XAttribute("Association", "MileLioModel.Store." + a.Nombre),
+                new XElement(Ssdl + "End", new XAttribute("Role", a.A.Rol), new XAttribute("EntitySet", Pg(a.A.E.Tabla))),
+                new XElement(Ssdl + "End", new XAttribute("Role", a.B.Rol), new XAttribute("EntitySet", Pg(tb.Tabla)))));
+            schema.Add(new XElement(Ssdl + "Association", new XAttribute("Name", a.Nombre),
+                new XElement(Ssdl + "End", new XAttribute("Role", a.A.Rol), new XAttribute("Type", "MileLioModel.Store." + Pg(a.A.E.Tabla)), new XAttribute("Multiplicity", a.A.Mult),
+                    new XElement(Ssdl + "OnDelete", new XAttribute("Action", "Cascade"))),
+                new XElement(Ssdl + "End", new XAttribute("Role", a.B.Rol), new XAttribute("Type", "MileLioModel.Store." + Pg(tb.Tabla)), new XAttribute("Multiplicity", a.B.Mult)),
+                new XElement(Ssdl + "ReferentialConstraint",
+                    new XElement(Ssdl + "Principal", new XAttribute("Role", a.A.Rol), a.ClavesA.Select(k => new XElement(Ssdl + "PropertyRef", new XAttribute("Name", Claves(a.A.E).First(p => p.Nombre == k).Columna)))),
+                    new XElement(Ssdl + "Dependent", new XAttribute("Role", a.B.Rol), a.FKsB.Select(k => new XElement(Ssdl + "PropertyRef", new XAttribute("Name", Todas(a.B.E).First(p => p.Nombre == k).Columna)))))));
         }
         foreach (var f in Funciones)
         {
@@ -643,6 +691,9 @@ static class GeneradorModelo
             var cols = ka.Select((k, i) => Q(a.ColA[i]) + " " + k.Pg + " NOT NULL").Concat(kb.Select((k, i) => Q(a.ColB[i]) + " " + k.Pg + " NOT NULL")).ToList();
             sb.AppendLine("CREATE TABLE dbo." + Q(a.Tabla) + " (\n    " + string.Join(",\n    ", cols) + ",\n    PRIMARY KEY (" + string.Join(", ", a.ColA.Concat(a.ColB).Select(Q)) + ")\n);");
         }
+        foreach (var a in asociaciones.Where(x => x.Cascada))
+            sb.AppendLine("ALTER TABLE dbo." + Q(Pg(TablaDe(a.B.E, a.FKsB[0]).Tabla)) + " ADD CONSTRAINT " + Q(Pg(a.Nombre)) + " FOREIGN KEY (" + string.Join(", ", a.FKsB.Select(k => Q(Todas(a.B.E).First(p => p.Nombre == k).Columna))) +
+                ") REFERENCES dbo." + Q(Pg(a.A.E.Tabla)) + " (" + string.Join(", ", a.ClavesA.Select(k => Q(Claves(a.A.E).First(p => p.Nombre == k).Columna))) + ") ON DELETE CASCADE;");
         File.WriteAllText(archivo, sb.ToString().Replace("\r\n", "\n"));
     }
 }

@@ -34,9 +34,9 @@ namespace MileLio.Tests.BranchBL
             return factura;
         }
 
-        // ReanudarFactura no se prueba: borrar la factura suspendida con sus lineas necesita el borrado en cascada que el modelo de 004_Entities no declara.
+        // Reanudar devuelve una copia sin numerar del ticket y borra el suspendido con sus lineas (borrado en cascada del modelo).
         [Fact]
-        public void TicketSuspendidoQuedaParaReanudarEnElPOS()
+        public void TicketSuspendidoSeReanudaEnElPOS()
         {
             using (var ctx = new MileLioEntities(Conexion))
                 ctx.ExecuteStoreCommand(FacturacionTests.DatosVenta);
@@ -55,6 +55,18 @@ namespace MileLio.Tests.BranchBL
             }
             var paraReanudar = branch.GetFacturasForReaundacion(factura.TipoDocumento, branch.GetAllEmptyObject<Moneda>().Single(x => x.IDMoneda == 1));
             Assert.Contains(paraReanudar, x => x.ID == id);
+
+            Factura reanudada = branch.ReanudarFactura(new EntityID<Factura>(id), new System.Collections.Generic.List<CategoriaProducto>());
+
+            Assert.Equal(0L, reanudada.IDDocumento);
+            Assert.False(reanudada.Suspendida);
+            Assert.Equal("Camisa", reanudada.Lineas.Single().TextoLinea);
+            Assert.Equal(122m, reanudada.TotalFinalIVAIncl);
+            using (var ctx = new MileLioEntities(Conexion))
+            {
+                Assert.Equal(0, ctx.ExecuteStoreQuery<int>("SELECT count(*)::int FROM dbo.documento WHERE id_documento = " + id).Single());
+                Assert.Equal(0, ctx.ExecuteStoreQuery<int>("SELECT count(*)::int FROM dbo.factura_linea WHERE id_facura = " + id).Single());
+            }
         }
 
         [Fact]
