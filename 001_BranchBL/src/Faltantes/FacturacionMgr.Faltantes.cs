@@ -67,6 +67,8 @@ namespace MileLio.Branch.BL
 
             MonedaCotizacion mc = new FacturacionCommonMgr(Context, CallerUser, Empresa, Sucursal).GetCotizacionMoneda(Sucursal.GetEntityID(), factura.GetReferenceEntityID(x => x.Moneda), factura.FechaDocumento);
             factura.ValorCotizacion = mc == null ? 1M : mc.Compra;
+            foreach (FacturaTerminoPago tp in factura.TerminosPago.Where(x => x.ValorCotizacion == 0M && x.IDMoneda == factura.IDMoneda))
+                tp.ValorCotizacion = factura.ValorCotizacion;
 
             if (idFidelizacion != null)
                 factura.IDFidelizacionCliente = idFidelizacion.ID;

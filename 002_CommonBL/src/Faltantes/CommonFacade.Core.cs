@@ -209,7 +209,8 @@ namespace MileLio.Common.BL
                 throw new EntityNotFoundException(typeof(Factura), idFactura);
 
             this.LoadDocumentoPropertiesForImpresion<Factura>(context, factura);
-            context.LoadPropertiesIfNull(factura, x => x.Lineas[0].SKUEmpresa, x => x.MediosPago[0].TipoMedioPago, x => x.MediosPago[0].Moneda, x => x.Cliente);
+            context.LoadPropertiesIfNull(factura, x => x.Lineas[0].SKUEmpresa.SKU, x => x.MediosPago[0].TipoMedioPago, x => x.MediosPago[0].Moneda, x => x.Cliente,
+                x => x.Sucursal.Direccion, x => x.Vendedor.Empleado, x => x.Cajero.Empleado);
 
             TipoDocumento tipoFactura = factura.TipoDocumento;
             var docMgr = new DocumentoCommonMgr(context, this.CallerUser, this.Empresa, this.Sucursal);
@@ -248,7 +249,18 @@ namespace MileLio.Common.BL
                 NumeroInterno = factura.NumeroInterno,
                 IDCliente = factura.IDCliente,
                 ClienteString = factura.Cliente != null ? factura.Cliente.Nombre : null,
+                ClienteNroDocumento = factura.ClienteNroDocumento,
                 EmpresaNombre = factura.Empresa != null ? factura.Empresa.Nombre : null,
+                SucursalNombre = factura.Sucursal != null ? factura.Sucursal.Nombre : null,
+                SucursalDireccion = factura.SucursalDireccion,
+                NroRegImpositivoSucursal = factura.Empresa != null ? factura.Empresa.NroRegImpositivo : null,
+                SucursalNroRegistroImpositivo = factura.Empresa != null ? factura.Empresa.NroRegImpositivo : null,
+                TipoDocumentoNombre = factura.TipoDocumento.Nombre,
+                IDVendedor = factura.IDVendedor,
+                VendedorNumero = factura.Vendedor != null && factura.Vendedor.Empleado != null ? factura.VendedorNumero : 0,
+                VendedorNombreUsuario = factura.Vendedor != null && factura.Vendedor.Empleado != null ? factura.VendedorNombreUsuario : null,
+                CajeroNumero = factura.Cajero != null && factura.Cajero.Empleado != null ? factura.CajeroNumero : 0,
+                CajeroNombre = factura.Cajero != null && factura.Cajero.Empleado != null ? factura.CajeroNombre : null,
                 POSNumero = factura.POS != null ? factura.POS.Numero : 0,
                 TipoDocumentoModo = factura.TipoDocumento.Modo,
                 TipoDocumentoCondicionIVA = factura.TipoDocumento.CondicionIVA,

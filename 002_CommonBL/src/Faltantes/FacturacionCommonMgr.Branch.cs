@@ -23,7 +23,7 @@ namespace MileLio.Common.BL
             if (caja == null)
                 throw new ArgumentNullException("caja");
 
-            var query = Context.EmptyArqueoCajaSet.Include(x => x.Valores[0].TipoMedioPago)
+            var query = Context.EmptyArqueoCajaSet.Include(x => x.Valores[0].TipoMedioPago).Include(x => x.Valores[0].Moneda)
                 .Where(x => x.IDCaja == caja.ID && x.Fecha < fecha);
             if (tipo.HasValue)
             {

@@ -9,5 +9,10 @@ namespace MileLio.Common.BL.ParamObjects
         public long Numero { get; set; }
         public int NumeroVia { get; set; }
         public long? IDFormulario { get; set; }
+
+        public override string ToString()
+        {
+            return MileLio.Entities.Documento.GetSerieYNumero(Serie, Numero);
+        }
     }
 }

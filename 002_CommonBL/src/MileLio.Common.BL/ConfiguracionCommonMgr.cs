@@ -56,7 +56,7 @@ namespace MileLio.Common.BL
                 }
                 else
                 {
-                    if (pi != null && pi.Parametro.TipoParametro == TipoParametro.String && pi.Valor == null)
+                    if (pi != null && (pi.Parametro.TipoParametro == TipoParametro.String || pi.Parametro.TipoParametro == TipoParametro.LOV) && pi.Valor == null)
                     {
                         Context.LoadPropertiesIfNull(pi, x => x.Valor);
                     }

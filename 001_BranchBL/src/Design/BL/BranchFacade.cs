@@ -246,7 +246,7 @@ namespace MileLio.Branch.BL
                                 }
                                 catch (Exception ex) 
                                 {
-                                    MensajeError = MensajeError + ex.InnerException.ToString() + "\n";
+                                    MensajeError = MensajeError + ex.Message + "\n";
                                 }
                             }
                         }

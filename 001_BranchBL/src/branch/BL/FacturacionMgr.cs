@@ -99,6 +99,7 @@ namespace MileLio.Branch.BL
           IDPlanPagos = null,
           Documento = (Documento)factura,
           FechaHora = DateTime.Now,
+          FacturaMedioPago = fmp as FacturaMedioPago,
         };
         this.CreateMovimientoCaja(mcaja);
       });
@@ -119,6 +120,7 @@ namespace MileLio.Branch.BL
           IDPlanPagos = null,
           Documento = (Documento)factura,
           FechaHora = DateTime.Now,
+          FacturaMedioPago = fmp as FacturaMedioPago,
         };
         this.CreateMovimientoCaja(mcaja);
       });

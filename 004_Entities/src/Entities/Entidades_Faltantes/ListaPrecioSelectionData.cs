@@ -37,6 +37,6 @@ namespace MileLio.Entities
 
         public ListaPrecioSelectionData ListaPrecioBase { get; set; }
 
-        public Dictionary<long, PrecioSKUSelectionData> Precios { get; set; }
+        public Dictionary<long, PrecioSKUSelectionData> Precios { get; set; } = new Dictionary<long, PrecioSKUSelectionData>();
     }
 }

@@ -101,8 +101,8 @@ namespace MileLio.Commons.Properties
         public static string Notificacion_UsuarioDesasignado { get { return "Notificacion: usuario desasignado ({0})."; } }
         public static string Notificaciones_AUDITORIA_HOLD_Mensaje { get { return "Notificaciones: AUDITORIA: HOLD: mensaje ({0}, {1}, {2})."; } }
         public static string Notificaciones_AUDITORIA_HOLD_Titulo { get { return "Notificaciones: AUDITORIA: HOLD: titulo ({0})."; } }
-        public static string Notificaciones_AperturaCierreCajaConDiferencias_Mensaje { get { return "Notificaciones: apertura cierre caja con diferencias: mensaje."; } }
-        public static string Notificaciones_AperturaCierreCajaConDiferencias_Titulo { get { return "Notificaciones: apertura cierre caja con diferencias: titulo."; } }
+        public static string Notificaciones_AperturaCierreCajaConDiferencias_Mensaje { get { return "Notificaciones: apertura cierre caja con diferencias: mensaje ({0}, {1}, {2})."; } }
+        public static string Notificaciones_AperturaCierreCajaConDiferencias_Titulo { get { return "Notificaciones: apertura cierre caja con diferencias: titulo ({0})."; } }
         public static string Notificaciones_Entregar_Remito_Mensaje { get { return "Notificaciones: entregar: remito: mensaje ({0}, {1}, {2})."; } }
         public static string Notificaciones_Entregar_Remito_Titulo { get { return "Notificaciones: entregar: remito: titulo ({0})."; } }
         public static string Notificaciones_EnviarRemito_Mensaje { get { return "Notificaciones: enviar remito: mensaje ({0}, {1})."; } }

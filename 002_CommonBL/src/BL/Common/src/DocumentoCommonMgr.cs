@@ -42,12 +42,12 @@ namespace MileLio.Common.BL
             seriePreImpresa = seriePreImpresa.ToUpper();
             var forumlarioUnicoEmpresa = this.Context.EmptyFormularioNumeradorSet.Where(x => x.IDImpresora == formularioID.ID).Select(x => x.NroUnicoEmpresa).First();
             Int64? existeportiket = this.Context.EmptyDocumentoFormularioSet.Where(x => (x.Formulario.NroUnicoEmpresa || forumlarioUnicoEmpresa || x.IDFormulario == (Int64?)formularioID.ID) && x.SeriePreImp == seriePreImpresa 
-                                                                                    && (x.NumeroPreImp >= numeroPreImpresoDesde && x.NumeroPreImp <= numeroImpresoHasta)).Select(x => x.IDDocumento).FirstOrDefault();
+                                                                                    && (x.NumeroPreImp >= numeroPreImpresoDesde && x.NumeroPreImp <= numeroImpresoHasta)).Select(x => (Int64?)x.IDDocumento).FirstOrDefault();
             if (existeportiket != null)
                 throw new BusinessException(StringUtils.FormatString(Messages.AnularFormulario_DocumentoImpreso, existeportiket),ExceptionType.UserException);
 
             var esreimpreso = this.Context.EmptyReimpresionDocumentoSet.Where(x => x.SeriePreImpOriginal == seriePreImpresa 
-                                                                                    && (x.NumeroPreImpOriginal >= numeroPreImpresoDesde && x.NumeroPreImpOriginal <= numeroImpresoHasta)).Select(x => x.IDDocumento).FirstOrDefault();
+                                                                                    && (x.NumeroPreImpOriginal >= numeroPreImpresoDesde && x.NumeroPreImpOriginal <= numeroImpresoHasta)).Select(x => (Int64?)x.IDDocumento).FirstOrDefault();
 
             if (esreimpreso != null)
                 throw new BusinessException(StringUtils.FormatString(Messages.AnularFormulario_DocumentoReimpreso, esreimpreso),ExceptionType.UserException);
