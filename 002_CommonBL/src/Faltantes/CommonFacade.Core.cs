@@ -209,7 +209,8 @@ namespace MileLio.Common.BL
                 throw new EntityNotFoundException(typeof(Factura), idFactura);
 
             this.LoadDocumentoPropertiesForImpresion<Factura>(context, factura);
-            context.LoadPropertiesIfNull(factura, x => x.Lineas[0].SKUEmpresa.SKU, x => x.MediosPago[0].TipoMedioPago, x => x.MediosPago[0].Moneda, x => x.Cliente,
+            context.LoadPropertiesIfNull(factura, x => x.Lineas[0].SKUEmpresa.SKU, x => x.Lineas[0].SKUEmpresa.CodigosBarras, x => x.Lineas[0].SKUEmpresa.ProductoEmpresa.Producto,
+                x => x.MediosPago[0].TipoMedioPago, x => x.MediosPago[0].Moneda, x => x.Cliente,
                 x => x.Sucursal.Direccion, x => x.Vendedor.Empleado, x => x.Cajero.Empleado);
 
             TipoDocumento tipoFactura = factura.TipoDocumento;
