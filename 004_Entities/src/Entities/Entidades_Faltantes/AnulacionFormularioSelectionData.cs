@@ -28,5 +28,19 @@ namespace MileLio.Entities
         public long UsuarioID { get; set; }
 
         public string UsuarioNombre { get; set; }
+
+        public override EntitySelectionData<AnulacionFormulario> CreateSelectionDataFromEntity(AnulacionFormulario entity)
+        {
+            return new AnulacionFormularioSelectionData
+            {
+                ID = entity.ID,
+                Comentario = entity.Comentario,
+                Fecha = entity.FechaHora,
+                IDFormulario = entity.IDFormulario,
+                IDPos = entity.IDPOS,
+                NumeroOriginal = entity.NumeroPreImpOriginal,
+                SerieOriginal = entity.SeriePreImpOriginal
+            };
+        }
     }
 }
