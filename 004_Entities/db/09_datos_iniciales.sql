@@ -97,7 +97,7 @@ VALUES (1, 'VTA', 'Ventas Centro', false, false, 1, 1, false, 1, now()) ON CONFL
 INSERT INTO dbo.deposito_ubicacion (id_deposito_ubicacion, id_deposito, borrado, usr_creacion, fecha_creacion)
 VALUES (1, 1, false, 1, now()) ON CONFLICT DO NOTHING;
 INSERT INTO dbo.tipo_medio_pago (id_tipo_medio_pago, nombre, medio_pago, codigo, borrado, habilitado_cobranza, es_depositable, cierre_caja_negativo, solicitar_en_arqueo, usr_creacion, fecha_creacion)
-VALUES (1, 'Efectivo', 0, 'EFE', false, true, true, false, true, 1, now()) ON CONFLICT DO NOTHING;
+VALUES (1, 'Efectivo', 2, 'EFE', false, true, true, false, true, 1, now()) ON CONFLICT DO NOTHING;
 INSERT INTO dbo.tipo_movimiento_caja (id_tipo_movimiento_caja, codigo, nombre, interno_sistema, requiere_descripcion, signo, borrado, habilitado_mov_manual, es_deposito, requiere_autorizacion, usr_creacion, fecha_creacion)
 VALUES (1, 'VTA', 'Venta', true, false, 1, false, false, false, false, 1, now()) ON CONFLICT DO NOTHING;
 INSERT INTO dbo.tipo_movimiento_stock (id_tipo_movimiento_stock, codigo, nombre, signo, interno_sistema, requiere_documento, borrado, usr_creacion, fecha_creacion)

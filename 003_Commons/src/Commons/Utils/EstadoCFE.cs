@@ -7,6 +7,6 @@ namespace MileLio.Commons.Utils
         ACEPTADO,
         OBSERVADO,
         RECHAZADO
-        , BorradoR = 5, ErrorComunicacion = 6, Eliminado = 7, Anulado = 8, Firmado = 9, Revertido = 10, SinFirma = 11, PendienteDeFirma = PENDIENTE_FIRMA, AceptadoDGI = ACEPTADO, RechazadoDGI = RECHAZADO
+        , BorradoR = PENDIENTE_FIRMA, ErrorComunicacion = 6, Eliminado = ErrorComunicacion, Anulado = 8, Firmado = ESPERANDO_RESULTADO, Revertido = 10, SinFirma = PENDIENTE_FIRMA, PendienteDeFirma = ESPERANDO_RESULTADO, AceptadoDGI = ACEPTADO, RechazadoDGI = RECHAZADO
     }
 }

@@ -9,6 +9,6 @@ namespace MileLio.Commons.Utils
         RECEPCIONADO_SIN_DIF,
         RECEPCIONADO_CON_DIF,
         RESUELTO
-        , Emitido = 7, Entregado = 8, Facturado = 9, RecibidoParcialmente = 10, ConfirmadoPorDeposito = 11, PreRemito = 12, Terminado = 13, Anulado = 14, Ingresado = 15, Finalizado = 16, EnPreparacion = 17, PackingListRealizado = 18, Confirmado = CONFIRMADO, Recibido = RECEPCIONADO_SIN_DIF, Enviado = ENVIADO, RecibidoConDiferencia = RECEPCIONADO_CON_DIF, RecibidoConDiferencias = RECEPCIONADO_CON_DIF, RemitoConfirmado = CONFIRMADO, Recepcionado = RECEPCIONADO_SIN_DIF
+        , Emitido = NUEVO, Entregado = SURTIDO, Facturado = 9, RecibidoParcialmente = RECEPCIONADO_CON_DIF, ConfirmadoPorDeposito = ENVIADO, PreRemito = 12, Terminado = 13, Anulado = 14, Ingresado = 15, Finalizado = 16, EnPreparacion = NUEVO, PackingListRealizado = 18, Confirmado = CONFIRMADO, Recibido = RECEPCIONADO_SIN_DIF, Enviado = ENVIADO, RecibidoConDiferencia = RESUELTO, RecibidoConDiferencias = RECEPCIONADO_CON_DIF, RemitoConfirmado = CONFIRMADO, Recepcionado = RECEPCIONADO_SIN_DIF
     }
 }

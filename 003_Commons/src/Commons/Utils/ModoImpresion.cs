@@ -5,6 +5,6 @@ namespace MileLio.Commons.Utils
         IMPRIME,
         NO_IMPRIME,
         IMPRIME_EN_FACTURA
-        , SinModoImpresion = 3, ImpresionEnDesarrollo = 4, Ticket = 5, SinImpresion = NO_IMPRIME
+        , SinModoImpresion = IMPRIME, ImpresionEnDesarrollo = IMPRIME, Ticket = IMPRIME, SinImpresion = NO_IMPRIME
     }
 }

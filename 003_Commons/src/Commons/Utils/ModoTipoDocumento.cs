@@ -9,6 +9,6 @@ namespace MileLio.Commons.Utils
         CFE_EXPO,
         CFE_CONTINGENCIA,
         CFE_EXPO_CONTINGENCIA
-        , ManualExpo = 7, MDE = 8, ManualCFE = 9, Comercial = 10, Factura = 11, VentaInterna = 12, ContingenciaInterna = 13, Offline = 14, FacturaManual = 15, NoFiscal = 16, Formulario = 17, Original = 18, Manual = MANUAL, ContingenciaExport = CFE_EXPO_CONTINGENCIA, Exportacion = CFE_EXPO, Contingencia = CFE_CONTINGENCIA, Expo = CFE_EXPO, Fiscal = FISCAL
+        , ManualExpo = 7, MDE = 8, ManualCFE = 9, Comercial = 10, Factura = FISCAL, VentaInterna = CFE, ContingenciaInterna = CFE_CONTINGENCIA, Offline = 14, FacturaManual = 15, NoFiscal = 16, Formulario = 17, Original = 18, Manual = MANUAL, ContingenciaExport = CFE_EXPO_CONTINGENCIA, Exportacion = CFE_EXPO, Contingencia = CFE_CONTINGENCIA, Expo = CFE_EXPO, Fiscal = FISCAL
     }
 }

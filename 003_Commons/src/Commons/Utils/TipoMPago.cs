@@ -2,12 +2,12 @@ namespace MileLio.Commons.Utils
 {
     public enum TipoMPago
     {
-        EFECTIVO,
-        TARJETA,
-        CHEQUE,
-        VALE,
         TARJETA_FIDELIZACION,
         EXTERNO,
+        EFECTIVO,
+        VALE,
+        TARJETA,
+        CHEQUE,
         AUTO,
         COBRODEUDA,
         EFECTIVO_USD,

@@ -5,9 +5,9 @@ namespace MileLio.Commons.Utils
         TIPO_MEDIO_PAGO,
         COMPROBANTES_ENTRADA,
         COMPROBANTES_SALIDA,
-        Efectivo,
-        Base,
-        ManualAReingr,
+        Efectivo = TIPO_MEDIO_PAGO,
+        Base = TIPO_MEDIO_PAGO,
+        ManualAReingr = COMPROBANTES_SALIDA,
         MedioPago = TIPO_MEDIO_PAGO
     }
 }

@@ -9,13 +9,13 @@ namespace MileLio.Entities
         Categoria,
         ValorCategoria,
         Calidad,
-        CodigoCalidad,
-        Talle,
-        CodigoTalle,
-        Temporada,
-        CodigoTemporada,
-        CodigoInterno,
-        CodigoArticulo,
-        ProductoCodInterno
+        CodigoCalidad = Calidad,
+        Talle = 4,
+        CodigoTalle = Talle,
+        Temporada = 6,
+        CodigoTemporada = Temporada,
+        CodigoInterno = ProductoCodInterno,
+        CodigoArticulo = ProductoCodInterno,
+        ProductoCodInterno = 10
     }
 }
