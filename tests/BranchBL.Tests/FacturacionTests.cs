@@ -61,5 +61,26 @@ namespace MileLio.Tests.BranchBL
                 Assert.Equal(1d, ctx.ExecuteStoreQuery<double>("SELECT sum(cantidad) FROM dbo.movimiento_stock WHERE id_sku_empresa = 9001 AND id_documento = " + guardada.ID).Single());
             }
         }
+
+        // Una venta contado no impresa se deshace: el efectivo no se toma por puntos de fidelizacion (TipoMPago: 0 son puntos).
+        [Fact]
+        public void VentaContadoEnEfectivoSeDeshace()
+        {
+            using (var ctx = new MileLioEntities(Conexion))
+                ctx.ExecuteStoreCommand(DatosVenta);
+
+            var branch = new BranchFacade("vendedor", "vendedor", new EntityID<Sucursal>(1), new EntityID<POS>(1), false);
+            TipoMedioPago efectivo = branch.GetAllEmptyObject<TipoMedioPago>().Single(x => x.TipoMPago == TipoMPago.EFECTIVO);
+            var factura = new Factura { TipoDocumento = branch.GetAllEmptyObject<TipoDocumento>().Single(x => x.IDTipoDocumento == 1), IDMoneda = 1, IDVendedor = branch.CallerUser.ID, IDSucursalFactura = 1 };
+            factura.Lineas.Add(new FacturaLinea { TextoLinea = "Camisa", IDSKUEmpresa = 9001, IDUnidadVenta = 9001, Cantidad = 1, PrecioUnitario = 100m, PrecioUnitarioLista = 100m, Impuesto = 22 });
+            new MileLio.Common.BL.FacturacionCommonMgr(null, branch.CallerUser, null, null).CalculateFacturaTotals(factura, true);
+            factura.MediosPago.Add(new FacturaMedioPago { TipoMedioPago = efectivo, IDMoneda = 1, ValorCotizacion = 1, Monto = 122m });
+            long id = branch.CreateFactura(factura, null, null, 0, 0, null, null).Item2.ID;
+
+            branch.RollBackFactura(new EntityID<Factura>(id));
+
+            using (var ctx = new MileLioEntities(Conexion))
+                Assert.Equal(0L, ctx.ExecuteStoreQuery<long>("SELECT count(*) FROM dbo.factura WHERE id_documento = " + id).Single());
+        }
     }
 }

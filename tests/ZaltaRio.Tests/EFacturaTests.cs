@@ -58,6 +58,19 @@ namespace ZaltaRio.Tests
         }
 
         [Fact]
+        public void FirmarFactura_TipoDocumentoEnModoCFE_QuedaFirmada()
+        {
+            var efactura = new EFactura("217788990011", Parametros());
+            var factura = Ticket(5401, 122m);
+            factura.TipoDocumentoModo = ModoTipoDocumento.CFE;
+
+            var retorno = efactura.FirmarFactura(factura);
+
+            Assert.Equal(101, retorno.TipoCFE);
+            Assert.Equal(EstadoCFE.Firmado, efactura.GetEstadoFactura(5401));
+        }
+
+        [Fact]
         public void FirmarFactura_SinLineas_DevuelveElRechazoDelFirmador()
         {
             var efactura = new EFactura("217788990011", Parametros());
