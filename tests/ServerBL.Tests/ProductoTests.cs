@@ -11,7 +11,7 @@ using Xunit;
 
 namespace MileLio.Tests.ServerBL
 {
-    // Alta de producto en casa central sobre la base de MileLio (bash .ci/db): producto con su SKU, precio en una lista, y lectura.
+    // Alta de producto en casa central sobre la base de MileLio (bash .ci/db): configuración de código de barras, producto con su SKU, precio en una lista, y lectura.
     public class ProductoTests
     {
         private static long Insertar(MileLioEntities ctx, string sql)
@@ -24,15 +24,12 @@ namespace MileLio.Tests.ServerBL
         {
             string conexion = ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString;
             string codigo = "P" + (DateTime.Now.Ticks % 100000000);
-            long ug, unidad, calidad, config, temporada, lista;
+            long ug, unidad, calidad, config = 0, temporada, lista;
             using (var ctx = new MileLioEntities(conexion))
             {
                 ug = Insertar(ctx, "INSERT INTO dbo.unidad_gestion (nivel, nombre, codigo, usa_talles, es_abstracta, largo_max_cod_prod, largo_max_talle, largo_max_calidad, largo_max_cod_temporada, id_unidad_medida_default, id_tipo_producto_default, usr_creacion, fecha_creacion) VALUES (1, 'Almacen', 'ALM', false, false, 20, 3, 2, 3, 1, 1, 1, now()) RETURNING id_unidad_gestion");
                 unidad = Insertar(ctx, "INSERT INTO dbo.unidad (codigo, nombre, usr_creacion, fecha_creacion, cant_decimales) VALUES ('UN', 'Unidad', 1, now(), 0) RETURNING id_unidad");
                 calidad = Insertar(ctx, "INSERT INTO dbo.calidad (codigo, nombre, orden, borrado, usr_creacion, fecha_creacion) VALUES ('1', 'Primera', -1000, false, 1, now()) RETURNING id_calidad");
-                config = Insertar(ctx, "INSERT INTO dbo.configuracion_cod_barras (id_unidad_gestion, id_empresa, usr_creacion, fecha_creacion, ignorar_cod_calidad_inicial) VALUES (" + ug + ", 1, 1, now(), true) RETURNING id_config_cod_barras");
-                Insertar(ctx, "INSERT INTO dbo.config_cod_barras_item (id_config_cod_barras, posicion, digitos, tipo_item_codigo, usr_creacion, fecha_creacion, caracter_relleno, tipo_relleno, digitos_desde) VALUES ("
-                    + config + ", 1, 12, " + (int)TipoItemCodigo.ProductoCodInterno + ", 1, now(), '0', 0, 1) RETURNING id_config_cod_barras_item");
                 temporada = Insertar(ctx, "INSERT INTO dbo.temporada (nombre, codigo, usr_creacion, fecha_creacion, activo) VALUES ('Permanente', 'PER', 1, now(), true) RETURNING id_temporada");
                 lista = Insertar(ctx, "INSERT INTO dbo.lista_precio (nombre, id_empresa, estado, tipo_lista, tipo_precios, tipo_redondeo, id_moneda, id_temporada, usr_creacion, fecha_creacion, borrado, active_for_replication, activa) VALUES ('Lista " + codigo + "', 1, 0, 0, "
                     + (int)TipoPreciosLista.COMUN + ", 0, 1, " + temporada + ", 1, now(), false, false, true) RETURNING id_lista_precio");
@@ -41,6 +38,13 @@ namespace MileLio.Tests.ServerBL
             {
                 var facade = new ServerFacade("admin", "admin", new Empresa { IDEmpresa = 1 }, null, true, conexion);
                 var unidadGestion = facade.GetAllEmptyObject<UnidadGestion>().Single(x => x.IDUnidadGestion == ug);
+
+                // El código de barras es el código del artículo (el generador lo lee como ProductoCodInterno).
+                var configuracion = facade.GetOrCreateConfiguracionCodBarras(new EntityID<Empresa>(1), new EntityID<UnidadGestion>(ug), true);
+                configuracion.IgnorarCodCalidadInicial = true;
+                configuracion.Items.Add(new ConfiguracionCodBarrasItem { Posicion = 1, Digitos = 12, DigitosDesde = 1, TipoItemCodigo = TipoItemCodigo.CodigoArticulo, CaracterRelleno = "0", UsrCreacion = 1, FechaCreacion = DateTime.Now });
+                facade.SaveConfiguracionCodBarras(configuracion);
+                config = configuracion.IDConfigCodBarras;
 
                 var producto = new Producto
                 {
