@@ -8,6 +8,6 @@ namespace MileLio.Commons.Utils
         ENVIADA,
         NUEVA,
         RECHAZADA
-        , Pendiente = 6, Abierta = 7, SIN_ASIGNAR = 8, Nueva = NUEVA, Cerrada = CERRADA
+        , Pendiente = NUEVA, Abierta = REABIERTA, SIN_ASIGNAR = 8, Nueva = NUEVA, Cerrada = CERRADA
     }
 }
