@@ -26,7 +26,12 @@ namespace MileLio.Tests.BranchBL
             INSERT INTO dbo.arqueo_caja (fecha, monto_diferencia, tipo_arqueo, id_caja, id_usr_responsable, estado_auditoria, active_for_replication, usr_creacion, fecha_creacion)
             SELECT now() - interval '1 minute', 0, 0, 9024, 2, 0, false, 2, now()
             WHERE coalesce((SELECT tipo_arqueo FROM dbo.arqueo_caja WHERE id_caja = 9024 ORDER BY fecha DESC, id_arqueo_caja DESC LIMIT 1), 1) <> 0;
-            INSERT INTO dbo.codigo_barra (id_codigo_barra, codigo_barras, es_interno, id_sku_empresa, usr_creacion, fecha_creacion) VALUES (9024, '9001', true, 9001, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.sku (id_sku, contabiliza_stock, id_producto, borrado, usr_creacion, fecha_creacion) VALUES (9024, true, 9001, false, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.sku_empresa (id_sku_empresa, id_sku, es_saldo, estado, id_empresa, id_unidad_stock, id_unidad_venta, id_calidad, borrado, id_producto_empresa,
+                                         active_for_replication, usr_creacion, fecha_creacion)
+            VALUES (9024, 9024, false, 0, 1, 9001, 9001, 1, false, 9001, false, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.codigo_barra (id_codigo_barra, codigo_barras, es_interno, id_sku_empresa, usr_creacion, fecha_creacion)
+            VALUES (9024, '9001', true, 9001, 1, now()), (9025, '9024', true, 9024, 1, now()) ON CONFLICT DO NOTHING;
             INSERT INTO dbo.temporada (id_temporada, nombre, codigo, usr_creacion, fecha_creacion, activo) VALUES (9024, 'Todo el año', 'T24', 1, now(), true) ON CONFLICT DO NOTHING;
             INSERT INTO dbo.lista_precio (id_lista_precio, nombre, id_empresa, estado, tipo_lista, tipo_precios, tipo_redondeo, id_moneda, id_temporada, usr_creacion, fecha_creacion, borrado, active_for_replication, activa)
             VALUES (9024, 'Lista POS', 1, 0, 0, " + (int)TipoPreciosLista.Venta + @", 0, 1, 9024, 1, now(), false, false, true) ON CONFLICT DO NOTHING;
@@ -55,18 +60,19 @@ namespace MileLio.Tests.BranchBL
             return new BranchFacade("vendedor", "vendedor", new EntityID<Sucursal>(1), new EntityID<POS>(9024), false);
         }
 
-        private static Factura VentaContado(BranchFacade branch, long idTipoDocumento, decimal precio, long? idCliente)
+        private static Factura VentaContado(BranchFacade branch, long idTipoDocumento, decimal precio, long? idCliente, params long[] skus)
         {
             var factura = new Factura { TipoDocumento = branch.GetAllEmptyObject<TipoDocumento>().Single(x => x.IDTipoDocumento == idTipoDocumento), IDMoneda = 1,
                                         IDVendedor = branch.CallerUser.ID, IDSucursalFactura = 1, IDCliente = idCliente };
-            factura.Lineas.Add(new FacturaLinea { TextoLinea = "Camisa", IDSKUEmpresa = 9001, IDUnidadVenta = 9001, Cantidad = 1, PrecioUnitario = precio, PrecioUnitarioLista = precio, Impuesto = 22 });
+            foreach (long sku in skus)
+                factura.Lineas.Add(new FacturaLinea { TextoLinea = "Camisa", IDSKUEmpresa = sku, IDUnidadVenta = 9001, Cantidad = 1, PrecioUnitario = precio, PrecioUnitarioLista = precio, Impuesto = 22 });
             new MileLio.Common.BL.FacturacionCommonMgr(null, branch.CallerUser, null, null).CalculateFacturaTotals(factura, true);
             TipoMedioPago efectivo = branch.GetAllEmptyObject<TipoMedioPago>().Single(x => x.TipoMPago == TipoMPago.EFECTIVO);
             factura.MediosPago.Add(new FacturaMedioPago { TipoMedioPago = efectivo, IDMoneda = 1, ValorCotizacion = 1, Monto = factura.TotalFinalIVAIncl });
             return branch.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
         }
 
-        // El precio sale de la lista de la sucursal; el ticket fiscal lleva el documento del cliente, el vendedor y el nombre del tipo de documento.
+        // El precio sale de la lista de la sucursal; el ticket fiscal de dos articulos lleva el documento del cliente, el vendedor y el nombre del tipo de documento.
         [Fact]
         public void VentaConPrecioDeListaSeImprimeEnLaHasarConElDocumentoDelCliente()
         {
@@ -77,7 +83,7 @@ namespace MileLio.Tests.BranchBL
             decimal precio = branch.CreateRemitoLinea(branch.Sucursal, sku, new Remito(), 1, null, null).PrecioUnitario;
             branch.SaveMapeoImpresoraLocal(new List<MapeoImpresoraLocal> { new MapeoImpresoraLocal(9024, 9024, MapeoImpresoraLocal.NOMBRE_IMPRESORA_FISCAL, "SMH250",
                                            null, "127.0.0.124", null, null, new global::MileLio.ImpresionFiscal.ImpresionFiscal().GetImprimibleID(), null) }, new EntityID<POS>(9024));
-            Factura venta = VentaContado(branch, 9024, precio, 2);
+            Factura venta = VentaContado(branch, 9024, precio, 2, 9001, 9024);
 
             FacturaSelectionData impresa = branch.PrintFactura(venta.ID, 9024);
 
@@ -87,7 +93,27 @@ namespace MileLio.Tests.BranchBL
             List<string> papel = ImpresoraHasar.En("127.0.0.124").Papel;
             Assert.Contains("Bruno TIPO_DNI 22222222 -", papel);
             Assert.Contains("Vend: 2 Bruno Vendedor", papel);
-            Assert.Contains("TOTAL 183.00", papel);
+            Assert.Contains("TOTAL 366.00", papel);
+        }
+
+        // El cierre de la caja con 10 de menos en efectivo se guarda con su diferencia y ofrece remitir el efectivo contado.
+        [Fact]
+        public void CierreConDiferenciaSeGuardaYOfreceLaRemesa()
+        {
+            BranchFacade branch = POS24();
+            VentaContado(branch, 1, 100m, null, 9001);
+            ArqueoCajaDTO cierre = branch.CreateNewArqueoCaja(TipoArqueo.CierreCaja);
+            ArqueoValorCajaDTO efectivo = cierre.Valores.Single(x => x.TipoMedioPago.TipoMPago == TipoMPago.EFECTIVO);
+            efectivo.MontoReal = efectivo.MontoTeorico - 10m;
+
+            ArqueoCaja guardado = branch.SaveArqueoCaja(cierre, false);
+            List<ArqueoValorCajaDTO> remesa = branch.GetValoresParaRemesa(cierre);
+
+            Assert.Equal(-10m, guardado.MontoDiferencia);
+            Assert.Equal(efectivo.MontoReal, remesa.Single().MontoReal);
+            using (var ctx = new MileLioEntities(Conexion))
+                Assert.Equal(-10m, ctx.ExecuteStoreQuery<decimal>("SELECT m.monto FROM dbo.movimiento_caja m JOIN dbo.tipo_movimiento_caja t USING (id_tipo_movimiento_caja) "
+                                                                  + "WHERE t.codigo = 'DIF_CAJA' AND m.fecha_hora = {0}", guardado.Fecha).Single());
         }
 
         // Un rango de formularios sin imprimir se anula, uno por numero.

@@ -59,9 +59,8 @@ namespace MileLio.Entities
                         var mc = (MethodCallExpression)e;
                         if (mc.Method.Name == "get_Item" && mc.Object != null)
                         {
-                            int indice = Convert.ToInt32(Expression.Lambda(mc.Arguments[0]).Compile().DynamicInvoke());
+                            // x => x.Lineas[0].SKU: el SKU de cada linea, como en Include
                             var previos = GetPasos(mc.Object);
-                            if (previos.Count > 0) previos[previos.Count - 1].Indice = indice;
                             previos.AddRange(pasos);
                             return previos;
                         }
