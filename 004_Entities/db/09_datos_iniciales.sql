@@ -99,10 +99,10 @@ VALUES (1, 1, false, 1, now()) ON CONFLICT DO NOTHING;
 INSERT INTO dbo.tipo_medio_pago (id_tipo_medio_pago, nombre, medio_pago, codigo, borrado, habilitado_cobranza, es_depositable, cierre_caja_negativo, solicitar_en_arqueo, usr_creacion, fecha_creacion)
 VALUES (1, 'Efectivo', 0, 'EFE', false, true, true, false, true, 1, now()) ON CONFLICT DO NOTHING;
 INSERT INTO dbo.tipo_movimiento_caja (id_tipo_movimiento_caja, codigo, nombre, interno_sistema, requiere_descripcion, signo, borrado, habilitado_mov_manual, es_deposito, requiere_autorizacion, usr_creacion, fecha_creacion)
-VALUES (1, 'VTA', 'Venta', true, false, 1, false, false, false, false, 1, now()) ON CONFLICT DO NOTHING;
+VALUES (1, 'VTA', 'Venta', true, false, 0, false, false, false, false, 1, now()) ON CONFLICT DO NOTHING;
 INSERT INTO dbo.tipo_movimiento_stock (id_tipo_movimiento_stock, codigo, nombre, signo, interno_sistema, requiere_documento, borrado, usr_creacion, fecha_creacion)
-VALUES (1, 'VTA', 'Salida por venta', -1, true, true, false, 1, now()),
-       (2, 'DEV', 'Entrada por devolucion', 1, true, true, false, 1, now()) ON CONFLICT DO NOTHING;
+VALUES (1, 'VTA', 'Salida por venta', 1, true, true, false, 1, now()),
+       (2, 'DEV', 'Entrada por devolucion', 0, true, true, false, 1, now()) ON CONFLICT DO NOTHING;
 UPDATE dbo.pos SET id_caja_acumula = 1 WHERE id_pos = 1 AND id_caja_acumula IS NULL;
 UPDATE dbo.sucursal SET id_deposito_ventas = 1 WHERE id_sucursal = 1 AND id_deposito_ventas IS NULL;
 UPDATE dbo.tipo_documento SET id_tipo_movimiento_stock = 1, id_tipo_movimiento_stock1 = 2, id_tipo_movimiento_caja = 1
@@ -117,3 +117,99 @@ BEGIN
     END LOOP;
 END $$;
 -- ==== fin venta en el POS ====
+
+-- ==== Filas que el codigo busca por su codigo (ninguna pantalla las crea) ====
+-- Signo: 0 positivo (entrada), 1 negativo (salida). Parametros: tipo_parametro 0 texto, 1 entero, 2 decimal, 3 booleano,
+-- 4 entidad, 5 lista; el valor se da en el grupo comercial (entidad 0) solo donde un trabajo no corre sin el.
+INSERT INTO dbo.tipo_movimiento_caja (id_tipo_movimiento_caja, codigo, nombre, interno_sistema, requiere_descripcion, signo, borrado, habilitado_mov_manual, es_deposito, requiere_autorizacion, usr_creacion, fecha_creacion)
+VALUES (2, 'DIF_CAJA', 'Diferencia de caja', true, false, 0, false, false, false, false, 1, now()),
+       (3, 'REMESA', 'Remesa', true, false, 1, false, false, false, false, 1, now()),
+       (4, 'COMP_MEDIO_PAGO', 'Compensacion de medio de pago', true, false, 0, false, false, false, false, 1, now()),
+       (5, 'COMP_MONEDA', 'Compensacion de moneda', true, false, 0, false, false, false, false, 1, now()) ON CONFLICT DO NOTHING;
+INSERT INTO dbo.tipo_movimiento_stock (id_tipo_movimiento_stock, codigo, nombre, signo, interno_sistema, requiere_documento, borrado, usr_creacion, fecha_creacion)
+VALUES (3, 'HOLD', 'Mercaderia no encontrada (hold)', 1, true, false, false, 1, now()),
+       (4, 'RESOLUCION_HOLD', 'Resolucion de hold', 0, true, false, false, 1, now()),
+       (5, 'AJUSTE_INV_POS', 'Ajuste de inventario (sobrante)', 0, true, false, false, 1, now()),
+       (6, 'AJUSTE_INV_NEG', 'Ajuste de inventario (faltante)', 1, true, false, false, 1, now()),
+       (7, 'PASAJE_CALIDAD_POS', 'Pasaje de calidad (entrada)', 0, true, false, false, 1, now()),
+       (8, 'PASAJE_CALIDAD_NEG', 'Pasaje de calidad (salida)', 1, true, false, false, 1, now()),
+       (9, 'PACK_APERTURA', 'Apertura de pack', 0, true, false, false, 1, now()),
+       (10, 'PACK_CREAR', 'Armado de pack', 1, true, false, false, 1, now()),
+       (11, 'AJUSTE_DIF_REMITO_POS', 'Ajuste por diferencia de remito (entrada)', 0, true, false, false, 1, now()),
+       (12, 'AJUSTE_DIF_REMITO_NEG', 'Ajuste por diferencia de remito (salida)', 1, true, false, false, 1, now()),
+       (13, 'COMPENSACION_STOCK_POSITIVO', 'Compensacion de stock (entrada)', 0, true, false, false, 1, now()),
+       (14, 'COMPENSACION_STOCK_NEGATIVO', 'Compensacion de stock (salida)', 1, true, false, false, 1, now()),
+       (15, 'TRANSFERENCIA_STOCK_POSITIVO', 'Transferencia de stock (entrada)', 0, true, false, false, 1, now()),
+       (16, 'TRANSFERENCIA_STOCK_NEGATIVO', 'Transferencia de stock (salida)', 1, true, false, false, 1, now()) ON CONFLICT DO NOTHING;
+-- Documentos internos (DocumentoCommonMgr.GetTipoDocumentoInterno): cierre Z de la caja y ticket de cambio
+INSERT INTO dbo.tipo_documento (id_tipo_documento, tipo, codigo, nombre, interno_sistema, admite_cancelacion, calcula_impuestos, genera_asiento, mueve_stock,
+                                ventas, es_contado, cant_vias_imprimir, cant_lineas_formulario, dias_vencimiento, preimpreso_correlativo, requiere_factura,
+                                es_devolucion, modo_impresion, modo, condicion_iva, borrado, usr_creacion, fecha_creacion)
+VALUES (2, 5, 'CIERREZ', 'Cierre Z', true, false, false, false, false, false, false, 1, 0, 0, false, false, false, 0, 0, 0, false, 1, now()),
+       (3, 5, 'TICKETCAMBIO', 'Ticket de cambio', true, false, false, false, false, false, false, 1, 0, 0, false, false, false, 0, 0, 0, false, 1, now()) ON CONFLICT DO NOTHING;
+-- Menu de facturacion del POS 1: el ticket contado en pesos
+INSERT INTO dbo.tipo_documento_usuario (id_tipo_documento_usuario, id_moneda, id_pos, id_tipo_documento, usr_creacion, fecha_creacion)
+VALUES (1, 1, 1, 1, 1, now()) ON CONFLICT DO NOTHING;
+-- Areas de las notificaciones (NotificacionesCommonMgr.AREA_*_CODE, de la configuracion de la aplicacion)
+INSERT INTO dbo.area (id_area, nombre, codigo, borrado, usr_creacion, fecha_creacion)
+VALUES (3, 'Pedidos', 'PED', false, 1, now()),
+       (4, 'Depósito', 'DEP', false, 1, now()),
+       (5, 'Auditoría de stock', 'AUD_STOCK', false, 1, now()),
+       (6, 'Auditoría de caja', 'AUD_CAJA', false, 1, now()) ON CONFLICT DO NOTHING;
+INSERT INTO dbo.parametro (id_parametro, codigo, nombre, tipo_parametro, usr_creacion, fecha_creacion)
+VALUES (1, 'ART_FACTURAR_POR_MORA', 'Articulo con que se factura la mora', 0, 1, now()),
+       (2, 'CONTROL_FECHA_DOCUMENTO_MANUAL', 'Controlar la fecha de los documentos manuales', 3, 1, now()),
+       (3, 'CUPON_CAMBIO_MAIL_DTO', 'Descuento del cupon de cambio por mail', 2, 1, now()),
+       (4, 'CUPON_CAMBIO_MAIL_IMPORTE', 'Importe del cupon de cambio por mail', 2, 1, now()),
+       (5, 'CUPON_CAMBIO_MAIL_REPORTE', 'Reporte del cupon de cambio por mail', 4, 1, now()),
+       (6, 'CUPON_CAMBIO_MAIL_TEXTO_CUPON', 'Texto del cupon de cambio por mail', 0, 1, now()),
+       (7, 'CUPON_CAMBIO_MAIL_VIGENCIA', 'Dias de vigencia del cupon de cambio por mail', 1, 1, now()),
+       (8, 'DEV_PROMO_TARJETA_CODBARRAS', 'Devolucion de promocion de tarjeta: codigo de barras', 0, 1, now()),
+       (9, 'DEV_PROMO_TARJETA_IMPORTE_MAXIMO_FACTURA', 'Devolucion de promocion de tarjeta: importe maximo por factura', 2, 1, now()),
+       (10, 'DEV_PROMO_TARJETA_MEDIO_PAGO', 'Devolucion de promocion de tarjeta: medio de pago', 4, 1, now()),
+       (11, 'DEV_PROMO_TARJETA_TIPO_DOC', 'Devolucion de promocion de tarjeta: tipo de documento', 4, 1, now()),
+       (12, 'DEV_PROMO_TARJETA_VENDEDOR', 'Devolucion de promocion de tarjeta: vendedor', 4, 1, now()),
+       (13, 'DIAS_ACEPT_VALE_VENC', 'Dias que se acepta un vale vencido', 1, 1, now()),
+       (14, 'DIF_MAX_ARQUEO_INGNORA_NOTIFICACION', 'Diferencia de arqueo que no se notifica', 1, 1, now()),
+       (15, 'DIR_DLLS_EXTENSION', 'Carpeta de las extensiones', 0, 1, now()),
+       (16, 'EXEC_PROG_AFTER_FACTURA', 'Programa a ejecutar despues de facturar', 5, 1, now()),
+       (17, 'EXEC_PROG_AFTER_FACTURA_PARAMS', 'Parametros del programa a ejecutar despues de facturar', 0, 1, now()),
+       (18, 'FACTURA_FOOTER', 'Pie de la factura', 0, 1, now()),
+       (19, 'FE_COD_SUCURSAL_DGI', 'Factura electronica: codigo de sucursal DGI', 1, 1, now()),
+       (20, 'FE_CONNECTION_STRING', 'Factura electronica: conexion', 0, 1, now()),
+       (21, 'FE_ENVIAR_DGI_LINEAS_RESUMIDAS', 'Factura electronica: enviar lineas resumidas', 3, 1, now()),
+       (22, 'FE_ID_EMPRESA', 'Factura electronica: empresa', 1, 1, now()),
+       (23, 'FE_MAIL_EMISOR', 'Factura electronica: mail del emisor', 0, 1, now()),
+       (24, 'FE_PATH_FIRMADOR', 'Factura electronica: firmador', 0, 1, now()),
+       (25, 'FE_PATH_INS_FIRMADOR', 'Factura electronica: instalador del firmador', 0, 1, now()),
+       (26, 'FORM_FACT_NE_BRANCH', 'Facturar remitos enviados a otras sucursales', 3, 1, now()),
+       (27, 'PASSWORD_SINCRONIZACION', 'Clave de sincronizacion', 0, 1, now()),
+       (28, 'RUTA_ARCH_CONECION_VAL_TC', 'Archivo de conexion del validador de tarjetas', 0, 1, now()),
+       (29, 'SERVER_SWITCH_FINANCIERO', 'Servidor del switch financiero', 0, 1, now()),
+       (30, 'SKUFILTER_CALIDADES', 'Calidades habilitadas', 0, 1, now()),
+       (31, 'SKUFILTER_UNIDADES_GESTION', 'Unidades de gestion habilitadas', 0, 1, now()),
+       (32, 'TASA_MORA_MONEDA_EXTRANJERA', 'Tasa de mora en moneda extranjera', 2, 1, now()),
+       (33, 'TASA_MORA_MONEDA_LOCAL', 'Tasa de mora en moneda local', 2, 1, now()),
+       (34, 'TICKET_CAMBIO_FOOTER', 'Pie del ticket de cambio', 0, 1, now()),
+       (35, 'TICKET_CAMBIO_HEADER', 'Encabezado del ticket de cambio', 0, 1, now()),
+       (36, 'TRANSF_SALDO_CIERRE_CAJA', 'Saldo que se transfiere al cerrar la caja', 5, 1, now()),
+       (37, 'TXT_LIN_FACTURA', 'Texto de la linea de factura', 0, 1, now()),
+       (38, 'USUARIO_SINCRONIZACION', 'Usuario de sincronizacion', 0, 1, now()),
+       (39, 'VALIDADOR_TX_CREDITO', 'Validador de transacciones de credito', 5, 1, now()) ON CONFLICT DO NOTHING;
+INSERT INTO dbo.parametro_inst (id_parametro_inst, id_parametro, entidad, id_entidad_sistema, valor_primitivo, usr_creacion, fecha_creacion)
+VALUES (1, 2, 0, 1, 'false', 1, now()),
+       (2, 15, 0, 1, '/tmp', 1, now()),
+       (3, 26, 0, 1, 'false', 1, now()),
+       (4, 34, 0, 1, 'Gracias por su compra', 1, now()),
+       (5, 35, 0, 1, 'Ticket de cambio', 1, now()),
+       (6, 37, 0, 1, '[Nombre]', 1, now()) ON CONFLICT DO NOTHING;
+DO $$
+DECLARE t text; c text;
+BEGIN
+    FOR t, c IN VALUES ('tipo_movimiento_caja', 'id_tipo_movimiento_caja'), ('tipo_movimiento_stock', 'id_tipo_movimiento_stock'), ('tipo_documento', 'id_tipo_documento'),
+                       ('tipo_documento_usuario', 'id_tipo_documento_usuario'), ('area', 'id_area'), ('parametro', 'id_parametro'), ('parametro_inst', 'id_parametro_inst')
+    LOOP
+        EXECUTE format('SELECT setval(pg_get_serial_sequence(%L, %L), (SELECT max(%I) FROM dbo.%I))', 'dbo.' || t, c, c, t);
+    END LOOP;
+END $$;
+-- ==== fin filas buscadas por codigo ====

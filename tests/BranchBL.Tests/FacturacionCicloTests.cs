@@ -16,7 +16,7 @@ namespace MileLio.Tests.BranchBL
         // Nota de credito contado, contradocumento del ticket contado: devuelve el stock y saca el efectivo de la caja.
         private const string DatosAnulacion = @"
             INSERT INTO dbo.tipo_movimiento_caja (id_tipo_movimiento_caja, codigo, nombre, interno_sistema, requiere_descripcion, signo, borrado, habilitado_mov_manual, es_deposito, requiere_autorizacion, usr_creacion, fecha_creacion)
-            VALUES (9002, 'DEV', 'Devolucion', true, false, -1, false, false, false, false, 1, now()) ON CONFLICT DO NOTHING;
+            VALUES (9002, 'DEV', 'Devolucion', true, false, 1, false, false, false, false, 1, now()) ON CONFLICT DO NOTHING;
             INSERT INTO dbo.tipo_documento (id_tipo_documento, tipo, codigo, nombre, interno_sistema, admite_cancelacion, calcula_impuestos, genera_asiento, mueve_stock,
                                             ventas, es_contado, cant_vias_imprimir, cant_lineas_formulario, dias_vencimiento, preimpreso_correlativo, requiere_factura,
                                             es_devolucion, modo_impresion, modo, condicion_iva, borrado, usr_creacion, fecha_creacion,
@@ -93,8 +93,8 @@ namespace MileLio.Tests.BranchBL
             {
                 Assert.True(ctx.ExecuteStoreQuery<bool>("SELECT extornada FROM dbo.factura WHERE id_documento = " + guardada.ID).Single());
                 Assert.Equal(9002L, ctx.ExecuteStoreQuery<long>("SELECT id_tipo_documento FROM dbo.documento WHERE id_documento = " + anulacion.ID).Single());
-                Assert.Equal(0m, ctx.ExecuteStoreQuery<decimal>("SELECT coalesce(sum(mc.monto * t.signo), 0) FROM dbo.movimiento_caja mc JOIN dbo.tipo_movimiento_caja t USING (id_tipo_movimiento_caja) WHERE mc.id_documento IN (" + guardada.ID + ", " + anulacion.ID + ")").Single());
-                Assert.Equal(0d, ctx.ExecuteStoreQuery<double>("SELECT sum(ms.cantidad * t.signo) FROM dbo.movimiento_stock ms JOIN dbo.tipo_movimiento_stock t USING (id_tipo_movimiento_stock) WHERE ms.id_sku_empresa = 9001 AND ms.id_documento IN (" + guardada.ID + ", " + anulacion.ID + ")").Single());
+                Assert.Equal(0m, ctx.ExecuteStoreQuery<decimal>("SELECT coalesce(sum(CASE t.signo WHEN 1 THEN -mc.monto ELSE mc.monto END), 0) FROM dbo.movimiento_caja mc JOIN dbo.tipo_movimiento_caja t USING (id_tipo_movimiento_caja) WHERE mc.id_documento IN (" + guardada.ID + ", " + anulacion.ID + ")").Single());
+                Assert.Equal(0d, ctx.ExecuteStoreQuery<double>("SELECT sum(CASE t.signo WHEN 1 THEN -ms.cantidad ELSE ms.cantidad END) FROM dbo.movimiento_stock ms JOIN dbo.tipo_movimiento_stock t USING (id_tipo_movimiento_stock) WHERE ms.id_sku_empresa = 9001 AND ms.id_documento IN (" + guardada.ID + ", " + anulacion.ID + ")").Single());
             }
         }
     }

@@ -42,6 +42,17 @@ namespace MileLio.Common.BL
 
         #region Constructores
 
+        /// <summary>
+        /// Inicio del programa: los codigos de las areas de las notificaciones, de la configuracion de la aplicacion.
+        /// </summary>
+        static CommonFacade()
+        {
+            NotificacionesCommonMgr.AREA_PEDIDOS_CODE = PropertiesManager.GetStaticApplicationProperty("AREA_PEDIDOS_CODE");
+            NotificacionesCommonMgr.AREA_DEPOSITO_CODE = PropertiesManager.GetStaticApplicationProperty("AREA_DEPOSITO_CODE");
+            NotificacionesCommonMgr.AREA_AUDITORIA_STOCK_CODE = PropertiesManager.GetStaticApplicationProperty("AREA_AUDITORIA_STOCK_CODE");
+            NotificacionesCommonMgr.AREA_AUDITORIA_CAJA_CODE = PropertiesManager.GetStaticApplicationProperty("AREA_AUDITORIA_CAJA_CODE");
+        }
+
         public CommonFacade()
         {
         }
