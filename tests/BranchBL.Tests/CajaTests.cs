@@ -1,0 +1,50 @@
+using System.Configuration;
+using System.Linq;
+using MileLio.Branch.BL;
+using MileLio.Commons.Utils;
+using MileLio.Entities;
+using Xunit;
+
+// Las pruebas de la sucursal comparten la caja 1 del POS 1: corren de a una.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MileLio.Tests.BranchBL
+{
+    // Turno de caja del POS 1: apertura con 500 en efectivo y venta contado de 122; el cierre espera 622 en efectivo.
+    public class CajaTests
+    {
+        private static readonly string Conexion = ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString;
+
+        [Fact]
+        public void CierreEsperaLaAperturaMasLaVentaEnEfectivo()
+        {
+            using (var ctx = new MileLioEntities(Conexion))
+            {
+                ctx.ExecuteStoreCommand(FacturacionTests.DatosVenta);
+                // la caja queda cerrada para abrirla por la fachada
+                ctx.ExecuteStoreCommand(@"INSERT INTO dbo.arqueo_caja (fecha, monto_diferencia, tipo_arqueo, id_caja, id_usr_responsable, estado_auditoria, active_for_replication, usr_creacion, fecha_creacion)
+                                          VALUES (now() - interval '1 minute', 0, 1, 1, 2, 0, false, 2, now())");
+            }
+            var branch = new BranchFacade("vendedor", "vendedor", new EntityID<Sucursal>(1), new EntityID<POS>(1), false);
+            TipoMedioPago efectivo = branch.GetAllEmptyObject<TipoMedioPago>().Single(x => x.TipoMPago == TipoMPago.EFECTIVO);
+
+            ArqueoCajaDTO apertura = branch.CreateNewArqueoCaja(TipoArqueo.Apertura);
+            apertura.Valores.Clear();
+            branch.SaveArqueoCaja(apertura, false);
+            // el efectivo contado en la apertura (SaveArqueoCaja no graba valores bajo Mono: ArqueoValorCajaDTO.Nombre carga WPF)
+            using (var ctx = new MileLioEntities(Conexion))
+                ctx.ExecuteStoreCommand(@"INSERT INTO dbo.arqueo_valor_caja (monto_real, monto_real_ml, monto_teorico, monto_teorico_ml, tipovalorarqueo, id_arqueo_caja, id_moneda, id_tipo_medio_pago, usr_creacion, fecha_creacion)
+                                          SELECT 500, 500, 0, 0, 0, max(id_arqueo_caja), 1, 1, 2, now() FROM dbo.arqueo_caja WHERE id_caja = 1 AND tipo_arqueo = 0");
+
+            TipoDocumento ticket = branch.GetAllEmptyObject<TipoDocumento>().Single(x => x.IDTipoDocumento == 1);
+            var factura = new Factura { TipoDocumento = ticket, IDMoneda = 1, IDVendedor = branch.CallerUser.ID, IDSucursalFactura = 1 };
+            factura.Lineas.Add(new FacturaLinea { TextoLinea = "Camisa", IDSKUEmpresa = 9001, IDUnidadVenta = 9001, Cantidad = 1, PrecioUnitario = 100m, PrecioUnitarioLista = 100m, Impuesto = 22 });
+            new MileLio.Common.BL.FacturacionCommonMgr(null, branch.CallerUser, null, null).CalculateFacturaTotals(factura, true);
+            factura.MediosPago.Add(new FacturaMedioPago { TipoMedioPago = efectivo, IDMoneda = 1, ValorCotizacion = 1, Monto = 122m });
+            branch.CreateFactura(factura, null, null, 0, 0, null, null);
+
+            ArqueoCajaDTO cierre = branch.CreateNewArqueoCaja(TipoArqueo.CierreCaja);
+            Assert.Equal(622m, cierre.Valores.Where(x => x.TipoMedioPago != null && x.TipoMedioPago.ID == efectivo.ID).Sum(x => x.MontoTeorico));
+        }
+    }
+}
