@@ -17,14 +17,14 @@ namespace MileLio.Tests.BranchBL
     {
         private static readonly string Conexion = ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString;
 
-        // Lista de precios de la sucursal (camisa a 150), ticket fiscal en la Hasar 127.0.0.124 del POS 24, motivo de anulacion.
+        // Lista de precios de la sucursal (camisa a 150), ticket fiscal en la Hasar 127.0.0.124 del POS 24, motivo de anulacion, remesa del cierre.
         private static readonly string DatosPOS = @"
             INSERT INTO dbo.caja (id_caja, nombre_caja, id_sucursal, borrado, usr_creacion, fecha_creacion) VALUES (9024, 'Caja 24', 1, false, 1, now()) ON CONFLICT DO NOTHING;
             INSERT INTO dbo.pos (id_pos, numero, descripcion, es_fijo, id_sucursal, puede_cerrar_vta, id_moneda_fact_default, id_tipo_documento_fact_default, admite_facturar_empleados,
                                  id_caja_acumula, borrado, usr_creacion, fecha_creacion)
             VALUES (9024, 24, 'Caja 24', true, 1, true, 1, 1, false, 9024, false, 1, now()) ON CONFLICT DO NOTHING;
             INSERT INTO dbo.arqueo_caja (fecha, monto_diferencia, tipo_arqueo, id_caja, id_usr_responsable, estado_auditoria, active_for_replication, usr_creacion, fecha_creacion)
-            SELECT now() - interval '1 minute', 0, 0, 9024, 2, 0, false, 2, now()
+            SELECT now(), 0, 0, 9024, 2, 0, false, 2, now()
             WHERE coalesce((SELECT tipo_arqueo FROM dbo.arqueo_caja WHERE id_caja = 9024 ORDER BY fecha DESC, id_arqueo_caja DESC LIMIT 1), 1) <> 0;
             INSERT INTO dbo.sku (id_sku, contabiliza_stock, id_producto, borrado, usr_creacion, fecha_creacion) VALUES (9024, true, 9001, false, 1, now()) ON CONFLICT DO NOTHING;
             INSERT INTO dbo.sku_empresa (id_sku_empresa, id_sku, es_saldo, estado, id_empresa, id_unidad_stock, id_unidad_venta, id_calidad, borrado, id_producto_empresa,
@@ -46,9 +46,11 @@ namespace MileLio.Tests.BranchBL
             INSERT INTO dbo.formulario_numerador (id_impresora, numero_inicial, numero_final, nombre, id_sucursal, usr_creacion, fecha_creacion, interno_sistema, nro_unico_empresa)
             VALUES (9024, 1, 999999, 'Fiscal POS 24', 1, 1, now(), false, false) ON CONFLICT DO NOTHING;
             INSERT INTO dbo.motivo_reimpresion_documento (id_motivo_reimp_doc, motivo, borrado, usr_creacion, fecha_creacion) VALUES (9024, 'Formulario roto', false, 1, now()) ON CONFLICT DO NOTHING;
-            --TEMP
-            INSERT INTO dbo.parametro (codigo, nombre, tipo_parametro, usr_creacion, fecha_creacion) SELECT c, c, 0, 1, now() FROM (VALUES ('FACTURA_FOOTER'), ('DIR_DLLS_EXTENSION')) v(c) WHERE NOT EXISTS (SELECT 1 FROM dbo.parametro WHERE codigo = c);
-            INSERT INTO dbo.parametro_inst (id_parametro, entidad, id_entidad_sistema, valor_primitivo, usr_creacion, fecha_creacion) SELECT id_parametro, 0, 1, '/tmp', 1, now() FROM dbo.parametro p WHERE codigo = 'DIR_DLLS_EXTENSION' AND NOT EXISTS (SELECT 1 FROM dbo.parametro_inst i WHERE i.id_parametro = p.id_parametro);";
+            -- el cierre remite el efectivo menos el fondo fijo
+            INSERT INTO dbo.parametro_valor (id_parametro_valor, valor, codigo, id_parametro, usr_creacion, fecha_creacion)
+            SELECT 9024, 'Solo el fondo fijo', 'TRANSF_SALDO_CIERRE_CAJA_Solo_Fondo_Fijo', id_parametro, 1, now() FROM dbo.parametro WHERE codigo = 'TRANSF_SALDO_CIERRE_CAJA' ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.parametro_inst (id_parametro_inst, id_parametro, entidad, id_entidad_sistema, id_parametro_valor, usr_creacion, fecha_creacion)
+            SELECT 9024, id_parametro, 2, 1, 9024, 1, now() FROM dbo.parametro_valor WHERE id_parametro_valor = 9024 ON CONFLICT DO NOTHING;";
 
         private static BranchFacade POS24()
         {
