@@ -117,3 +117,8 @@ BEGIN
     END LOOP;
 END $$;
 -- ==== fin venta en el POS ====
+-- ==== stock: recepción de órdenes de compra (StockCommonMgr.TipoMovStockRecepcionEntregaParcialCode) ====
+INSERT INTO dbo.tipo_movimiento_stock (codigo, nombre, signo, interno_sistema, requiere_documento, borrado, usr_creacion, fecha_creacion)
+SELECT 'RECP_ORDEN', 'Recepción de orden', 0, true, false, false, 1, now()
+WHERE NOT EXISTS (SELECT 1 FROM dbo.tipo_movimiento_stock WHERE codigo = 'RECP_ORDEN');
+-- ==== fin stock ====
