@@ -34,7 +34,7 @@ namespace MileLio.Common.BL
                                                 .Include(x => x.Proveedor)
                                                 .Where(x => x.IDProveedor == idProv && x.NroDocProveedor.ToUpper() == entrega.NroDocProveedor.ToUpper())
                                                 .FirstOrDefault();
-            if(entregaConMismoNumero != null)
+            if(entregaConMismoNumero != null && entregaConMismoNumero.IDOrdenEntregaParcial != entrega.IDOrdenEntregaParcial)
                 throw new BusinessException(StringUtils.FormatString(Messages.Orden_YaExisteNumeroOrden, entrega.NroDocProveedor, entregaConMismoNumero.Proveedor.Nombre), ExceptionType.EntityInvalid);
 
             long idTipoMov =

@@ -145,7 +145,7 @@ namespace MileLio.Server.BL
                 throw new ErrorDeProgramacionException("El movimiento de stock " + hold.ID + " no es un movimiento HOLD");
 
             TipoMovimientoStock resolucion = GetTipoMovimientoResolucionDeHold();
-            if (GetResolucionesHold(resolucion.ID).Any(r => r.IDSKUEmpresa == hold.IDSKUEmpresa && r.IDUbicacion == hold.IDUbicacion && r.IDDocumento == hold.IDDocumento))
+            if (GetResolucionesHold(resolucion.ID).Any(r => r.IDSKUEmpresa == hold.IDSKUEmpresa && r.IDUbicacion == hold.IDUbicacion && (r.IDDocumento == hold.IDDocumento || (r.IDDocumento == null && hold.IDDocumento == null))))
                 throw new BusinessException("El movimiento HOLD ya fue auditado.", ExceptionType.Operation);
 
             stockMgr.CreateMovimientosStock(new EntityID<SKUEmpresa>(hold.IDSKUEmpresa), resolucion.GetEntityID(),
@@ -176,14 +176,14 @@ namespace MileLio.Server.BL
 
             var query = Context.EmptyMovimientoStockSet
                 .Where(x => x.IDTipoMovimiento == idTipoHold && x.Fecha >= fechaDesde && x.Fecha <= fechaHasta)
-                .Where(x => !resoluciones.Any(r => r.IDSKUEmpresa == x.IDSKUEmpresa && r.IDUbicacion == x.IDUbicacion && r.IDDocumento == x.IDDocumento));
+                .Where(x => !resoluciones.Any(r => r.IDSKUEmpresa == x.IDSKUEmpresa && r.IDUbicacion == x.IDUbicacion && (r.IDDocumento == x.IDDocumento || (r.IDDocumento == null && x.IDDocumento == null))));
 
             if (idDeposito != null)
                 query = query.Where(x => x.Ubicacion.IDDeposito == idDeposito.ID);
             if (idProducto != null)
                 query = query.Where(x => x.SKUEmpresa.IDProductoEmpresa == idProducto.ID);
 
-            var result = query.Select(x => new MovimientoStockSelectionData { IDSKUEmpresa = x.IDSKUEmpresa }).ToList();
+            var result = query.Select(x => new MovimientoStockSelectionData { ID = x.IDMovimientoStock, IDSKUEmpresa = x.IDSKUEmpresa }).ToList();
 
             var idsSKUs = result.Select(x => x.IDSKUEmpresa).Distinct().ToList();
             if (idsSKUs.Any())

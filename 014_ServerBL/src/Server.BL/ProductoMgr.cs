@@ -22,7 +22,7 @@ namespace MileLio.Server.BL
             //me fijo si hay productos de 0 en todas lados
             if (idProducto == null) throw new ArgumentNullException("idProducto");
 
-            var producto = Context.ProductoSet.Where(x => x.IDProducto == idProducto.ID).FirstOrDefault();
+            var producto = Context.ProductoSet.Include(x => x.ProductosEmpresa).Include(x => x.SKUs[0].SKUsEmpresa).Where(x => x.IDProducto == idProducto.ID).FirstOrDefault();
             if (producto == null)
                 throw new BusinessException(ResourceHelper.GetExceptionMsg("ProductoNotFound", idProducto.ID) , ExceptionType.HasToBeAbleToFix);
 

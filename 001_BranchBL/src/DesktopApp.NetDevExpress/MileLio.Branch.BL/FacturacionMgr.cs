@@ -52,7 +52,7 @@ namespace MileLio.Branch.BL
                 Cantidad = -movStock.Cantidad,
                 IDTipoMovimiento = movStock.IDTipoMovimiento,
                 IDSKUEmpresa = movStock.IDSKUEmpresa,
-                IDDocumento = movStock.IDDocumento,
+                IDDocumento = factura.ID,
                 IDUsrResponsable = movStock.IDUsrResponsable,
                 IDUbicacion = movStock.IDUbicacion,
                 Fecha = DateTime.Now,

@@ -85,7 +85,7 @@ namespace MileLio.Common.BL
             }
 
             // Precondicion de asegurarse que un TipoMovimientoStock que requiera documento debe de traer un documento
-            if (requiereDocumento && movimiento.Documento == null && movimiento.IDDocumento <= 0)
+            if (requiereDocumento && movimiento.Documento == null && (movimiento.IDDocumento ?? 0) <= 0)
             {
                 throw new BusinessException(" El Tipo de Movimiento: " + movimiento.TipoMovimiento.Nombre + " requiere un Documento que respalde la transacción");
             }

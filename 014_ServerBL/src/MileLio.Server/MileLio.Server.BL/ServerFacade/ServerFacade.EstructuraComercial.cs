@@ -226,7 +226,7 @@ namespace MileLio.Server.BL
             {
 
                 var sMgr = new SucursalMgr(ctx, CallerUser, Empresa, Sucursal);
-                return sMgr.GetDeposito(nombre, codigo);
+                return sMgr.GetDeposito(codigo, nombre);
 
             }
             catch (Exception ex)

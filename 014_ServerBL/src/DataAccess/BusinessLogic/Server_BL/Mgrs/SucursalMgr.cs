@@ -135,10 +135,10 @@ namespace MileLio.Server.BL
             if(e.Direccion != null && e.Direccion.IsEmpty)
                 e.Direccion = null;
 
-            if(e.Sucursal.DepositoVentas == null && e.Sucursal.IDDepositoVentas == 0)
+            if(e.Sucursal.DepositoVentas == null && (e.Sucursal.IDDepositoVentas ?? 0) == 0)
                 e.Sucursal.DepositoVentas = e;
 
-            if(e.Sucursal.DepositoTransferencias == null && e.Sucursal.IDDepositoTransferencias == 0)
+            if(e.Sucursal.DepositoTransferencias == null && (e.Sucursal.IDDepositoTransferencias ?? 0) == 0)
                 e.Sucursal.DepositoTransferencias = e;
 
             DepositoUbicacion currentUbDef = null;

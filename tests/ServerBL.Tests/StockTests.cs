@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Linq;
+using MileLio.Commons.Utils;
+using MileLio.Entities;
+using MileLio.Server.BL;
+using Xunit;
+
+namespace MileLio.Tests.ServerBL
+{
+    // Stock por ubicación en casa central sobre la base de MileLio (bash .ci/db): cada movimiento suma su cantidad con el signo de su tipo.
+    public class StockTests
+    {
+        private static readonly string Conexion = ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString;
+
+        // Artículos 9211..9232 (con su calidad y código de barras), una segunda ubicación del depósito 1, tipos de movimiento de entrada, de salida y de salida con documento, y un proveedor.
+        private const string Datos = @"
+            INSERT INTO dbo.calidad (id_calidad, codigo, nombre, orden, borrado, usr_creacion, fecha_creacion) VALUES (9201, '92', 'Calidad 9201', 9201, false, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.unidad (id_unidad, codigo, nombre, cant_decimales, usr_creacion, fecha_creacion) VALUES (9001, 'UN', 'Unidad', 0, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.producto (id_producto, codigo_interno, nombre, requiere_talle, usa_lote, stock_a_nivel_producto, id_tipo_producto, id_unidad_gestion, id_unidad_medida,
+                                      id_unidad_vta_defecto, id_unidad_stock_defecto, borrado, cambiar_desc, cambiar_precio, temporalidad, temporada_a_nivel_producto,
+                                      contabiliza_stock_defecto, usr_creacion, fecha_creacion)
+            SELECT i, 'ST' || i, 'Articulo ' || i, false, false, false, 1, 9001, 9001, 9001, 9001, false, false, false, 0, false, true, 1, now() FROM generate_series(9211, 9232) i ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.producto_empresa (id_producto_empresa, a_liquidar, edad_requerida_vta, saldo_nivel_producto, habilitado_venta, importado, costo_a_nivel_producto,
+                                              precio_comp_nivel_prod, precio_prov_nivel_prod, garantia_dias, id_producto, id_empresa, id_impuesto, borrado, activo,
+                                              active_for_replication, tag_on, es_saldo, usr_creacion, fecha_creacion)
+            SELECT i, false, 0, false, true, false, false, false, false, 0, i, 1, 1, false, true, false, false, false, 1, now() FROM generate_series(9211, 9232) i ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.sku (id_sku, contabiliza_stock, id_producto, borrado, usr_creacion, fecha_creacion) SELECT i, true, i, false, 1, now() FROM generate_series(9211, 9232) i ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.sku_empresa (id_sku_empresa, id_sku, es_saldo, estado, id_empresa, id_unidad_stock, id_unidad_venta, id_calidad, borrado, id_producto_empresa,
+                                         active_for_replication, usr_creacion, fecha_creacion)
+            SELECT i, i, false, 0, 1, 9001, 9001, 9201, false, i, false, 1, now() FROM generate_series(9211, 9232) i ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.codigo_barra (codigo_barras, es_interno, id_sku_empresa, usr_creacion, fecha_creacion)
+            SELECT 'ST' || i, true, i, 1, now() FROM generate_series(9211, 9232) i WHERE NOT EXISTS (SELECT 1 FROM dbo.codigo_barra WHERE id_sku_empresa = i);
+            INSERT INTO dbo.deposito_ubicacion (id_deposito_ubicacion, id_deposito, borrado, usr_creacion, fecha_creacion) VALUES (9201, 1, false, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.tipo_movimiento_stock (id_tipo_movimiento_stock, codigo, nombre, signo, interno_sistema, requiere_documento, borrado, usr_creacion, fecha_creacion)
+            VALUES (9201, 'ENT9201', 'Entrada', 0, false, false, false, 1, now()), (9202, 'SAL9202', 'Salida', 1, false, false, false, 1, now()),
+                   (9203, 'DOC9203', 'Salida con documento', 1, false, true, false, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.proveedor (id_proveedor, nombre, codigo, id_datos_empresa, borrado, usr_creacion, fecha_creacion) VALUES (9201, 'Proveedor', 'PRV9201', 1, false, 1, now()) ON CONFLICT DO NOTHING;";
+
+        private static readonly EntityID<DepositoUbicacion> Ubicacion1 = new EntityID<DepositoUbicacion>(1);
+
+        private static ServerFacade Abrir()
+        {
+            using (var ctx = new MileLioEntities(Conexion))
+                ctx.ExecuteStoreCommand(Datos);
+            return new ServerFacade("admin", "admin", new Empresa { IDEmpresa = 1 }, null, true, Conexion);
+        }
+
+        private static double Stock(ServerFacade f, long sku)
+        {
+            return f.GetStockTotalSKUEmpresa(new EntityID<SKUEmpresa>(sku), null);
+        }
+
+        private static void Mover(ServerFacade f, long tipo, long sku, double cantidad)
+        {
+            f.CreateMovimientosStock(new Dictionary<long, double> { { sku, cantidad } }, new EntityID<TipoMovimientoStock>(tipo), Ubicacion1, null, DateTime.Now, "test");
+        }
+
+        [Fact]
+        public void EntradasSalidasYTransferenciaDanElStockDeCadaSKU()
+        {
+            var f = Abrir();
+            double a = Stock(f, 9211), b = Stock(f, 9212);
+
+            f.CreateMovimientosStock(new Dictionary<long, double> { { 9211, 10 }, { 9212, 4 } }, new EntityID<TipoMovimientoStock>(9201), Ubicacion1, null, DateTime.Now, "entrada");
+            f.CreateMovimientosStock(new Dictionary<long, double> { { 9211, 3 }, { 9212, 1 } }, new EntityID<TipoMovimientoStock>(9202), Ubicacion1, null, DateTime.Now, "salida");
+            f.TransferirStockEntreUbicaciones(new Dictionary<long, double> { { 9211, 2 } }, new EntityID<TipoMovimientoStock>(9202), Ubicacion1,
+                new EntityID<DepositoUbicacion>(9201), null, DateTime.Now, "transferencia");
+
+            Assert.Equal(a + 7, Stock(f, 9211));
+            Assert.Equal(b + 3, Stock(f, 9212));
+            using (var ctx = new MileLioEntities(Conexion))
+                Assert.True(ctx.ExecuteStoreQuery<double>("SELECT cantidad FROM dbo.sku_empresa_ubicacion WHERE id_sku_empresa = 9211 AND id_deposito_ubicacion = 9201").Single() >= 2);
+
+            // un tipo que requiere documento no acepta un movimiento sin él
+            Assert.ThrowsAny<Exception>(() => Mover(f, 9203, 9211, 1));
+            Assert.ThrowsAny<Exception>(() => f.DeleteProducto(new EntityID<Producto>(9211)));
+            Assert.Equal(a + 7, Stock(f, 9211));
+        }
+
+        [Fact]
+        public void HoldSeAuditaPorElIDQueDevuelveLaLista()
+        {
+            var f = Abrir();
+            try
+            {
+                Mover(f, f.GetAllEmptyObject<TipoMovimientoStock>().Single(x => x.Codigo == "HOLD").ID, 9221, 2);
+                double conHold = Stock(f, 9221);
+
+                var hold = Assert.Single(f.GetAllMovimientosHoldSinAuditar(null, null, null, null), x => x.IDSKUEmpresa == 9221);
+                f.RechazarFaltanteHold(hold.GetSelectionEntityID(), "encontrado");
+
+                Assert.Equal(conHold + 2, Stock(f, 9221));
+                Assert.DoesNotContain(f.GetAllMovimientosHoldSinAuditar(null, null, null, null), x => x.IDSKUEmpresa == 9221);
+                Assert.ThrowsAny<Exception>(() => f.RechazarFaltanteHold(hold.GetSelectionEntityID(), "otra vez"));
+                Assert.Equal(conHold + 2, Stock(f, 9221));
+            }
+            finally
+            {
+                using (var ctx = new MileLioEntities(Conexion))
+                    ctx.ExecuteStoreCommand("DELETE FROM dbo.movimiento_stock WHERE id_sku_empresa = 9221");
+            }
+        }
+
+        [Fact]
+        public void OrdenRecibidaYBorradaDejaElStockComoEstaba()
+        {
+            var f = Abrir();
+            double a = Stock(f, 9231), b = Stock(f, 9232);
+            string nro = "R" + DateTime.Now.Ticks;
+
+            var orden = new Orden { Fecha = DateTime.Today, IDProveedor = 9201, NroOrdenProveedor = nro, IDSucursalRecepcion = 1 };
+            var entrega = new OrdenEntregaParcial { IDProveedor = 9201, NroDocProveedor = nro, FechaEstimadaEntrega = DateTime.Today, FechaRecepcionReal = DateTime.Today, IDDepositoUbicacionIngreso = 1 };
+            foreach (var x in new[] { Tuple.Create(9231L, 6d), Tuple.Create(9232L, 2d) })
+            {
+                orden.SKUs.Add(new OrdenSKU { IDSKUEmpresa = x.Item1, Cantidad = x.Item2 });
+                entrega.SKUs.Add(new OrdenEntregaParcialSKU { IDSKUEmpresa = x.Item1, CantEstimada = x.Item2, CantEntregada = x.Item2 });
+            }
+            orden.EntregasParciales.Add(entrega);
+            f.SaveOrden(orden, true);
+            Assert.Equal(a + 6, Stock(f, 9231));
+            Assert.Equal(b + 2, Stock(f, 9232));
+
+            // editar la entrega recibida no la rechaza como duplicada de sí misma
+            var recibida = orden.EntregasParciales.Single(x => x.ID > 0);
+            recibida.Comentarios = "revisada";
+            f.SaveOrdenEntregaParcial(recibida);
+
+            f.DeleteOrden(orden.GetEntityID());
+            Assert.Equal(a, Stock(f, 9231));
+            Assert.Equal(b, Stock(f, 9232));
+        }
+
+        [Fact]
+        public void ElPrimerDepositoDeUnaSucursalNuevaEsElDeVentasYSeEncuentraPorCodigoYNombre()
+        {
+            string codigo = "D" + DateTime.Now.Ticks % 100000000;
+            long idSucursal;
+            using (var ctx = new MileLioEntities(Conexion))
+                idSucursal = ctx.ExecuteStoreQuery<long>("INSERT INTO dbo.sucursal (nombre, codigo, id_empresa, comprueba_series_y_numeraciones, borrado, usr_creacion, fecha_creacion, es_consignacion) VALUES ('Sucursal "
+                    + codigo + "', '" + codigo + "', 1, false, false, 1, now(), false) RETURNING id_sucursal").Single();
+            var f = new ServerFacade("admin", "admin", new Empresa { IDEmpresa = 1 }, null, true, Conexion);
+            var sucursal = f.GetAllEmptyObject<Sucursal>().Single(x => x.IDSucursal == idSucursal);
+            sucursal.StartTracking();
+
+            f.SaveDeposito(new Deposito { Codigo = codigo, Nombre = "Deposito " + codigo, IDSucursal = idSucursal, Sucursal = sucursal });
+
+            var porCodigo = f.GetDeposito(codigo, null);
+            Assert.Equal("Deposito " + codigo, porCodigo.Nombre);
+            Assert.Equal(porCodigo.ID, f.GetDeposito(null, "Deposito " + codigo).ID);
+            using (var ctx = new MileLioEntities(Conexion))
+                Assert.Equal(porCodigo.ID, ctx.ExecuteStoreQuery<long>("SELECT id_deposito_ventas FROM dbo.sucursal WHERE id_sucursal = " + idSucursal + " AND id_deposito_transferencias = id_deposito_ventas").Single());
+        }
+    }
+}
