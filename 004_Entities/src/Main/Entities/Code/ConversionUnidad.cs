@@ -15,7 +15,7 @@ namespace MileLio.Entities
     using MileLio.Commons;
     [DataContract(IsReference = true)]
     [KnownType(typeof(Unidad))]
-    public class ConversionUnidad : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class ConversionUnidad : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
     
