@@ -521,7 +521,7 @@ namespace MileLio.Common.BL
             }).ToList();
 
             var sucursales = porSucursal
-                ? Context.EmptySucursalSet.Where(x => idsSucursales == null || idsSucursales.Contains(x.IDSucursal)).ToList().ToDictionary(x => x.IDSucursal)
+                ? (idsSucursales != null && idsSucursales.Count > 0 ? Context.EmptySucursalSet.Where(x => idsSucursales.Contains(x.IDSucursal)) : Context.EmptySucursalSet).ToList().ToDictionary(x => x.IDSucursal)
                 : new Dictionary<long, Sucursal>();
             var monedas = Context.EmptyMonedaSet.ToList().ToDictionary(x => x.IDMoneda);
 

@@ -25,7 +25,7 @@ namespace MileLio.Server.BL
 
                 bool repetido = Context.EmptyCambioTipoEmpleadoSet.Any(x => x.IDCambioTipoEmpleado != idCambio &&
                                                                             x.IDTipoEmpleadoDesde == idTipoDesde &&
-                                                                            x.IDSucursal == idSucursal);
+                                                                            ((idSucursal == null && x.IDSucursal == null) || x.IDSucursal == idSucursal));
                 if (repetido)
                     throw new BusinessException("Ya existe un cambio de tipo de empleado desde el mismo tipo de empleado para la sucursal indicada.",
                                                 ExceptionType.ValidationEntity);

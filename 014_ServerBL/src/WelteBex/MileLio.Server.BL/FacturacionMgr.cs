@@ -691,9 +691,9 @@ namespace MileLio.Server.BL
                                                     IDDocumento = x.IDDocumento,
                                                     FechaDocumento = x.FechaDocumento,                                                   
                                                     CategoriaCliente = x.Cliente != null && x.Cliente.CategoriaCliente.Habilitado ? x.Cliente.CategoriaCliente.Nombre : null,
-                                                    Cliente = x.Cliente is ClienteRetail ?         ((ClienteRetail)x.Cliente).Nombre + " " +
-                                                                                                   ((ClienteRetail)x.Cliente).Apellido :
-                                                                (x.Cliente is ClienteMayorista ? ((ClienteMayorista)x.Cliente).EmpresaCliente :
+                                                    Cliente = x.Cliente is ClienteRetail ?         (x.Cliente as ClienteRetail).Nombre + " " +
+                                                                                                   (x.Cliente as ClienteRetail).Apellido :
+                                                                (x.Cliente is ClienteMayorista ? (x.Cliente as ClienteMayorista).EmpresaCliente :
                                                                 x.Cliente.Nombre),
                                                     Comentarios = x.Observaciones,
                                                     DtoPromociones = x.DescuentoPromoReglas,
