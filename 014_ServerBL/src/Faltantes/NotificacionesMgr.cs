@@ -54,6 +54,12 @@ namespace MileLio.Server.BL
                                           })
                           }).ToList();
 
+            // La casa central muestra las notificaciones del Manager y las de ambas aplicaciones, no las solo de Sales
+            string aplicacion = ApplicationHelper.GetCurrentApplication().ToString();
+            foreach (var n in result)
+                n.Aplicacion = TipoNotificacionHelper.GetNotificationType(n.TipoNotificacion) == TipoNotificacionHelper.TipoNotificacionDestinoType.OnlySales
+                    ? ApplicationID.MileLioSales.ToString() : aplicacion;
+
             return NotificacionesCommonMgr.FilterNotificationsByApp(result);
         }
     }
