@@ -185,7 +185,7 @@ namespace MileLio.Common.BL
 
         /// <summary>
         /// Genera los vencimientos de la factura de compra segun sus terminos de pago: cada termino reparte su monto
-        /// en sus cuotas, la primera a los dias de vencimiento del termino y las siguientes cada tantos dias entre cuotas.
+        /// en sus cuotas, una cada tantos dias entre cuotas (los dias de vencimiento del termino repartidos en sus cuotas).
         /// Lo ya pagado se imputa a las primeras cuotas.
         /// </summary>
         public void GenerarVencimientosFacturaCompra(Factura factura, decimal montoPagado)
@@ -217,7 +217,7 @@ namespace MileLio.Common.BL
                     {
                         Monto = monto,
                         MontoPago = pago,
-                        FechaVencimiento = factura.FechaDocumento.Date.AddDays(tp.DiasVencimientoFactura + i * tp.DiasEntreCuotas),
+                        FechaVencimiento = factura.FechaDocumento.Date.AddDays((i + 1) * tp.DiasEntreCuotas),
                         FechaSaldado = pago == monto ? factura.FechaDocumento : (DateTime?)null,
                         IDSucursalEmision = Sucursal.IDSucursal,
                         ActiveForReplication = true

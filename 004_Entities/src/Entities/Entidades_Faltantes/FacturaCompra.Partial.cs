@@ -13,7 +13,7 @@ namespace MileLio.Entities
 
         /// <summary>
         /// Crea la factura de compra a partir de una factura cargada con la pantalla de facturación
-        /// (cabezal, líneas y opcionalmente medios de pago), con el proveedor y los descuentos indicados.
+        /// (cabezal, líneas, término de pago, vencimientos y opcionalmente medios de pago), con el proveedor y los descuentos indicados.
         /// </summary>
         public static FacturaCompra CreateFromFacturaVenta(Factura factura, FacturaCompraParams parametros, bool copiarMediosPago)
         {
@@ -34,7 +34,8 @@ namespace MileLio.Entities
                 OrdenCompraCliente = factura.OrdenCompraCliente,
                 IDProveedor = parametros.IDProveedor,
                 IDCliente = factura.IDCliente,
-                Observaciones = factura.Observaciones
+                Observaciones = factura.Observaciones,
+                IDTerminoPago = factura.TerminosPago.Select(x => (long?)x.IDTerminoPago).FirstOrDefault()
             };
 
             decimal descuentoCompra = Factura.MultipicarDescuentos(parametros.Descuento1, parametros.Descuento2, parametros.Descuento3);
@@ -74,6 +75,21 @@ namespace MileLio.Entities
                         Descripcion = mp.Descripcion
                     });
                 }
+            }
+
+            foreach (var v in factura.Vencimientos)
+            {
+                fCompra.Vencimientos.Add(new FacturaCompraVencimiento
+                {
+                    Cuota = v.Cuota,
+                    TotalCuotas = v.TotalCuotas,
+                    Monto = v.Monto,
+                    MontoPago = v.MontoPago,
+                    FechaVencimiento = v.FechaVencimiento,
+                    FechaSaldado = v.FechaSaldado,
+                    IDSucursalImputacion = v.IDSucursalEmision,
+                    ActiveForReplication = v.ActiveForReplication
+                });
             }
             return fCompra;
         }
