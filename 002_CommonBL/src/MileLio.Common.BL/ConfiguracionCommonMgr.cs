@@ -756,6 +756,7 @@ namespace MileLio.Common.BL
                 var path = pi.GetString();
                 if (!path.EndsWith(@"\")) path = path + @"\";
                 path = path + (ApplicationHelper.GetCurrentApplication() == ApplicationID.Comercio ? @"Sales\" : @"Manager\");
+                path = path.Replace('\\', Path.DirectorySeparatorChar);
                 ExtensionesTypes = new List<Type>();
                 if (Directory.Exists(path))
                 {
