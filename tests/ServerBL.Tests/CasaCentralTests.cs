@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using MileLio.Common.BL;
+using MileLio.Commons.Utils;
+using MileLio.Entities;
+using MileLio.Server.BL;
+using Xunit;
+
+namespace MileLio.Tests.ServerBL
+{
+    // Trabajos de casa central sobre la base con los datos iniciales (bash .ci/db), en fechas que otras pruebas no usan.
+    public class CasaCentralTests
+    {
+        private static readonly string Conexion = ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString;
+
+        private static ServerFacade Ingresar()
+        {
+            CommonFacade.ConnectionString = Conexion;
+            return new ServerFacade("admin", "admin", new Empresa { IDEmpresa = 1 }, null, true, Conexion);
+        }
+
+        // Dos ventas del vendedor a clientes de la empresa: las comisiones las listan con el nombre y apellido de cada cliente.
+        [Fact]
+        public void ComisionesGeneradasDeDosVentas()
+        {
+            using (var ctx = new MileLioEntities(Conexion))
+                ctx.ExecuteStoreCommand(@"
+                    WITH a AS (INSERT INTO dbo.arqueo_caja (fecha, monto_diferencia, tipo_arqueo, id_caja, id_usr_responsable, estado_auditoria, active_for_replication, usr_creacion, fecha_creacion)
+                               VALUES ('2031-01-15 08:00', 0, 0, 1, 2, 0, false, 2, now()) RETURNING id_arqueo_caja),
+                         d AS (INSERT INTO dbo.documento (fecha_documento, id_tipo_documento, id_empresa, id_moneda, id_sucursal_emision, id_pos, serie_interna, numero_interno, usr_creacion, fecha_creacion, borrado, renumerando)
+                               VALUES ('2031-01-15 10:00', 1, 1, 1, 1, 1, 'A', 99001, 2, now(), false, false), ('2031-01-15 11:00', 1, 1, 1, 1, 1, 'A', 99002, 2, now(), false, false)
+                               RETURNING id_documento, numero_interno)
+                    INSERT INTO dbo.factura (id_documento, id_cliente, monto, total_final_iva_incl, total_neto_sin_iva, total_impuestos, total_descuentos, redondeo, descuento, extornada, ingreso_manual,
+                                             suspendida, tipo, fecha_vencimiento, id_usuario_cajero, id_usuario_vendedor, total_descuentos_sin_iva, recargo, valor_cotizacion, id_arqueo_apertura,
+                                             total_dto_usuario_sin_iva, total_dto_promo_financieras_iva_inc, total_dto_promo_reglas_sin_iva, total_dto_promo_reglas_iva_inc, dto_promo_reglas,
+                                             ptaje_dto_total, factor_puntos_generados, comision_vendedor, id_sucursal_factura, active_for_replication)
+                    SELECT d.id_documento, d.numero_interno - 99000, 122 * (d.numero_interno - 99000), 122 * (d.numero_interno - 99000), 100 * (d.numero_interno - 99000), 22 * (d.numero_interno - 99000),
+                           0, 0, 0, false, false, false, 0, '2031-01-15', 2, 2, 0, 0, 1, a.id_arqueo_caja, 0, 0, 0, 0, 0, 0, 0, 1.5 * (d.numero_interno - 99000), 1, false
+                    FROM d, a;");
+            try
+            {
+                var comisiones = Ingresar().GetComisionesGeneradas(new EntityID<Sucursal>(1), new DateTime(2031, 1, 15), new DateTime(2031, 1, 15), null, null, false)
+                    .OrderBy(x => x.Numero).ToList();
+
+                Assert.Equal(new[] { "Ana Administradora", "Bruno Vendedor" }, comisiones.Select(x => x.Cliente));
+                Assert.Equal(new[] { 1.5, 3.0 }, comisiones.Select(x => x.ComisionVendedor));
+                Assert.Equal(new[] { 122m, 244m }, comisiones.Select(x => x.TotalFinalIVAInc));
+                Assert.All(comisiones, x => Assert.Equal("vendedor", x.Vendedor));
+            }
+            finally
+            {
+                using (var ctx = new MileLioEntities(Conexion))
+                    ctx.ExecuteStoreCommand(@"
+                        DELETE FROM dbo.factura WHERE id_documento IN (SELECT id_documento FROM dbo.documento WHERE numero_interno IN (99001, 99002) AND fecha_documento::date = '2031-01-15');
+                        DELETE FROM dbo.documento WHERE numero_interno IN (99001, 99002) AND fecha_documento::date = '2031-01-15';
+                        DELETE FROM dbo.arqueo_caja WHERE fecha = '2031-01-15 08:00';");
+            }
+        }
+    }
+}
