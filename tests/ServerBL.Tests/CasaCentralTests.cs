@@ -59,5 +59,51 @@ namespace MileLio.Tests.ServerBL
                         DELETE FROM dbo.arqueo_caja WHERE fecha = '2031-01-15 08:00';");
             }
         }
+
+        // La liquidacion de la tarjeta (dos cupones en un archivo de texto) la lee el lector de la carpeta de extensiones;
+        // un cupon se concilia a mano y el otro queda sin conciliar.
+        [Fact]
+        public void LiquidacionDeDosCuponesSeLeeYSeConcilia()
+        {
+            using (var ctx = new MileLioEntities(Conexion))
+                ctx.ExecuteStoreCommand(@"
+                    INSERT INTO dbo.financiera (id_financiera, usr_creacion, fecha_creacion) VALUES (9101, 1, now()) ON CONFLICT DO NOTHING;
+                    INSERT INTO dbo.tarjeta_credito (id_tarjeta_credito, codigo, nombre, id_financiera, tipo, costo_transaccion, borrado, usr_creacion, fecha_creacion)
+                    VALUES (9101, 'VISA', 'Visa', 9101, 0, 0, false, 1, now()) ON CONFLICT DO NOTHING;
+                    DELETE FROM dbo.cupones_conciliacion WHERE id_tarjeta_credito = 9101;");
+            string archivo = Path.Combine(Path.GetTempPath(), "liquidacion-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllLines(archivo, new[] { "# VISA, febrero",
+                "2031-02-03;VISA;1;000101;AU101;4111111111111111;1220.00;UYU",
+                "2031-02-04;VISA;3;000102;AU102;4111111111111111;-300.50;uyu" });
+            try
+            {
+                var server = Ingresar();
+                var tarjeta = server.GetAllEmptyObject<TarjetaCredito>().Single(x => x.IDTarjetaCredito == 9101);
+                var moneda = server.GetAllEmptyObject<Moneda>().Single(x => x.IDMoneda == 1);
+                Func<TipoConciliacion, List<CuponesConciliacion>> cupones = tipo => server.GetCuponesConciliacion(new List<TipoConciliacion> { tipo },
+                    new DateTime(2031, 2, 1), new DateTime(2031, 2, 28), moneda, new List<TarjetaCredito> { tarjeta }, null, null).Item1;
+
+                var lector = Assert.Single(server.GetDllsConciliacionTC());
+                Assert.Equal(2, server.LeerArchivosConciliacion(tarjeta, lector, archivo));
+
+                var leidos = cupones(TipoConciliacion.SIN_CONCILIAR).OrderBy(x => x.NroCupon).ToList();
+                Assert.Equal(new[] { "000101", "000102" }, leidos.Select(x => x.NroCupon));
+                Assert.Equal(new decimal?[] { 1220m, -300.50m }, leidos.Select(x => x.Monto));
+                Assert.Equal(new int?[] { 1, 3 }, leidos.Select(x => x.Cuotas));
+
+                leidos[0].StartTracking();
+                leidos[0].TipoConciliacion = TipoConciliacion.CONCILIACION_MANUAL;
+                server.SaveConciliacion(new List<CuponesConciliacion> { leidos[0] }, null);
+
+                Assert.Equal("000101", Assert.Single(cupones(TipoConciliacion.CONCILIACION_MANUAL)).NroCupon);
+                Assert.Equal("000102", Assert.Single(cupones(TipoConciliacion.SIN_CONCILIAR)).NroCupon);
+            }
+            finally
+            {
+                File.Delete(archivo);
+                using (var ctx = new MileLioEntities(Conexion))
+                    ctx.ExecuteStoreCommand("DELETE FROM dbo.cupones_conciliacion WHERE id_tarjeta_credito = 9101");
+            }
+        }
     }
 }
