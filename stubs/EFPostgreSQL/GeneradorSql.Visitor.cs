@@ -82,6 +82,18 @@ namespace EFPostgreSQL
                 case DbExpressionKind.GreaterThanOrEquals: op = " >= "; break;
                 default: throw new NotSupportedException(e.ExpressionKind.ToString());
             }
+            // El texto se compara sin distinguir mayúsculas, como con la intercalación por omisión de SQL Server
+            var primitivo = e.Left.ResultType.EdmType as PrimitiveType;
+            if (primitivo != null && primitivo.PrimitiveTypeKind == PrimitiveTypeKind.String)
+            {
+                var b = new SqlBuilder();
+                b.Append("(lower(");
+                b.Append(e.Left.Accept(this));
+                b.Append(")" + op + "lower(");
+                b.Append(e.Right.Accept(this));
+                b.Append("))");
+                return b;
+            }
             return Binaria(e.Left, op, e.Right);
         }
 

@@ -921,8 +921,8 @@ namespace MileLio.Common.BL
             var oldBD = cn.Database;
             try
             {
-                cn.ChangeDatabase("efactura");
-                Context.ExecuteStoreCommand(@"REINDEX DATABASE efactura");
+                cn.ChangeDatabase(oldBD); // las tablas de factura electrónica están en la base principal
+                Context.ExecuteStoreCommand(@"REINDEX DATABASE " + oldBD);
                 Context.ExecuteStoreCommand(@"ANALYZE");
             }
             catch

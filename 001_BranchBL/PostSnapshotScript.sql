@@ -1,0 +1,3 @@
+-- Script post snapshot (POS-191): BranchFacade.FinishConfigDBIfNeeded lo ejecuta una vez sobre la base de la sucursal,
+-- al terminar de actualizarla, desde la carpeta del programa; sus comandos se separan con líneas GO.
+-- En su forma más simple no tiene acciones: la base de la sucursal se crea con los scripts de 0*/db.
