@@ -756,6 +756,7 @@ namespace MileLio.Common.BL
                 var path = pi.GetString();
                 if (!path.EndsWith(@"\")) path = path + @"\";
                 path = path + (ApplicationHelper.GetCurrentApplication() == ApplicationID.Comercio ? @"Sales\" : @"Manager\");
+                path = path.Replace('\\', Path.DirectorySeparatorChar);
                 ExtensionesTypes = new List<Type>();
                 if (Directory.Exists(path))
                 {
@@ -921,8 +922,8 @@ namespace MileLio.Common.BL
             var oldBD = cn.Database;
             try
             {
-                cn.ChangeDatabase("efactura");
-                Context.ExecuteStoreCommand(@"REINDEX DATABASE efactura");
+                cn.ChangeDatabase(oldBD); // las tablas de factura electrónica están en la base principal
+                Context.ExecuteStoreCommand(@"REINDEX DATABASE " + oldBD);
                 Context.ExecuteStoreCommand(@"ANALYZE");
             }
             catch
