@@ -44,6 +44,14 @@ namespace MileLio.Common.BL
                                               Comentarios = ac.Comentarios
                                           })
                           }).ToList();
+            // Cada notificación se muestra en la aplicación de su tipo; las de ambas, en la actual
+            string aplicacion = ApplicationHelper.GetCurrentApplication().ToString();
+            foreach (var n in result)
+            {
+                var destino = TipoNotificacionHelper.GetNotificationType(n.TipoNotificacion);
+                n.Aplicacion = destino == TipoNotificacionHelper.TipoNotificacionDestinoType.BothApps ? aplicacion
+                    : (destino == TipoNotificacionHelper.TipoNotificacionDestinoType.OnlySales ? ApplicationID.MileLioSales : ApplicationID.MileLioManager).ToString();
+            }
             return FilterNotificationsByApp(result);
         }
 

@@ -13,9 +13,9 @@ namespace MileLio.Commons.Utils
         DIF_REMITO_RESULTAS,
         VER_REMITO,
         REMITO,
-        RemitoParaPreparar,
-        Stock,
-        Global,
+        RemitoParaPreparar = ENTREGAR_REMITO,
+        Stock = VER_REMITO,
+        Global = MENSAJE,
         Estandar = MENSAJE,
         Informacion = MENSAJE,
         Informativa = MENSAJE,
@@ -25,6 +25,6 @@ namespace MileLio.Commons.Utils
         RemitoParaEnviar = ENVIAR_REMITO,
         CierreSesionCajaDiferencias = DIF_APERTURA_CIERRE_CAJA,
         AnomaliaHold = AUDITORIA_HOLD,
-        Remito = REMITO
+        Remito = RESOLVER_DIF_REMITO
     }
 }
