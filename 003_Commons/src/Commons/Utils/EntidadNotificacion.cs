@@ -7,6 +7,6 @@ namespace MileLio.Commons.Utils
         REMITO = 2,
         ARQUEO_CAJA = 3
         
-        , Documento = 4, Sucursal = 5, Ninguna = MANUAL, Pedido = PEDIDO, Remito = REMITO, Comprobante = Documento, ArqueoCaja = ARQUEO_CAJA, NINGUNA = MANUAL
+        , Documento = REMITO, Sucursal = 5, Ninguna = MANUAL, Pedido = PEDIDO, Remito = REMITO, Comprobante = Documento, ArqueoCaja = ARQUEO_CAJA, NINGUNA = MANUAL
     }
 }
