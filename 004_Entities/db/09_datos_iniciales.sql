@@ -218,3 +218,17 @@ INSERT INTO dbo.tipo_movimiento_stock (codigo, nombre, signo, interno_sistema, r
 SELECT 'RECP_ORDEN', 'Recepción de orden', 0, true, false, false, 1, now()
 WHERE NOT EXISTS (SELECT 1 FROM dbo.tipo_movimiento_stock WHERE codigo = 'RECP_ORDEN');
 -- ==== fin stock ====
+
+-- ==== caja: saldo del cierre (TRANSF_SALDO_CIERRE_CAJA, ParametrosValues): sus opciones y la del grupo comercial,
+-- que deja el saldo en la caja (el cierre no remite; GetValoresParaRemesa ofrece todo el efectivo) ====
+INSERT INTO dbo.parametro_valor (id_parametro_valor, valor, codigo, id_parametro, usr_creacion, fecha_creacion)
+VALUES (1, 'Solo el fondo fijo', 'TRANSF_SALDO_CIERRE_CAJA_Solo_Fondo_Fijo', 36, 1, now()),
+       (2, 'Todo el efectivo', 'TRANSF_SALDO_CIERRE_CAJA_Todo_Efectivo', 36, 1, now()),
+       (3, 'Transfiere el saldo', 'TRANSF_SALDO_CIERRE_CAJA_Transfiere', 36, 1, now()) ON CONFLICT DO NOTHING;
+INSERT INTO dbo.parametro_inst (id_parametro_inst, id_parametro, entidad, id_entidad_sistema, id_parametro_valor, usr_creacion, fecha_creacion)
+VALUES (7, 36, 0, 1, 3, 1, now()) ON CONFLICT DO NOTHING;
+DO $$ BEGIN
+    PERFORM setval(pg_get_serial_sequence('dbo.parametro_valor', 'id_parametro_valor'), (SELECT max(id_parametro_valor) FROM dbo.parametro_valor));
+    PERFORM setval(pg_get_serial_sequence('dbo.parametro_inst', 'id_parametro_inst'), (SELECT max(id_parametro_inst) FROM dbo.parametro_inst));
+END $$;
+-- ==== fin caja ====
