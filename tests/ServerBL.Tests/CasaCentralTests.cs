@@ -28,8 +28,9 @@ namespace MileLio.Tests.ServerBL
         {
             using (var ctx = new MileLioEntities(Conexion))
                 ctx.ExecuteStoreCommand(@"
+                    INSERT INTO dbo.caja (id_caja, nombre_caja, id_sucursal, borrado, usr_creacion, fecha_creacion) VALUES (9101, 'Caja 9101', 1, false, 1, now()) ON CONFLICT DO NOTHING;
                     WITH a AS (INSERT INTO dbo.arqueo_caja (fecha, monto_diferencia, tipo_arqueo, id_caja, id_usr_responsable, estado_auditoria, active_for_replication, usr_creacion, fecha_creacion)
-                               VALUES ('2031-01-15 08:00', 0, 0, 1, 2, 0, false, 2, now()) RETURNING id_arqueo_caja),
+                               VALUES ('2031-01-15 08:00', 0, 0, 9101, 2, 0, false, 2, now()) RETURNING id_arqueo_caja),
                          d AS (INSERT INTO dbo.documento (fecha_documento, id_tipo_documento, id_empresa, id_moneda, id_sucursal_emision, id_pos, serie_interna, numero_interno, usr_creacion, fecha_creacion, borrado, renumerando)
                                VALUES ('2031-01-15 10:00', 1, 1, 1, 1, 1, 'A', 99001, 2, now(), false, false), ('2031-01-15 11:00', 1, 1, 1, 1, 1, 'A', 99002, 2, now(), false, false)
                                RETURNING id_documento, numero_interno)
