@@ -142,7 +142,6 @@ namespace MileLio.Tests.ServerBL
                     + codigo + "', '" + codigo + "', 1, false, false, 1, now(), false) RETURNING id_sucursal").Single();
             var f = new ServerFacade("admin", "admin", new Empresa { IDEmpresa = 1 }, null, true, Conexion);
             var sucursal = f.GetAllEmptyObject<Sucursal>().Single(x => x.IDSucursal == idSucursal);
-            sucursal.StartTracking();
 
             f.SaveDeposito(new Deposito { Codigo = codigo, Nombre = "Deposito " + codigo, IDSucursal = idSucursal, Sucursal = sucursal });
 

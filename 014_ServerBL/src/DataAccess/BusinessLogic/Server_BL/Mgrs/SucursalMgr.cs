@@ -135,6 +135,7 @@ namespace MileLio.Server.BL
             if(e.Direccion != null && e.Direccion.IsEmpty)
                 e.Direccion = null;
 
+            e.Sucursal.StartTracking();
             if(e.Sucursal.DepositoVentas == null && (e.Sucursal.IDDepositoVentas ?? 0) == 0)
                 e.Sucursal.DepositoVentas = e;
 
