@@ -130,6 +130,11 @@ namespace MileLio.Tests.ServerBL
             f.DeleteOrden(orden.GetEntityID());
             Assert.Equal(a, Stock(f, 9231));
             Assert.Equal(b, Stock(f, 9232));
+
+            // el consolidado de stock da el mismo stock, el que se lleva por ubicación
+            var consolidado = f.GetSKUsEmpresaDisponible(new ProductoFilterParam(new List<long> { 9231, 9232 }), null, null, DateTime.Today, null, false);
+            Assert.Equal(a, consolidado.Single(x => x.SKUEmpresa.ID == 9231).StockActual);
+            Assert.Equal(b, consolidado.Single(x => x.SKUEmpresa.ID == 9232).StockActual);
         }
 
         [Fact]

@@ -210,7 +210,7 @@ namespace MileLio.Server.BL
         #region Consolidado de stock
 
         /// <summary>
-        /// Stock de los SKUs dados en la sucursal (o en todas): el stock a la fecha hasta, y las entradas y salidas del período.
+        /// Stock de los SKUs dados en la sucursal (o en todas): el stock que se lleva por ubicación, y las entradas y salidas del período.
         /// </summary>
         internal List<SKUEmpresaDisponible> GetSKUsEmpresaDisponible(List<SKUEmpresaSelectionData> skus, EntityID<Sucursal> sucursal,
                                                                     DateTime? fechaDesde, DateTime fechaHasta)
@@ -228,18 +228,23 @@ namespace MileLio.Server.BL
                 .Select(g => new
                 {
                     IDSKUEmpresa = g.Key,
-                    Stock = g.Sum(y => y.TipoMovimiento.tSigno == positivo ? y.Cantidad : -y.Cantidad),
                     Entradas = g.Where(y => y.Fecha >= desde && y.TipoMovimiento.tSigno == positivo).Sum(y => (double?)y.Cantidad) ?? 0d,
                     Salidas = g.Where(y => y.Fecha >= desde && y.TipoMovimiento.tSigno != positivo).Sum(y => (double?)y.Cantidad) ?? 0d
                 })
                 .ToDictionary(x => x.IDSKUEmpresa);
+
+            var ubicaciones = Context.EmptySKUEmpresaUbicacionSet.Where(x => idsSKUs.Contains(x.IDSKUEmpresa));
+            if (sucursal != null)
+                ubicaciones = ubicaciones.Where(x => x.Ubicacion.Deposito.IDSucursal == sucursal.ID);
+            var stocks = ubicaciones.GroupBy(x => x.IDSKUEmpresa).Select(g => new { IDSKUEmpresa = g.Key, Stock = g.Sum(y => y.Cantidad) })
+                .ToDictionary(x => x.IDSKUEmpresa, x => x.Stock);
 
             var result = new List<SKUEmpresaDisponible>();
             foreach (var sku in skus)
             {
                 var disp = new SKUEmpresaDisponible { SKUEmpresa = sku };
                 var tot = totales.ContainsKey(sku.ID) ? totales[sku.ID] : null;
-                disp.StockActual = tot != null ? tot.Stock : 0d;
+                disp.StockActual = stocks.ContainsKey(sku.ID) ? stocks[sku.ID] : 0d;
                 disp.Disponible.Add(0, new DisponibleCant(tot != null ? tot.Entradas : 0d, tot != null ? tot.Salidas : 0d, disp.StockActual));
                 result.Add(disp);
             }
