@@ -104,6 +104,26 @@ namespace MileLio.Tests.ServerBL
         }
 
         [Fact]
+        public void PackGuardaLosComponentesQueTraeLaLista()
+        {
+            var f = Abrir();
+            try
+            {
+                var pack = f.GetProductoForEditSKUs(9213, null).SKUsEmpresa.Single();
+                f.SaveSKUEmpresa(pack, new List<SKUComponente> { new SKUComponente { IDCompuesto = 9213, IDComponente = 9214, Cantidad = 2 },
+                                                                 new SKUComponente { IDCompuesto = 9213, IDComponente = 9215, Cantidad = 1 } });
+
+                var leido = f.GetProductoForEditSKUs(9213, null).SKUsEmpresa.Single();
+                Assert.Equal(new[] { "9214 x2", "9215 x1" }, leido.Componentes.OrderBy(x => x.IDComponente).Select(x => x.IDComponente + " x" + x.Cantidad));
+            }
+            finally
+            {
+                using (var ctx = new MileLioEntities(Conexion))
+                    ctx.ExecuteStoreCommand("DELETE FROM dbo.sku_componente WHERE id_compuesto = 9213");
+            }
+        }
+
+        [Fact]
         public void OrdenRecibidaYBorradaDejaElStockComoEstaba()
         {
             var f = Abrir();

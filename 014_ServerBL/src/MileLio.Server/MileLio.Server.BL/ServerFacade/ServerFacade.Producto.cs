@@ -67,6 +67,7 @@ namespace MileLio.Server.BL
                         {
                             ctx.ApplyChanges(c);
                         }
+                        ctx.SaveChanges();
 
                         if (toDelete.Any())
                         {
