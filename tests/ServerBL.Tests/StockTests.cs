@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
+using MileLio.Common.BL.Model;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Server.BL;
@@ -175,6 +176,65 @@ namespace MileLio.Tests.ServerBL
             Assert.Equal(porCodigo.ID, f.GetDeposito(null, "Deposito " + codigo).ID);
             using (var ctx = new MileLioEntities(Conexion))
                 Assert.Equal(porCodigo.ID, ctx.ExecuteStoreQuery<long>("SELECT id_deposito_ventas FROM dbo.sucursal WHERE id_sucursal = " + idSucursal + " AND id_deposito_transferencias = id_deposito_ventas").Single());
+        }
+
+        // Remitos del depósito 1 al 9202 (ubicación 9202) de la sucursal 1, con su tipo de documento y sus movimientos de salida y de entrada.
+        private const string DatosRemito = @"
+            INSERT INTO dbo.deposito (id_deposito, codigo, nombre, deposito_con_interfaz_stock, es_logico, id_sucursal, id_unicacion_default, borrado, usr_creacion, fecha_creacion)
+            VALUES (9202, 'D9202', 'Deposito 9202', false, false, 1, 9202, false, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.deposito_ubicacion (id_deposito_ubicacion, id_deposito, borrado, usr_creacion, fecha_creacion) VALUES (9202, 9202, false, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.direccion (id_direccion, usr_creacion, fecha_creacion, borrado) VALUES (9201, 1, now(), false) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.tipo_movimiento_stock (id_tipo_movimiento_stock, codigo, nombre, signo, interno_sistema, requiere_documento, borrado, usr_creacion, fecha_creacion)
+            VALUES (9204, 'REMS9204', 'Salida por remito', 1, false, true, false, 1, now()), (9205, 'REME9205', 'Entrada por remito', 0, false, true, false, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.tipo_documento (id_tipo_documento, tipo, codigo, nombre, interno_sistema, admite_cancelacion, calcula_impuestos, genera_asiento, mueve_stock,
+                                            ventas, es_contado, cant_vias_imprimir, cant_lineas_formulario, dias_vencimiento, preimpreso_correlativo, requiere_factura,
+                                            es_devolucion, modo_impresion, modo, condicion_iva, borrado, usr_creacion, fecha_creacion, id_tipo_movimiento_stock, id_tipo_movimiento_stock1)
+            VALUES (9201, 1, 'REM9201', 'Remito', false, true, false, false, true, false, false, 1, 0, 0, false, false, false, 0, 0, 0, false, 1, now(), 9204, 9205) ON CONFLICT DO NOTHING;";
+
+        private static Remito GuardarRemito(ServerFacade f, long sku, double cantidad)
+        {
+            using (var ctx = new MileLioEntities(Conexion))
+                ctx.ExecuteStoreCommand(DatosRemito);
+            var remito = new Remito { IDTipoDocumento = 9201, IDDepositoOrigen = 1, IDDepositoDestino = 9202, IDDireccionDestino = 9201, IDEmpresa = 1, IDSucursal = 1 };
+            remito.Lineas.Add(new RemitoLinea { IDSKUEmpresa = sku, CantidadEnviar = cantidad });
+            f.SaveRemito(remito);
+            return remito;
+        }
+
+        private static double StockEn(long sku, long ubicacion)
+        {
+            using (var ctx = new MileLioEntities(Conexion))
+                return ctx.ExecuteStoreQuery<double>("SELECT coalesce(sum(cantidad), 0) FROM dbo.sku_empresa_ubicacion WHERE id_sku_empresa = {0} AND id_deposito_ubicacion = {1}", sku, ubicacion).Single();
+        }
+
+        // El remito confirmado sale del origen al entregarse; enviado, se recibe con una unidad de menos, y la falta rechazada entra al destino.
+        [Fact]
+        public void RemitoSaleDelOrigenAlEntregarseYSeResuelveLaDiferenciaDeLoRecibido()
+        {
+            var f = Abrir();
+            double origen = StockEn(9216, 1), destino = StockEn(9216, 9202);
+            var remito = GuardarRemito(f, 9216, 3);
+
+            f.ConfirmarRemito(remito);
+            f.EntregarRemito(remito, new List<Tuple<long, long>> { Tuple.Create(1L, remito.Lineas.Single().ID) });
+            Assert.Equal(origen - 3, StockEn(9216, 1));
+
+            remito.FechaEnviar = DateTime.Today;
+            remito.FechaEstimadaArribo = DateTime.Today.AddDays(1);
+            f.EnviarRemito(remito);
+            remito.Lineas.Single().CantidadRecibida = 2;
+            f.RecepcionarRemito(remito, new EntityID<DepositoUbicacion>(9202));
+            Assert.Equal(EstadoRemito.RECEPCIONADO_CON_DIF, remito.EstadoRemito);
+            Assert.Equal(destino + 2, StockEn(9216, 9202));
+
+            // la pantalla de diferencias muestra cada línea con su artículo
+            var linea = f.GetAllEmptyObject<RemitoLinea>(null, true, x => x.SKUEmpresa).Single(x => x.IDRemito == remito.ID);
+            var acciones = new List<ArticuloRemito>();
+            acciones.Add(new ArticuloRemito(linea, ArticuloRemito.AccionesDiferenciasRemito.RECHAZAR_FALTA, acciones));
+            f.ResolverDiferenciasRemito(remito, acciones);
+            Assert.Equal(EstadoRemito.RESUELTO, remito.EstadoRemito);
+            Assert.Equal(destino + 3, StockEn(9216, 9202));
+            Assert.Equal(origen - 3, StockEn(9216, 1));
         }
     }
 }

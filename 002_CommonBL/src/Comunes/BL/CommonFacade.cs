@@ -138,6 +138,162 @@ namespace MileLio.Common.BL
             }
         }
 
+        public void ConfirmarRemito(Remito remitoUI)
+        {
+            try
+            {
+                if (remitoUI == null)
+                    throw new ArgumentNullException("remitoUI");
+
+                using (MileLioEntities ctx = CreateNewContext())
+                {
+                    if (ctx.Connection.State != System.Data.ConnectionState.Open)
+                    {
+                        ctx.Connection.Open();
+                    }
+                    DbTransaction dbTransaction = ctx.Connection.BeginTransaction();
+                    using (dbTransaction)
+                    {
+                        var remitoToSave = ctx.EmptyRemitoSet.Include(x => x.Lineas).SingleOrDefault(x => x.IDDocumento == remitoUI.IDDocumento);
+
+                        if (remitoToSave == null)
+                            throw new EntityNotFoundException(typeof(Remito), remitoUI.ID);
+
+                        remitoUI.CopyTo(remitoToSave);
+
+                        new StockCommonMgr(ctx, CallerUser, Empresa, Sucursal).ConfirmarRemito(remitoToSave);
+
+                        ctx.SaveChanges();
+
+                        dbTransaction.Commit();
+
+                        remitoToSave.CopyTo(remitoUI);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                throw BLExceptionHandler.HandleException(ex, remitoUI);
+            }
+        }
+
+        public void EntregarRemito(Remito remitoUI, List<Tuple<long, long>> ubicaciones)
+        {
+            try
+            {
+                if (remitoUI == null)
+                    throw new ArgumentNullException("remitoUI");
+
+                using (MileLioEntities ctx = CreateNewContext())
+                {
+                    if (ctx.Connection.State != System.Data.ConnectionState.Open)
+                    {
+                        ctx.Connection.Open();
+                    }
+                    DbTransaction dbTransaction = ctx.Connection.BeginTransaction();
+                    using (dbTransaction)
+                    {
+                        var remitoToSave = ctx.EmptyRemitoSet.Include(x => x.Lineas).SingleOrDefault(x => x.IDDocumento == remitoUI.IDDocumento);
+
+                        if (remitoToSave == null)
+                            throw new EntityNotFoundException(typeof(Remito), remitoUI.ID);
+
+                        remitoUI.CopyTo(remitoToSave);
+
+                        new StockCommonMgr(ctx, CallerUser, Empresa, Sucursal).EntregarRemito(remitoToSave, ubicaciones);
+
+                        ctx.SaveChanges();
+
+                        dbTransaction.Commit();
+
+                        remitoToSave.CopyTo(remitoUI);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                throw BLExceptionHandler.HandleException(ex, remitoUI);
+            }
+        }
+
+        public void EnviarRemito(Remito remitoUI)
+        {
+            try
+            {
+                if (remitoUI == null)
+                    throw new ArgumentNullException("remitoUI");
+
+                using (MileLioEntities ctx = CreateNewContext())
+                {
+                    if (ctx.Connection.State != System.Data.ConnectionState.Open)
+                    {
+                        ctx.Connection.Open();
+                    }
+                    DbTransaction dbTransaction = ctx.Connection.BeginTransaction();
+                    using (dbTransaction)
+                    {
+                        var remitoToSave = ctx.EmptyRemitoSet.Include(x => x.Lineas).SingleOrDefault(x => x.IDDocumento == remitoUI.IDDocumento);
+
+                        if (remitoToSave == null)
+                            throw new EntityNotFoundException(typeof(Remito), remitoUI.ID);
+
+                        remitoUI.CopyTo(remitoToSave);
+
+                        new StockCommonMgr(ctx, CallerUser, Empresa, Sucursal).EnviarRemito(remitoToSave);
+
+                        ctx.SaveChanges();
+
+                        dbTransaction.Commit();
+
+                        remitoToSave.CopyTo(remitoUI);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                throw BLExceptionHandler.HandleException(ex, remitoUI);
+            }
+        }
+
+        public void ResolverDiferenciasRemito(Remito remitoUI, List<Model.ArticuloRemito> acciones)
+        {
+            try
+            {
+                if (remitoUI == null)
+                    throw new ArgumentNullException("remitoUI");
+
+                using (MileLioEntities ctx = CreateNewContext())
+                {
+                    if (ctx.Connection.State != System.Data.ConnectionState.Open)
+                    {
+                        ctx.Connection.Open();
+                    }
+                    DbTransaction dbTransaction = ctx.Connection.BeginTransaction();
+                    using (dbTransaction)
+                    {
+                        var remitoToSave = ctx.EmptyRemitoSet.Include(x => x.Lineas).SingleOrDefault(x => x.IDDocumento == remitoUI.IDDocumento);
+
+                        if (remitoToSave == null)
+                            throw new EntityNotFoundException(typeof(Remito), remitoUI.ID);
+
+                        remitoUI.CopyTo(remitoToSave);
+
+                        new StockCommonMgr(ctx, CallerUser, Empresa, Sucursal).ResolverDiferenciasRemito(remitoToSave, acciones);
+
+                        ctx.SaveChanges();
+
+                        dbTransaction.Commit();
+
+                        remitoToSave.CopyTo(remitoUI);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                throw BLExceptionHandler.HandleException(ex, remitoUI);
+            }
+        }
+
         public void RecepcionarRemito(Remito remitoUI, EntityID<DepositoUbicacion> idDepositoUbicacion)
         {
             try
