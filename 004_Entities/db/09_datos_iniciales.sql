@@ -202,7 +202,7 @@ VALUES (1, 2, 0, 1, 'false', 1, now()),
        (3, 26, 0, 1, 'false', 1, now()),
        (4, 34, 0, 1, 'Gracias por su compra', 1, now()),
        (5, 35, 0, 1, 'Ticket de cambio', 1, now()),
-       (6, 37, 0, 1, '[Nombre]', 1, now()) ON CONFLICT DO NOTHING;
+       (6, 37, 0, 1, '[NombreProducto]', 1, now()) ON CONFLICT DO NOTHING;
 DO $$
 DECLARE t text; c text;
 BEGIN

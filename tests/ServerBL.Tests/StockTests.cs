@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
+using MileLio.Branch.BL;
 using MileLio.Common.BL.Model;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
@@ -178,7 +179,8 @@ namespace MileLio.Tests.ServerBL
                 Assert.Equal(porCodigo.ID, ctx.ExecuteStoreQuery<long>("SELECT id_deposito_ventas FROM dbo.sucursal WHERE id_sucursal = " + idSucursal + " AND id_deposito_transferencias = id_deposito_ventas").Single());
         }
 
-        // Remitos del depósito 1 al 9202 (ubicación 9202) de la sucursal 1, con su tipo de documento y sus movimientos de salida y de entrada.
+        // Remitos del depósito 1 al 9202 (ubicación 9202) de la sucursal 1, con su tipo de documento y sus movimientos de salida y de entrada;
+        // el POS 9202 con su caja abierta y un término de pago, para facturarlos.
         private const string DatosRemito = @"
             INSERT INTO dbo.deposito (id_deposito, codigo, nombre, deposito_con_interfaz_stock, es_logico, id_sucursal, id_unicacion_default, borrado, usr_creacion, fecha_creacion)
             VALUES (9202, 'D9202', 'Deposito 9202', false, false, 1, 9202, false, 1, now()) ON CONFLICT DO NOTHING;
@@ -189,7 +191,16 @@ namespace MileLio.Tests.ServerBL
             INSERT INTO dbo.tipo_documento (id_tipo_documento, tipo, codigo, nombre, interno_sistema, admite_cancelacion, calcula_impuestos, genera_asiento, mueve_stock,
                                             ventas, es_contado, cant_vias_imprimir, cant_lineas_formulario, dias_vencimiento, preimpreso_correlativo, requiere_factura,
                                             es_devolucion, modo_impresion, modo, condicion_iva, borrado, usr_creacion, fecha_creacion, id_tipo_movimiento_stock, id_tipo_movimiento_stock1)
-            VALUES (9201, 1, 'REM9201', 'Remito', false, true, false, false, true, false, false, 1, 0, 0, false, false, false, 0, 0, 0, false, 1, now(), 9204, 9205) ON CONFLICT DO NOTHING;";
+            VALUES (9201, 1, 'REM9201', 'Remito', false, true, false, false, true, false, false, 1, 0, 0, false, false, false, 0, 0, 0, false, 1, now(), 9204, 9205) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.caja (id_caja, nombre_caja, id_sucursal, borrado, usr_creacion, fecha_creacion) VALUES (9202, 'Caja 9202', 1, false, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.pos (id_pos, numero, descripcion, es_fijo, id_sucursal, puede_cerrar_vta, id_moneda_fact_default, id_tipo_documento_fact_default, admite_facturar_empleados,
+                                 id_caja_acumula, borrado, usr_creacion, fecha_creacion)
+            VALUES (9202, 92, 'Caja 9202', true, 1, true, 1, 1, false, 9202, false, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.arqueo_caja (fecha, monto_diferencia, tipo_arqueo, id_caja, id_usr_responsable, estado_auditoria, active_for_replication, usr_creacion, fecha_creacion)
+            SELECT now(), 0, 0, 9202, 2, 0, false, 2, now()
+            WHERE coalesce((SELECT tipo_arqueo FROM dbo.arqueo_caja WHERE id_caja = 9202 ORDER BY fecha DESC, id_arqueo_caja DESC LIMIT 1), 1) <> 0;
+            INSERT INTO dbo.termino_pago (id_termino_pago, nombre, cant_vencimientos, dias_vencimiento_factura, ptaje_pago_contado, usr_creacion, fecha_creacion)
+            VALUES (9201, 'Contado', 1, 0, 100, 1, now()) ON CONFLICT DO NOTHING;";
 
         private static Remito GuardarRemito(ServerFacade f, long sku, double cantidad)
         {
@@ -235,6 +246,21 @@ namespace MileLio.Tests.ServerBL
             Assert.Equal(EstadoRemito.RESUELTO, remito.EstadoRemito);
             Assert.Equal(destino + 3, StockEn(9216, 9202));
             Assert.Equal(origen - 3, StockEn(9216, 1));
+        }
+
+        // La factura de un remito nombra el producto de cada línea (el formato TXT_LIN_FACTURA de los datos iniciales).
+        [Fact]
+        public void FacturaDeUnRemitoNombraElProducto()
+        {
+            var f = Abrir();
+            var remito = GuardarRemito(f, 9217, 2);
+            var branch = new BranchFacade("vendedor", "vendedor", new EntityID<Sucursal>(1), new EntityID<POS>(9202), false);
+
+            branch.FacturarRemito(remito.GetEntityID(), new EntityID<TipoDocumento>(1), false, false, new EntityID<Moneda>(1), null,
+                new List<PromocionEnGrupo>(), new EntityID<TerminoPago>(9201), "Contado");
+
+            using (var ctx = new MileLioEntities(Conexion))
+                Assert.Equal("Articulo 9217", ctx.ExecuteStoreQuery<string>("SELECT fl.texto_linea FROM dbo.factura_linea fl JOIN dbo.remito r ON r.id_factura = fl.id_facura WHERE r.id_documento = {0}", remito.ID).Single());
         }
     }
 }
