@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
+using MileLio.Branch.BL;
+using MileLio.Common.BL.Model;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Server.BL;
@@ -104,6 +106,26 @@ namespace MileLio.Tests.ServerBL
         }
 
         [Fact]
+        public void PackGuardaLosComponentesQueTraeLaLista()
+        {
+            var f = Abrir();
+            try
+            {
+                var pack = f.GetProductoForEditSKUs(9213, null).SKUsEmpresa.Single();
+                f.SaveSKUEmpresa(pack, new List<SKUComponente> { new SKUComponente { IDCompuesto = 9213, IDComponente = 9214, Cantidad = 2 },
+                                                                 new SKUComponente { IDCompuesto = 9213, IDComponente = 9215, Cantidad = 1 } });
+
+                var leido = f.GetProductoForEditSKUs(9213, null).SKUsEmpresa.Single();
+                Assert.Equal(new[] { "9214 x2", "9215 x1" }, leido.Componentes.OrderBy(x => x.IDComponente).Select(x => x.IDComponente + " x" + x.Cantidad));
+            }
+            finally
+            {
+                using (var ctx = new MileLioEntities(Conexion))
+                    ctx.ExecuteStoreCommand("DELETE FROM dbo.sku_componente WHERE id_compuesto = 9213");
+            }
+        }
+
+        [Fact]
         public void OrdenRecibidaYBorradaDejaElStockComoEstaba()
         {
             var f = Abrir();
@@ -130,6 +152,11 @@ namespace MileLio.Tests.ServerBL
             f.DeleteOrden(orden.GetEntityID());
             Assert.Equal(a, Stock(f, 9231));
             Assert.Equal(b, Stock(f, 9232));
+
+            // el consolidado de stock da el mismo stock, el que se lleva por ubicación
+            var consolidado = f.GetSKUsEmpresaDisponible(new ProductoFilterParam(new List<long> { 9231, 9232 }), null, null, DateTime.Today, null, false);
+            Assert.Equal(a, consolidado.Single(x => x.SKUEmpresa.ID == 9231).StockActual);
+            Assert.Equal(b, consolidado.Single(x => x.SKUEmpresa.ID == 9232).StockActual);
         }
 
         [Fact]
@@ -142,7 +169,6 @@ namespace MileLio.Tests.ServerBL
                     + codigo + "', '" + codigo + "', 1, false, false, 1, now(), false) RETURNING id_sucursal").Single();
             var f = new ServerFacade("admin", "admin", new Empresa { IDEmpresa = 1 }, null, true, Conexion);
             var sucursal = f.GetAllEmptyObject<Sucursal>().Single(x => x.IDSucursal == idSucursal);
-            sucursal.StartTracking();
 
             f.SaveDeposito(new Deposito { Codigo = codigo, Nombre = "Deposito " + codigo, IDSucursal = idSucursal, Sucursal = sucursal });
 
@@ -151,6 +177,90 @@ namespace MileLio.Tests.ServerBL
             Assert.Equal(porCodigo.ID, f.GetDeposito(null, "Deposito " + codigo).ID);
             using (var ctx = new MileLioEntities(Conexion))
                 Assert.Equal(porCodigo.ID, ctx.ExecuteStoreQuery<long>("SELECT id_deposito_ventas FROM dbo.sucursal WHERE id_sucursal = " + idSucursal + " AND id_deposito_transferencias = id_deposito_ventas").Single());
+        }
+
+        // Remitos del depósito 1 al 9202 (ubicación 9202) de la sucursal 1, con su tipo de documento y sus movimientos de salida y de entrada;
+        // el POS 9202 con su caja abierta y un término de pago, para facturarlos.
+        private const string DatosRemito = @"
+            INSERT INTO dbo.deposito (id_deposito, codigo, nombre, deposito_con_interfaz_stock, es_logico, id_sucursal, id_unicacion_default, borrado, usr_creacion, fecha_creacion)
+            VALUES (9202, 'D9202', 'Deposito 9202', false, false, 1, 9202, false, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.deposito_ubicacion (id_deposito_ubicacion, id_deposito, borrado, usr_creacion, fecha_creacion) VALUES (9202, 9202, false, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.direccion (id_direccion, usr_creacion, fecha_creacion, borrado) VALUES (9201, 1, now(), false) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.tipo_movimiento_stock (id_tipo_movimiento_stock, codigo, nombre, signo, interno_sistema, requiere_documento, borrado, usr_creacion, fecha_creacion)
+            VALUES (9204, 'REMS9204', 'Salida por remito', 1, false, true, false, 1, now()), (9205, 'REME9205', 'Entrada por remito', 0, false, true, false, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.tipo_documento (id_tipo_documento, tipo, codigo, nombre, interno_sistema, admite_cancelacion, calcula_impuestos, genera_asiento, mueve_stock,
+                                            ventas, es_contado, cant_vias_imprimir, cant_lineas_formulario, dias_vencimiento, preimpreso_correlativo, requiere_factura,
+                                            es_devolucion, modo_impresion, modo, condicion_iva, borrado, usr_creacion, fecha_creacion, id_tipo_movimiento_stock, id_tipo_movimiento_stock1)
+            VALUES (9201, 1, 'REM9201', 'Remito', false, true, false, false, true, false, false, 1, 0, 0, false, false, false, 0, 0, 0, false, 1, now(), 9204, 9205) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.caja (id_caja, nombre_caja, id_sucursal, borrado, usr_creacion, fecha_creacion) VALUES (9202, 'Caja 9202', 1, false, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.pos (id_pos, numero, descripcion, es_fijo, id_sucursal, puede_cerrar_vta, id_moneda_fact_default, id_tipo_documento_fact_default, admite_facturar_empleados,
+                                 id_caja_acumula, borrado, usr_creacion, fecha_creacion)
+            VALUES (9202, 92, 'Caja 9202', true, 1, true, 1, 1, false, 9202, false, 1, now()) ON CONFLICT DO NOTHING;
+            INSERT INTO dbo.arqueo_caja (fecha, monto_diferencia, tipo_arqueo, id_caja, id_usr_responsable, estado_auditoria, active_for_replication, usr_creacion, fecha_creacion)
+            SELECT now(), 0, 0, 9202, 2, 0, false, 2, now()
+            WHERE coalesce((SELECT tipo_arqueo FROM dbo.arqueo_caja WHERE id_caja = 9202 ORDER BY fecha DESC, id_arqueo_caja DESC LIMIT 1), 1) <> 0;
+            INSERT INTO dbo.termino_pago (id_termino_pago, nombre, cant_vencimientos, dias_vencimiento_factura, ptaje_pago_contado, usr_creacion, fecha_creacion)
+            VALUES (9201, 'Contado', 1, 0, 100, 1, now()) ON CONFLICT DO NOTHING;";
+
+        private static Remito GuardarRemito(ServerFacade f, long sku, double cantidad)
+        {
+            using (var ctx = new MileLioEntities(Conexion))
+                ctx.ExecuteStoreCommand(DatosRemito);
+            var remito = new Remito { IDTipoDocumento = 9201, IDDepositoOrigen = 1, IDDepositoDestino = 9202, IDDireccionDestino = 9201, IDEmpresa = 1, IDSucursal = 1 };
+            remito.Lineas.Add(new RemitoLinea { IDSKUEmpresa = sku, CantidadEnviar = cantidad });
+            f.SaveRemito(remito);
+            return remito;
+        }
+
+        private static double StockEn(long sku, long ubicacion)
+        {
+            using (var ctx = new MileLioEntities(Conexion))
+                return ctx.ExecuteStoreQuery<double>("SELECT coalesce(sum(cantidad), 0) FROM dbo.sku_empresa_ubicacion WHERE id_sku_empresa = {0} AND id_deposito_ubicacion = {1}", sku, ubicacion).Single();
+        }
+
+        // El remito confirmado sale del origen al entregarse; enviado, se recibe con una unidad de menos, y la falta rechazada entra al destino.
+        [Fact]
+        public void RemitoSaleDelOrigenAlEntregarseYSeResuelveLaDiferenciaDeLoRecibido()
+        {
+            var f = Abrir();
+            double origen = StockEn(9216, 1), destino = StockEn(9216, 9202);
+            var remito = GuardarRemito(f, 9216, 3);
+
+            f.ConfirmarRemito(remito);
+            f.EntregarRemito(remito, new List<Tuple<long, long>> { Tuple.Create(1L, remito.Lineas.Single().ID) });
+            Assert.Equal(origen - 3, StockEn(9216, 1));
+
+            remito.FechaEnviar = DateTime.Today;
+            remito.FechaEstimadaArribo = DateTime.Today.AddDays(1);
+            f.EnviarRemito(remito);
+            remito.Lineas.Single().CantidadRecibida = 2;
+            f.RecepcionarRemito(remito, new EntityID<DepositoUbicacion>(9202));
+            Assert.Equal(EstadoRemito.RECEPCIONADO_CON_DIF, remito.EstadoRemito);
+            Assert.Equal(destino + 2, StockEn(9216, 9202));
+
+            // la pantalla de diferencias muestra cada línea con su artículo
+            var linea = f.GetAllEmptyObject<RemitoLinea>(null, true, x => x.SKUEmpresa).Single(x => x.IDRemito == remito.ID);
+            var acciones = new List<ArticuloRemito>();
+            acciones.Add(new ArticuloRemito(linea, ArticuloRemito.AccionesDiferenciasRemito.RECHAZAR_FALTA, acciones));
+            f.ResolverDiferenciasRemito(remito, acciones);
+            Assert.Equal(EstadoRemito.RESUELTO, remito.EstadoRemito);
+            Assert.Equal(destino + 3, StockEn(9216, 9202));
+            Assert.Equal(origen - 3, StockEn(9216, 1));
+        }
+
+        // La factura de un remito nombra el producto de cada línea (el formato TXT_LIN_FACTURA de los datos iniciales).
+        [Fact]
+        public void FacturaDeUnRemitoNombraElProducto()
+        {
+            var f = Abrir();
+            var remito = GuardarRemito(f, 9217, 2);
+            var branch = new BranchFacade("vendedor", "vendedor", new EntityID<Sucursal>(1), new EntityID<POS>(9202), false);
+
+            branch.FacturarRemito(remito.GetEntityID(), new EntityID<TipoDocumento>(1), false, false, new EntityID<Moneda>(1), null,
+                new List<PromocionEnGrupo>(), new EntityID<TerminoPago>(9201), "Contado");
+
+            using (var ctx = new MileLioEntities(Conexion))
+                Assert.Equal("Articulo 9217", ctx.ExecuteStoreQuery<string>("SELECT fl.texto_linea FROM dbo.factura_linea fl JOIN dbo.remito r ON r.id_factura = fl.id_facura WHERE r.id_documento = {0}", remito.ID).Single());
         }
     }
 }
