@@ -29,7 +29,8 @@ namespace MileLio.Tests.ServerBL
             {
                 ug = Insertar(ctx, "INSERT INTO dbo.unidad_gestion (nivel, nombre, codigo, usa_talles, es_abstracta, largo_max_cod_prod, largo_max_talle, largo_max_calidad, largo_max_cod_temporada, id_unidad_medida_default, id_tipo_producto_default, usr_creacion, fecha_creacion) VALUES (1, 'Almacen', 'ALM', false, false, 20, 3, 2, 3, 1, 1, 1, now()) RETURNING id_unidad_gestion");
                 unidad = Insertar(ctx, "INSERT INTO dbo.unidad (codigo, nombre, usr_creacion, fecha_creacion, cant_decimales) VALUES ('UN', 'Unidad', 1, now(), 0) RETURNING id_unidad");
-                calidad = Insertar(ctx, "INSERT INTO dbo.calidad (codigo, nombre, orden, borrado, usr_creacion, fecha_creacion) VALUES ('1', 'Primera', -1000, false, 1, now()) RETURNING id_calidad");
+                // la primera calidad (la de menor orden), aunque la base tenga otras
+                calidad = Insertar(ctx, "INSERT INTO dbo.calidad (codigo, nombre, orden, borrado, usr_creacion, fecha_creacion) VALUES ('1', 'Primera', (SELECT coalesce(min(orden), 0) - 1000 FROM dbo.calidad), false, 1, now()) RETURNING id_calidad");
                 temporada = Insertar(ctx, "INSERT INTO dbo.temporada (nombre, codigo, usr_creacion, fecha_creacion, activo) VALUES ('Permanente', 'PER', 1, now(), true) RETURNING id_temporada");
                 lista = Insertar(ctx, "INSERT INTO dbo.lista_precio (nombre, id_empresa, estado, tipo_lista, tipo_precios, tipo_redondeo, id_moneda, id_temporada, usr_creacion, fecha_creacion, borrado, active_for_replication, activa) VALUES ('Lista " + codigo + "', 1, 0, 0, "
                     + (int)TipoPreciosLista.COMUN + ", 0, 1, " + temporada + ", 1, now(), false, false, true) RETURNING id_lista_precio");

@@ -140,122 +140,28 @@ namespace MileLio.Common.BL
 
         public void ConfirmarRemito(Remito remitoUI)
         {
-            try
-            {
-                if (remitoUI == null)
-                    throw new ArgumentNullException("remitoUI");
-
-                using (MileLioEntities ctx = CreateNewContext())
-                {
-                    if (ctx.Connection.State != System.Data.ConnectionState.Open)
-                    {
-                        ctx.Connection.Open();
-                    }
-                    DbTransaction dbTransaction = ctx.Connection.BeginTransaction();
-                    using (dbTransaction)
-                    {
-                        var remitoToSave = ctx.EmptyRemitoSet.Include(x => x.Lineas).SingleOrDefault(x => x.IDDocumento == remitoUI.IDDocumento);
-
-                        if (remitoToSave == null)
-                            throw new EntityNotFoundException(typeof(Remito), remitoUI.ID);
-
-                        remitoUI.CopyTo(remitoToSave);
-
-                        new StockCommonMgr(ctx, CallerUser, Empresa, Sucursal).ConfirmarRemito(remitoToSave);
-
-                        ctx.SaveChanges();
-
-                        dbTransaction.Commit();
-
-                        remitoToSave.CopyTo(remitoUI);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                throw BLExceptionHandler.HandleException(ex, remitoUI);
-            }
+            GuardarPasoRemito(remitoUI, (mgr, remito) => mgr.ConfirmarRemito(remito));
         }
 
         public void EntregarRemito(Remito remitoUI, List<Tuple<long, long>> ubicaciones)
         {
-            try
-            {
-                if (remitoUI == null)
-                    throw new ArgumentNullException("remitoUI");
-
-                using (MileLioEntities ctx = CreateNewContext())
-                {
-                    if (ctx.Connection.State != System.Data.ConnectionState.Open)
-                    {
-                        ctx.Connection.Open();
-                    }
-                    DbTransaction dbTransaction = ctx.Connection.BeginTransaction();
-                    using (dbTransaction)
-                    {
-                        var remitoToSave = ctx.EmptyRemitoSet.Include(x => x.Lineas).SingleOrDefault(x => x.IDDocumento == remitoUI.IDDocumento);
-
-                        if (remitoToSave == null)
-                            throw new EntityNotFoundException(typeof(Remito), remitoUI.ID);
-
-                        remitoUI.CopyTo(remitoToSave);
-
-                        new StockCommonMgr(ctx, CallerUser, Empresa, Sucursal).EntregarRemito(remitoToSave, ubicaciones);
-
-                        ctx.SaveChanges();
-
-                        dbTransaction.Commit();
-
-                        remitoToSave.CopyTo(remitoUI);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                throw BLExceptionHandler.HandleException(ex, remitoUI);
-            }
+            GuardarPasoRemito(remitoUI, (mgr, remito) => mgr.EntregarRemito(remito, ubicaciones));
         }
 
         public void EnviarRemito(Remito remitoUI)
         {
-            try
-            {
-                if (remitoUI == null)
-                    throw new ArgumentNullException("remitoUI");
-
-                using (MileLioEntities ctx = CreateNewContext())
-                {
-                    if (ctx.Connection.State != System.Data.ConnectionState.Open)
-                    {
-                        ctx.Connection.Open();
-                    }
-                    DbTransaction dbTransaction = ctx.Connection.BeginTransaction();
-                    using (dbTransaction)
-                    {
-                        var remitoToSave = ctx.EmptyRemitoSet.Include(x => x.Lineas).SingleOrDefault(x => x.IDDocumento == remitoUI.IDDocumento);
-
-                        if (remitoToSave == null)
-                            throw new EntityNotFoundException(typeof(Remito), remitoUI.ID);
-
-                        remitoUI.CopyTo(remitoToSave);
-
-                        new StockCommonMgr(ctx, CallerUser, Empresa, Sucursal).EnviarRemito(remitoToSave);
-
-                        ctx.SaveChanges();
-
-                        dbTransaction.Commit();
-
-                        remitoToSave.CopyTo(remitoUI);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                throw BLExceptionHandler.HandleException(ex, remitoUI);
-            }
+            GuardarPasoRemito(remitoUI, (mgr, remito) => mgr.EnviarRemito(remito));
         }
 
         public void ResolverDiferenciasRemito(Remito remitoUI, List<Model.ArticuloRemito> acciones)
+        {
+            GuardarPasoRemito(remitoUI, (mgr, remito) => mgr.ResolverDiferenciasRemito(remito, acciones));
+        }
+
+        /// <summary>
+        /// Un paso del remito (StockCommonMgr) sobre el remito guardado, en su contexto y su transacción.
+        /// </summary>
+        private void GuardarPasoRemito(Remito remitoUI, Action<StockCommonMgr, Remito> paso)
         {
             try
             {
@@ -278,7 +184,7 @@ namespace MileLio.Common.BL
 
                         remitoUI.CopyTo(remitoToSave);
 
-                        new StockCommonMgr(ctx, CallerUser, Empresa, Sucursal).ResolverDiferenciasRemito(remitoToSave, acciones);
+                        paso(new StockCommonMgr(ctx, CallerUser, Empresa, Sucursal), remitoToSave);
 
                         ctx.SaveChanges();
 
