@@ -11,9 +11,26 @@ using Xunit;
 namespace MileLio.Tests.BranchBL
 {
     // Turno de caja del POS 1: apertura con 500 en efectivo y venta contado de 122; el cierre espera 622 en efectivo.
+    // El POS 30 con su caja: la apertura que sigue a un cierre.
     public class CajaTests
     {
         private static readonly string Conexion = ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString;
+
+        // El POS 90nn con su caja 90nn, cerrada recien: el cierre conto el efectivo dado (0: ningun valor).
+        private static BranchFacade POSCerrado(int id, int efectivo)
+        {
+            using (var ctx = new MileLioEntities(Conexion))
+                ctx.ExecuteStoreCommand(string.Format(@"
+                    INSERT INTO dbo.caja (id_caja, nombre_caja, id_sucursal, borrado, usr_creacion, fecha_creacion) VALUES ({0}, 'Caja {0}', 1, false, 1, now()) ON CONFLICT DO NOTHING;
+                    INSERT INTO dbo.pos (id_pos, numero, descripcion, es_fijo, id_sucursal, puede_cerrar_vta, id_moneda_fact_default, id_tipo_documento_fact_default, admite_facturar_empleados,
+                                         id_caja_acumula, borrado, usr_creacion, fecha_creacion)
+                    VALUES ({0}, {0} - 9000, 'Caja {0}', true, 1, true, 1, 1, false, {0}, false, 1, now()) ON CONFLICT DO NOTHING;
+                    WITH c AS (INSERT INTO dbo.arqueo_caja (fecha, monto_diferencia, tipo_arqueo, id_caja, id_usr_responsable, estado_auditoria, active_for_replication, usr_creacion, fecha_creacion)
+                               VALUES (now(), 0, 1, {0}, 2, 0, false, 2, now()) RETURNING id_arqueo_caja)
+                    INSERT INTO dbo.arqueo_valor_caja (nombre, monto_real, monto_real_ml, monto_teorico, monto_teorico_ml, tipovalorarqueo, id_arqueo_caja, id_moneda, id_tipo_medio_pago, usr_creacion, fecha_creacion)
+                    SELECT 'Efectivo', {1}, {1}, {1}, {1}, 0, id_arqueo_caja, 1, 1, 2, now() FROM c WHERE {1} > 0;", id, efectivo));
+            return new BranchFacade("vendedor", "vendedor", new EntityID<Sucursal>(1), new EntityID<POS>(id), false);
+        }
 
         [Fact]
         public void CierreEsperaLaAperturaMasLaVentaEnEfectivo()
@@ -45,6 +62,19 @@ namespace MileLio.Tests.BranchBL
 
             ArqueoCajaDTO cierre = branch.CreateNewArqueoCaja(TipoArqueo.CierreCaja);
             Assert.Equal(622m, cierre.Valores.Where(x => x.TipoMedioPago != null && x.TipoMedioPago.ID == efectivo.ID).Sum(x => x.MontoTeorico));
+        }
+
+        // La apertura que sigue a un cierre con 1529 en efectivo trae lo contado una vez y, tal como se ofrece, abre sin diferencia.
+        [Fact]
+        public void AperturaSiguienteTraeLoContadoEnElCierreUnaVez()
+        {
+            BranchFacade branch = POSCerrado(9030, 1529);
+            ArqueoCajaDTO apertura = branch.CreateNewArqueoCaja(TipoArqueo.Apertura);
+
+            branch.AddValoresUltimoArqueoToNewArqueo(apertura);
+
+            Assert.Equal(1529m, apertura.Valores.Sum(x => x.MontoReal));
+            Assert.Equal(0m, branch.SaveArqueoCaja(apertura, false).MontoDiferencia);
         }
     }
 }

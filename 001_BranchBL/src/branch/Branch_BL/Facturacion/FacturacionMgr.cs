@@ -65,10 +65,10 @@ namespace MileLio.Branch.BL
 				var nvValor = newArqueo.Valores.Where(x => x.TipoValorArqueo == valor.TipoValorArqueo &&
 					x.IDPlanPagos == valor.IDPlanPagos &&
 					x.IDTipoDocVale == valor.IDTipoDocVale &&
-					x.IDTipoMovCajaManual == valor.IDTipoMovCajaManual &&
+					x.IDTipoMovCajaManual == (valor.IDTipoMovCajaManual ?? 0) &&
 					x.Nombre == valor.Nombre &&
-					x.TipoMedioPago == valor.TipoMedioPago &&
-					x.Moneda == valor.Moneda
+					IDsHelper.IdOrNull(x.TipoMedioPago) == valor.IDTipoMedioPago &&
+					x.Moneda.ID == valor.IDMoneda
 					).FirstOrDefault();
 				if (nvValor == null) {
 					nvValor = new ArqueoValorCajaDTO() {
