@@ -11,7 +11,7 @@ using Xunit;
 namespace MileLio.Tests.BranchBL
 {
     // Turno de caja del POS 1: apertura con 500 en efectivo y venta contado de 122; el cierre espera 622 en efectivo.
-    // El POS 30 con su caja: la apertura que sigue a un cierre.
+    // Los POS 30 y 31, cada uno con su caja: la apertura que sigue a un cierre, y un arqueo con diferencia pendiente de auditar.
     public class CajaTests
     {
         private static readonly string Conexion = ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString;
@@ -75,6 +75,26 @@ namespace MileLio.Tests.BranchBL
 
             Assert.Equal(1529m, apertura.Valores.Sum(x => x.MontoReal));
             Assert.Equal(0m, branch.SaveArqueoCaja(apertura, false).MontoDiferencia);
+        }
+
+        // Una apertura con diferencia queda pendiente de auditar (PENDIENTE_CON_DIF) hasta que se audita.
+        [Fact]
+        public void ArqueoConDiferenciaQuedaPendienteHastaAuditarlo()
+        {
+            using (var ctx = new MileLioEntities(Conexion))
+                ctx.ExecuteStoreCommand("UPDATE dbo.arqueo_caja SET estado_auditoria = " + (int)EstadoAuditoria.AUDITADO + " WHERE id_caja = 9031");
+            BranchFacade branch = POSCerrado(9031, 0);
+            ArqueoCajaDTO apertura = branch.CreateNewArqueoCaja(TipoArqueo.Apertura);
+            TipoMedioPago efectivo = branch.GetAllEmptyObject<TipoMedioPago>().Single(x => x.TipoMPago == TipoMPago.EFECTIVO);
+            apertura.Valores.Add(new ArqueoValorCajaDTO { ArqueoCaja = apertura, TipoValorArqueo = TipoValorArqueo.MedioPago, TipoMedioPago = efectivo,
+                                                          Moneda = branch.GetAllEmptyObject<Moneda>().Single(x => x.IDMoneda == 1), Nombre = efectivo.Nombre, MontoReal = 500m });
+
+            ArqueoCaja guardada = branch.SaveArqueoCaja(apertura, false);
+
+            Assert.Equal(EstadoAuditoria.PENDIENTE_CON_DIF, guardada.EstadoAuditoria);
+            Assert.True(branch.HayArqueosConDiferenciasNoAuditados());
+            branch.AuditarArqueoCaja(new EntityID<ArqueoCaja>(guardada.IDArqueoCaja), EstadoAuditoria.AUDITADO, "contado de nuevo");
+            Assert.False(branch.HayArqueosConDiferenciasNoAuditados());
         }
     }
 }
