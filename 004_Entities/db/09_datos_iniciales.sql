@@ -219,8 +219,30 @@ SELECT 'RECP_ORDEN', 'Recepción de orden', 0, true, false, false, 1, now()
 WHERE NOT EXISTS (SELECT 1 FROM dbo.tipo_movimiento_stock WHERE codigo = 'RECP_ORDEN');
 -- ==== fin stock ====
 
+-- ==== parametros de lista que el codigo compara con ParametrosValues: sus opciones (sin valor: cada sucursal elige) ====
+-- VALIDADOR_TX_CREDITO (CreateCreditValidator, GetCreditValidatorBehaviour; MOC es MOCCreditValidator.Code) y EXEC_PROG_AFTER_FACTURA
+INSERT INTO dbo.parametro_valor (id_parametro_valor, valor, codigo, id_parametro, usr_creacion, fecha_creacion)
+VALUES (4, 'Ninguno', 'VALIDADOR_TX_CREDITO_NONE', 39, 1, now()),
+       (5, 'TransAct', 'VALIDADOR_TX_CREDITO_TransAct', 39, 1, now()),
+       (6, 'LAPOS Ingenico', 'VALIDADOR_TX_CREDITO_LAPOS_INGENICO', 39, 1, now()),
+       (7, 'LAPOS Verifone', 'VALIDADOR_TX_CREDITO_LAPOS_VERIFONE', 39, 1, now()),
+       (8, 'MOC', 'VALIDADOR_TX_CREDITO_MOC', 39, 1, now()),
+       (9, 'Ninguno', 'EXEC_PROG_AFTER_FACTURA_NONE', 16, 1, now()),
+       (10, 'ElleVex web', 'EXEC_PROG_AFTER_FACTURA_ElleVexWEB', 16, 1, now()),
+       (11, 'SoltaNia web', 'EXEC_PROG_AFTER_FACTURA_SoltaNiaWEB', 16, 1, now()),
+       (12, 'Punta Solvetra Shopping', 'EXEC_PROG_AFTER_FACTURA_PuntaSolvetraShopping', 16, 1, now()),
+       (13, 'Punta Solvetra Shopping web', 'EXEC_PROG_AFTER_FACTURA_PuntaSolvetraShoppingWEB', 16, 1, now()),
+       (14, 'NordaRen Plus', 'EXEC_PROG_AFTER_FACTURA_NordaRenPlus', 16, 1, now()),
+       (15, 'Galsalio', 'EXEC_PROG_AFTER_FACTURA_GALSALIO', 16, 1, now()),
+       (16, 'Pelvodex', 'EXEC_PROG_AFTER_FACTURA_PELVODEX', 16, 1, now()),
+       (17, 'Lornero', 'EXEC_PROG_AFTER_FACTURA_LORNERO', 16, 1, now()) ON CONFLICT DO NOTHING;
+DO $$ BEGIN
+    PERFORM setval(pg_get_serial_sequence('dbo.parametro_valor', 'id_parametro_valor'), (SELECT max(id_parametro_valor) FROM dbo.parametro_valor));
+END $$;
+-- ==== fin parametros de lista ====
+
 -- ==== caja: saldo del cierre (TRANSF_SALDO_CIERRE_CAJA, ParametrosValues): sus opciones y la del grupo comercial,
--- que deja el saldo en la caja (el cierre no remite; GetValoresParaRemesa ofrece todo el efectivo) ====
+-- que deja el saldo en la caja (el cierre no remite; GetValoresParaRemesa lo toma como Todo_Efectivo: pone el efectivo en 0 y no lo ofrece) ====
 INSERT INTO dbo.parametro_valor (id_parametro_valor, valor, codigo, id_parametro, usr_creacion, fecha_creacion)
 VALUES (1, 'Solo el fondo fijo', 'TRANSF_SALDO_CIERRE_CAJA_Solo_Fondo_Fijo', 36, 1, now()),
        (2, 'Todo el efectivo', 'TRANSF_SALDO_CIERRE_CAJA_Todo_Efectivo', 36, 1, now()),
