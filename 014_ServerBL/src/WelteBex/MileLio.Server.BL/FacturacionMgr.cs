@@ -330,7 +330,7 @@ namespace MileLio.Server.BL
 
             ConfiguracionCommonMgr mgr2 = new ConfiguracionCommonMgr (Context, CallerUser, Empresa, Sucursal);
 
-            var prmTxtLineaFactura = mgr2.GetValorParametro (Sucursal, ParametrosCodes.TXT_LIN_FACTURA, true);
+            var prmTxtLineaFactura = mgr2.GetValorParametro (Sucursal ?? (ISTEntity)Empresa, ParametrosCodes.TXT_LIN_FACTURA, true);
             if (prmTxtLineaFactura == null)
                 throw new BusinessException(ExceptionsMsgs.TXT_LIN_FACTURA_NotDefinedException, ExceptionType.Disclaimer);
             string txtLineaFactura = prmTxtLineaFactura.GetString();
