@@ -11,7 +11,7 @@ using Xunit;
 
 namespace MileLio.Tests.BranchBL
 {
-    // El POS 24 de la sucursal 1, con su caja 24 abierta: venta con el precio de la lista de la sucursal impresa en la fiscal Hasar,
+    // El POS 24 de la sucursal 1, con su caja 24 abierta: venta con el precio de la lista de la sucursal impresa en la fiscal Hasar, su ticket de cambio,
     // cierre de caja con diferencia y su remesa, formularios anulados.
     public class POSTests
     {
@@ -96,6 +96,31 @@ namespace MileLio.Tests.BranchBL
             Assert.Contains("Bruno TIPO_DNI 22222222 -", papel);
             Assert.Contains("Vend: 2 Bruno Vendedor", papel);
             Assert.Contains("TOTAL 366.00", papel);
+        }
+
+        // El ticket de cambio de una venta impresa sale en la Hasar, uno con todo o uno por articulo: el encabezado, la referencia y las cantidades.
+        [Fact]
+        public void TicketDeCambioDeUnaVentaImpresaSaleEnLaHasar()
+        {
+            BranchFacade branch = POS24();
+            long imprimible = new global::MileLio.ImpresionFiscal.ImpresionFiscal().GetImprimibleID();
+            branch.SaveMapeoImpresoraLocal(new List<MapeoImpresoraLocal> {
+                new MapeoImpresoraLocal(9024, 9024, MapeoImpresoraLocal.NOMBRE_IMPRESORA_FISCAL, "SMH250", null, "127.0.0.124", null, null, imprimible, null),
+                new MapeoImpresoraLocal(MapeoImpresoraLocal.ID_IMPRESORA_TICKET_CAMBIO, null, MapeoImpresoraLocal.NOMBRE_IMPRESORA_FISCAL, "SMH250", null, "127.0.0.124", null, null, imprimible, null) },
+                new EntityID<POS>(9024));
+            Factura venta = VentaContado(branch, 9024, 150m, null, 9001, 9024);
+            branch.PrintFactura(venta.ID, 9024);
+            List<string> papel = ImpresoraHasar.En("127.0.0.124").Papel;
+            int desde = papel.Count;
+
+            branch.ImprimirTicketCambio(new EntityID<Factura>(venta.ID), false);
+            branch.ImprimirTicketCambio(new EntityID<Factura>(venta.ID), true);
+
+            List<string> tickets = papel.Skip(desde).ToList();
+            Assert.Equal(3, tickets.Count(x => x == "Ticket de cambio"));
+            Assert.Equal(3, tickets.Count(x => x.StartsWith("REF: ")));
+            Assert.Equal(2, tickets.Count(x => x == " 1   9001-Camisa"));
+            Assert.Equal(2, tickets.Count(x => x == " 1   9024-Camisa"));
         }
 
         // El cierre de la caja con 10 de menos en efectivo se guarda con su diferencia y ofrece remitir el efectivo contado.

@@ -119,7 +119,7 @@ namespace hfl.argentina
 
         public void ConfigurarZona(bool pie, int linea, string texto)
         {
-            Comando(!DocumentoAbierto, linea >= 0, "ConfigurarZona");
+            Comando(!DocumentoFiscalAbierto, linea >= 0, "ConfigurarZona");
             Dictionary<int, string> zona = pie ? Pie : Encabezado;
             if (linea == 0)
                 zona.Clear();
