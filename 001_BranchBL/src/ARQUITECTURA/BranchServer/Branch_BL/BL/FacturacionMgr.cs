@@ -145,7 +145,7 @@ namespace MileLio.Branch.BL
                     valorArqueo.PlanPagos = plan;
                     valorArqueo.IDPlanPagos = IDsHelper.IdOrNull(plan);
                     valorArqueo.IDTipoDocVale = mov.ID_Tipo_Documento_Vale;
-                    if (valorArqueo.TipoMedioPago.TipoMPago == Utils.TipoMPago.TarjetaCredito)
+                    if (valorArqueo.TipoMedioPago.TipoMPago == Utils.TipoMPago.TarjetaCredito && plan != null)
                         valorArqueo.Nombre = plan.Nombre;
                     else
                         valorArqueo.Nombre = medioPago.Nombre;
