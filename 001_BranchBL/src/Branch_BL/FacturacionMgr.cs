@@ -188,7 +188,7 @@ namespace MileLio.Branch.BL
                     });
 
                 if (!StringUtils.IsNullOrWhiteSpace(docApagar))
-                    arqueo.Comentarios += Environment.NewLine + "Transacciones Confirmadas no Facturadas: " + docApagar;
+                    arqueoBD.Comentarios = arqueo.Comentarios += Environment.NewLine + "Transacciones Confirmadas no Facturadas: " + docApagar;
 
 
             }
