@@ -204,7 +204,7 @@ namespace MileLio.Branch.BL
                                                 .Include(x=>x.TipoDocContraDoc)
                                                 .SingleOrDefault(x => x.IDTipoDocumento == tipoDoc.ID);
 
-            if (tipoDocumento is null)
+            if (tipoDocumento?.TipoDocContraDoc is null)
             {
                 throw new BusinessException("!!!El tipo de documento no tiene un contradocumento asociado", ExceptionType.Warning);
             }
