@@ -60,7 +60,7 @@ namespace MileLio.Branch.BL
                     fac.NumeroInterno = serieNumeroManual.Numero;
                 }
 
-                if (!tipoContraDoc.ImpresionEnRollo) //Si es en rollo no incremento el preimpreso en pantalla
+                if (!tipoContraDoc.ImpresionEnRollo && serieNumeroManual != null) //Si es en rollo no incremento el preimpreso en pantalla
                     serieNumeroManual.Numero++;             //Porque se calculará el preimpreso definitivo en el momento de crear la factura. 
             }
 
