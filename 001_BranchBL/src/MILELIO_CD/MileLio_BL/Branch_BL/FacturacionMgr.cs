@@ -80,7 +80,7 @@ namespace MileLio.Branch.BL
             long? idUsuarioVendedor = parVendedor == null ? (long?)null : parVendedor.GetIDEntidad();
             decimal montoMaximoPorFactura = parImporteMaximoFactura == null ? -1 : parImporteMaximoFactura.GetDecimal();
             if (montoMaximoPorFactura <= 0)
-                montoMaximoPorFactura = -1;
+                montoMaximoPorFactura = decimal.MaxValue;
 
             if (idUsuarioVendedor.HasValue &&
                 !Context.EmptyUsuarioSet.Where(x => x.IDUsuario == idUsuarioVendedor).Any())
