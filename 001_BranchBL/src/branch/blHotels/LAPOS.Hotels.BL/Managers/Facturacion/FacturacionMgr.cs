@@ -22,7 +22,7 @@ namespace MileLio.Branch.BL
             if (tipoMovCaja == null) throw new BusinessException(StringUtils.FormatString(ExceptionsMsgs.TipoMovimientoCaja_NotFound, "REMESA"), ExceptionType.Error);
             foreach (var item in valores)
             {
-                if (item.MontoTeorico != 0)
+                if (item.MontoReal != 0)
                 {
                     EntityID<TipoDocumento> tipoDevID = (item.IDTipoDocVale != null ? new EntityID<TipoDocumento>(item.IDTipoDocVale.Value) : null);
                     var idplan = item.GetIdPlanPagos();
