@@ -14,7 +14,6 @@ namespace MileLio.Common.BL
             int tamQuery = Int32.Parse(PropertiesManager.GetStaticApplicationProperty("ContainsQueryMax"));
             int conteoTam = 0;
             bool seguirCiclo = true;
-            bool dississ = false;
             
             Moneda monedaLocal = (new ConfiguracionCommonMgr(Context, CallerUser, Empresa, Sucursal)).GetMonedaLocal();
             var result = new Dictionary<long, Tuple<EntityID<SKUEmpresa>, decimal, string>>(idsSKUs.Count());
@@ -47,15 +46,13 @@ namespace MileLio.Common.BL
                 }
                 else break;
                 
-                if (!seguirCiclo && dississ) break;
-
-                dississ = true;
+                if (!seguirCiclo) break;
 
                 var ListCosto = finalQuery.ToList();
 
                 foreach (var cresult in ListCosto)
                 {
-                    if (cresult.CostoNivelProducto)
+                    if ((cresult.CostoNivelProducto && cresult.MonedaProducto != null) || cresult.MonedaSKU == null)
                     {
                         Decimal costo = ConvertToMonedaLocal ? ConvertPrecioCotizInterbancaria(cresult.CostoProducto, cresult.MonedaProducto.GetEntityID(), monedaLocal.GetEntityID()) : cresult.CostoProducto;
                         string monedaProducto = ConvertToMonedaLocal ? monedaLocal.Simbolo : cresult.MonedaProducto.Simbolo;
