@@ -45,11 +45,11 @@ namespace MileLio.Common.BL
             foreach (OrdenEntregaParcialSKU sku in entrega.SKUs)
             {
                 var cantidadActual = sku.CantEntregada;
-                var cantidadOriginal = entregaOriginal.SKUs.Where(s => s.IDOrdenEntregaParcialSKU == sku.IDOrdenEntregaParcialSKU).First().CantEntregada;
+                var cantidadOriginal = entregaOriginal.SKUs.Where(s => s.IDOrdenEntregaParcialSKU == sku.IDOrdenEntregaParcialSKU).Select(s => s.CantEntregada).FirstOrDefault();
                 var diferencia = cantidadActual - cantidadOriginal;
                 if (diferencia != 0)
                 {
-                    CreateMovimientosStock(sku.SKUEmpresa, new EntityID<TipoMovimientoStock>(idTipoMov), entrega.GetReferenceEntityID<OrdenEntregaParcial, DepositoUbicacion>(s => s.DepositoUbicacionIngreso), (decimal)diferencia, entrega, DateTime.Now, entrega.Comentarios, true, false);
+                    CreateMovimientosStock(new EntityID<SKUEmpresa>(sku.IDSKUEmpresa), new EntityID<TipoMovimientoStock>(idTipoMov), entrega.GetReferenceEntityID<OrdenEntregaParcial, DepositoUbicacion>(s => s.DepositoUbicacionIngreso), (decimal)diferencia, entrega, DateTime.Now, entrega.Comentarios);
                 }
             }
 
@@ -209,7 +209,8 @@ namespace MileLio.Common.BL
 
                        if (sucursal.Empresa == null || sucursal.Empresa.Moneda == null)
                        {
-                           Debugger.Break();
+                           if (Debugger.IsAttached)
+                               Debugger.Break();
                            monedaEmpresa = Empresa.Moneda;
                        }
                        else
