@@ -57,7 +57,7 @@ namespace MileLio.Common.BL
             if (numeroPreImpHasta.HasValue)
                 result = result.Where(x => x.NumeroPreImpreso <= numeroPreImpHasta.Value);
 
-            return result.OrderBy(x => new { x.SeriePreImpresa, x.NumeroPreImpreso }).ToList();
+            return result.OrderBy(x => x.SeriePreImpresa).ThenBy(x => x.NumeroPreImpreso).ToList();
         }
 
         internal void CreateFormulariosFiscales(EntityID<Sucursal> sucursal, int nroFiscal)
