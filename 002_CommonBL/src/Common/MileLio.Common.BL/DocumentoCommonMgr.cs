@@ -43,9 +43,9 @@ public partial class DocumentoCommonMgr : BLManager
         for (int nroVia = 1; nroVia <= tipoDoc.CantViasImprimir; nroVia++)
         {
             if (documento is IFactura)
-                imprimible.PrintFactura(documento as IFactura, nroVia, (vias != null ? vias[nroVia - 1] : ""), footerLines, 1L, mapeoImpresora.GetParamsImpresora());
+                imprimible.PrintFactura(documento as IFactura, nroVia, (vias != null && nroVia <= vias.Length ? vias[nroVia - 1] : ""), footerLines, 1L, mapeoImpresora.GetParamsImpresora());
             else if (documento is IRemito)
-                imprimible.PrintRemito(documento as IRemito, nroVia, (vias != null ? vias[nroVia - 1] : ""), mapeoImpresora.GetParamsImpresora());
+                imprimible.PrintRemito(documento as IRemito, nroVia, (vias != null && nroVia <= vias.Length ? vias[nroVia - 1] : ""), mapeoImpresora.GetParamsImpresora());
             else if (documento is IVale)
                 imprimible.PrintVale(documento as IVale, mapeoImpresora.GetParamsImpresora());
         }
@@ -144,10 +144,10 @@ public partial class DocumentoCommonMgr : BLManager
             if (documento is IFactura)
             {
                 List<string> footerLines = new ConfiguracionCommonMgr(this.Context, this.CallerUser,this.Empresa, this.Sucursal).GetFacturaFooterLines();
-                imprimible.PrintFactura(documento as IFactura, nroVia, (vias != null ? vias[nroVia - 1] : ""), footerLines, 1L, mapeoImpresora.GetParamsImpresora());
+                imprimible.PrintFactura(documento as IFactura, nroVia, (vias != null && nroVia <= vias.Length ? vias[nroVia - 1] : ""), footerLines, 1L, mapeoImpresora.GetParamsImpresora());
             }
             else if (documento is IRemito)
-                imprimible.PrintRemito(documento as IRemito, nroVia, (vias != null ? vias[nroVia - 1] : ""), mapeoImpresora.GetParamsImpresora());
+                imprimible.PrintRemito(documento as IRemito, nroVia, (vias != null && nroVia <= vias.Length ? vias[nroVia - 1] : ""), mapeoImpresora.GetParamsImpresora());
             else if (documento is IVale)
                 imprimible.PrintVale(documento as IVale, mapeoImpresora.GetParamsImpresora());
         }
