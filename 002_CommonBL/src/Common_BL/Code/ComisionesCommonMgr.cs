@@ -174,6 +174,8 @@ namespace MileLio.Common.BL
             List<PromocionEnGrupo> reglas = new List<PromocionEnGrupo>(15);
 
             PromocionesGrupo grupoReglasToProcess = GetEffectiveComsGrupoReglas(d, sucursal.GetEntityID());
+            if (grupoReglasToProcess == null)
+                return reglas;
 
             foreach (PromocionEnGrupo reg in grupoReglasToProcess.PromocionesEnGrupo)
             {
