@@ -182,7 +182,14 @@ namespace MileLio.Common.BL
                         if (remitoToSave == null)
                             throw new EntityNotFoundException(typeof(Remito), remitoUI.ID);
 
-                        remitoUI.CopyTo(remitoToSave);
+                        var tuple = remitoUI.CopyTo(remitoToSave);
+
+                        tuple.Item1.ForEach(x => ctx.ApplyChanges(x));
+
+                        tuple.Item2.ForEach(x => ctx.ApplyChanges(x));
+
+                        if (tuple.Item3 != null)
+                            ctx.ApplyChanges(tuple.Item3);
 
                         paso(new StockCommonMgr(ctx, CallerUser, Empresa, Sucursal), remitoToSave);
 
