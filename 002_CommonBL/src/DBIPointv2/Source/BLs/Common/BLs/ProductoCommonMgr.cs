@@ -103,25 +103,27 @@ namespace MileLio.Common.BL
 
             var filterByListOfIdsForced = idsSkuEmpresaAndCodigosCount == 0 || ((double)idsSkuEmpresaAndCodigosCount / filter.IdsSKUsEmpresa.Count) > porcentajeMinimo; 
             var filterByListOfCodeBarsForced = idsSkuEmpresaAndCodigosCount == 0 || ((double)idsSkuEmpresaAndCodigosCount / filter.CodigosBarras.Count) > porcentajeMinimo;
+            int idsBatchCount = filterByListOfIdsForced ? Math.Max(1, (filter.IdsSKUsEmpresa.Count + cantCodBarrasMaxBatch - 1) / cantCodBarrasMaxBatch) : 1;
+            int codBarrasBatchCount = filterByListOfCodeBarsForced ? Math.Max(1, (filter.CodigosBarras.Count + cantCodBarrasMaxBatch - 1) / cantCodBarrasMaxBatch) : 1;
             do
             {
                 var prodQueryCp = prodQuery;
 
                 if (filterByListOfIdsForced)
-	                idsSkuEmpresaToFilter = filter.IdsSKUsEmpresa.Skip(idsSkuEmpresaOffset * cantCodBarrasMaxBatch).Take(cantCodBarrasMaxBatch).ToList();
+	                idsSkuEmpresaToFilter = filter.IdsSKUsEmpresa.Skip((idsSkuEmpresaOffset / codBarrasBatchCount) * cantCodBarrasMaxBatch).Take(cantCodBarrasMaxBatch).ToList();
                 idsSkuEmpresaOffset++;
                 if (idsSkuEmpresaToFilter != null && idsSkuEmpresaToFilter.Any())
                     prodQueryCp = prodQueryCp.Where(x => idsSkuEmpresaToFilter.Contains(x.ID_SKU_Empresa));
                 else filterByListOfIds = false;
 
                 if (filterByListOfCodeBarsForced)
-	                codBarrasToFilter = filter.CodigosBarras.Skip(codBarrasOffset * cantCodBarrasMaxBatch).Take(cantCodBarrasMaxBatch).ToList();
+	                codBarrasToFilter = filter.CodigosBarras.Skip((codBarrasOffset % codBarrasBatchCount) * cantCodBarrasMaxBatch).Take(cantCodBarrasMaxBatch).ToList();
                 codBarrasOffset++;
                 if (codBarrasToFilter != null && codBarrasToFilter.Any())
                     prodQueryCp = prodQueryCp.Where(x => codBarrasToFilter.Contains(x.Codigo_Barras));
                 else filterByListOfCodigosBarras = false;
 
-                if (filterByListOfIds == false && filterByListOfCodigosBarras == false && booleanCheck)
+                if (idsSkuEmpresaOffset > idsBatchCount * codBarrasBatchCount && booleanCheck)
                 {
                     break;
                 }
