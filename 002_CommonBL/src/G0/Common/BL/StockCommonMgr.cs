@@ -82,23 +82,13 @@ namespace MileLio.Common.BL
             list.ForEach(x =>
             {
                 if (retornoTable.ContainsKey(x.IDSKUEmpresa))
-                    retornoTable[x.IDSKUEmpresa].Add(new BL.Model.ConsultaStock
-                    {
-                        SKUEmpresaData = skusEmpresaSel.FirstOrDefault(y => y.ID == x.IDSKUEmpresa),
-                        CantDeposito = x.CantDeposito,
-                        Sucursal = x.Deposito.Sucursal,
-                        Deposito = x.Deposito,
-                        Ubicacion = null,
-                        CantUbicacion = x.CantDeposito,
-                        CantReservada = 0,
-                        CantAjustar = 0,
-                    });
+                    retornoTable[x.IDSKUEmpresa].ForEach(c => { c.CantDeposito = x.CantDeposito; c.CantUbicacion = x.CantDeposito; });
                 else
                     retornoTable.Add(x.IDSKUEmpresa, new List<BL.Model.ConsultaStock>
                     {
                         new BL.Model.ConsultaStock
                         {
-                            SKUEmpresaData = skusEmpresaSel.FirstOrDefault(y => y.ID == x.IDSKUEmpresa),
+                            SKUEmpresaData = skusEmpresaSel != null ? skusEmpresaSel.FirstOrDefault(y => y.ID == x.IDSKUEmpresa) : null,
                             CantDeposito = x.CantDeposito,
                             Sucursal = x.Deposito.Sucursal,
                             Deposito = x.Deposito,
@@ -157,7 +147,7 @@ namespace MileLio.Common.BL
                 {
                     retorno.Add(new Model.ConsultaStock
                     {
-                        SKUEmpresaData = skusEmpresaSel.FirstOrDefault(y => y.ID == x.Key),
+                        SKUEmpresaData = skusEmpresaSel != null ? skusEmpresaSel.FirstOrDefault(y => y.ID == x.Key) : null,
                         CantDeposito = 0,
                         CantAjustar = 0,
                         CantReservada = 0,
