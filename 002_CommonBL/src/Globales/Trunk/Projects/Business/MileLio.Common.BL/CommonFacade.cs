@@ -172,7 +172,7 @@ namespace MileLio.Common.BL
                     query = query.Replace("[IDSucursal]", "@LOGGED_SUCURSAL");
                     query = query.Replace("[IDPOS]", "@LOGGED_POS");
 
-                    listaParametros.Add(new StoredProcedureParameter("NOW", DateTime.Now, DbType.Date, false, System.Data.ParameterDirection.Input));
+                    listaParametros.Add(new StoredProcedureParameter("NOW", DateTime.Now, DbType.DateTime, false, System.Data.ParameterDirection.Input));
                     listaParametros.Add(new StoredProcedureParameter("CALLER_USER", CallerUser.ID, DbType.Int64, false, System.Data.ParameterDirection.Input));
                     listaParametros.Add(new StoredProcedureParameter("LOGED_EMPRESA", Empresa == null? (long?)null : Empresa.ID, DbType.Int64, true, System.Data.ParameterDirection.Input));
                     listaParametros.Add(new StoredProcedureParameter("LOGGED_SUCURSAL", Sucursal == null ? (long?)null : Sucursal.ID, DbType.Int64, true, System.Data.ParameterDirection.Input));
