@@ -37,7 +37,7 @@ namespace MileLio.Common.BL
                     g.tTipoPromocionComision == (int)TipoPromocionComision.Promocion
                     && g.VigenciaDesde <= d && ((g.VigenciaHasta >= d)
                         || g.VigenciaHasta == null)
-                        && g.Sucursales.Select(s => s.IDSucursal).Contains(this.Sucursal.ID));
+                        && g.Sucursales.Select(s => s.IDSucursal).Contains(sucursal.ID));
 
             this.Context.LoadPropertiesForced(promoGrupo, x => x.PromocionesEnGrupo[0].PromocionesDeshabilita[0].Promocion);
 
