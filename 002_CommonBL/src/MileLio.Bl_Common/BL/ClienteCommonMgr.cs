@@ -39,6 +39,8 @@ namespace MileLio.Common.BL
 
                      : Context.CreateObjectSet<Cliente>("ClienteSet")
                      .OfType<ClienteMayorista>()
+                     .PropertiesWithORStartsWithUsingLikeIgnoreCase(
+                        nombreORazonSocial, "Nombre", "EmpresaCliente")
 
                      .FilterEmpresa(Empresa)
 
@@ -128,6 +130,8 @@ namespace MileLio.Common.BL
 
                  : Context.CreateObjectSet<Cliente>("ClienteSet")
                     .OfType<ClienteFinalRetail>()
+                    .PropertiesWithORStartsWithUsingLikeIgnoreCase(
+                        nombreApellido, "Nombre", "Apellido")
 
                     .FilterEmpresa(Empresa)
 
