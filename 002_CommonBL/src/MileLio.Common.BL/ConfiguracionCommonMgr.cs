@@ -543,7 +543,7 @@ namespace MileLio.Common.BL
             var gadgetUsuario = GetGadgetUsuario(empresa, usuario, gadgetID, gadgetUsuarioID, type);
             if (gadgetUsuario != null)
             {
-                if (gadgetUsuario.Settings != null && !gadgetUsuario.Settings.Equals(settings))
+                if (gadgetUsuario.Settings == null || !gadgetUsuario.Settings.Equals(settings))
                     gadgetUsuario.Settings = settings;
             }
             return gadgetUsuario;
