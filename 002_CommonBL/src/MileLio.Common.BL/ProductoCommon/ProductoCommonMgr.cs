@@ -69,6 +69,7 @@ namespace MileLio.Common.BL
             Context.LoadPropertiesIfNull(skuEmpresa, x => x.ProductoEmpresa);
             Context.LoadPropertiesIfNull(skuEmpresa.ProductoEmpresa, x => x.Producto);
             Context.LoadPropertiesIfNull(skuEmpresa, x => x.Calidad);
+            Context.LoadPropertiesIfNull(skuEmpresa, x => x.SKU);
             Context.LoadPropertiesIfNull(skuEmpresa.SKU, x => x.Talle);
             Context.LoadPropertiesIfNull(skuEmpresa.SKU, x => x.Valores);
             Context.LoadPropertiesIfNull(skuEmpresa.ProductoEmpresa.Producto, x => x.Temporada);
