@@ -338,7 +338,7 @@ namespace MileLio.Common.BL
 
             }
 
-            if (MileLio.Commons.Utils.StringUtils.IsEmpty(retorno))
+            if (!MileLio.Commons.Utils.StringUtils.IsEmpty(retorno))
             {
                 retornoTable.ToList().ForEach(x =>
                 {
