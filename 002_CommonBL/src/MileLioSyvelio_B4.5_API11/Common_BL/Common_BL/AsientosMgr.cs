@@ -52,11 +52,11 @@ namespace MileLio.Common.BL
                 TipoCuentaContableGeneral tipoCC = TipoCuentaContableGeneral.DeudoresvariosRetail;
                 ClienteMayorista clienteMayorista = null;
                 Empleado empleado = null;
-                if (clientesMayoristasRecibos.TryGetValue(recibo.IDCliente, out clienteMayorista))
+                if (clientesMayoristasRecibos.TryGetValue(recibo.IDCliente, out clienteMayorista) || clientesMayoristaElim.TryGetValue(recibo.IDCliente, out clienteMayorista))
                 {
                     tipoCC = TipoCuentaContableGeneral.DeudoresvariosMayorista;
                 }
-                else if (empleadosRecibos.TryGetValue(recibo.IDCliente, out empleado))
+                else if (empleadosRecibos.TryGetValue(recibo.IDCliente, out empleado) || empleadosElim.TryGetValue(recibo.IDCliente, out empleado))
                 {
                     tipoCC = TipoCuentaContableGeneral.DeudoresvariosEmpleado;
                 }
