@@ -188,7 +188,7 @@ namespace MileLio.Common.BL
             }
 
             if (Commons.Utils.StringUtils.IsEmpty(retorno))
-                table.ToList().ForEach(x => Console.WriteLine(x));
+                retorno.AddRange(table.SelectMany(x => x.Value));
 
             return retorno;
         }
