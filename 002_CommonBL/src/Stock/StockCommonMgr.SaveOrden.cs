@@ -88,10 +88,10 @@ namespace MileLio.Common.BL
                         else
                         {
                             //Caso contrario, carga la diferencia de cantidad original vs nueva, al stock
-                            var cantEstimada = entregaSku.CantEstimada;
-                            var cantInicial = entregaOriginal.SKUs.First(x => x.ID == entregaSku.ID).CantEstimada;
+                            var cantEntregada = entregaSku.CantEntregada;
+                            var cantInicial = entregaOriginal.SKUs.First(x => x.ID == entregaSku.ID).CantEntregada;
 
-                            var diferenciaCantidad = cantEstimada - cantInicial;
+                            var diferenciaCantidad = cantEntregada - cantInicial;
 
                             if (diferenciaCantidad != 0)
                             {
