@@ -191,7 +191,7 @@ namespace MileLio.Common.BL
             //Algunos datos los sacamos de acá
             List<CategoriaClienteRetail> listaCategoriasClienteRetail = null;
             ClienteCommonMgr cMgr = null;
-            if (remitos.Any(x => x.IDCategoriaCliente.HasValue))
+            if (queryClientes.Values.Any(x => x.CategoriaClienteHabilitado))
             {
                 cMgr = new ClienteCommonMgr(Context, CallerUser, Empresa, Sucursal);
                 listaCategoriasClienteRetail = this.Context.EmptyCategoriaClienteRetailSet.Include(x => x.ListaPrecio)
