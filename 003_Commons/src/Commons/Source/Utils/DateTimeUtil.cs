@@ -143,13 +143,13 @@ namespace MileLio.Commons.Utils
             {
                 return result;
             }
-            else if(DateTime.TryParseExact(text, "dd/MM/yyyy h:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out result)) {
+            else if(DateTime.TryParseExact(text, "dd/MM/yyyy H:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out result)) {
                 return result;
             }
-            else if (DateTime.TryParseExact(text, "dd/MM/yy h:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out result)) {
+            else if (DateTime.TryParseExact(text, "dd/MM/yy H:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out result)) {
                 return result;
             }
-            else if (DateTime.TryParseExact(text, "dd/M/yyyy h:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out result)) {
+            else if (DateTime.TryParseExact(text, "dd/M/yyyy H:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out result)) {
                 return result;
             }
             else
