@@ -35,7 +35,7 @@ namespace MileLio.Commons.Utils
 
         public override int GetHashCode()
         {
-            if (this.ID == 0) return base.GetHashCode();
+            if (this.ID == 0) return 0;
             return (int)this.ID;
         }
 
