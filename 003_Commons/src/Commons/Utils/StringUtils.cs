@@ -311,18 +311,23 @@ namespace MileLio.Commons.Utils
             return centavos == 0 ? texto : "{0} CON {1:00}/100".FormatString(texto, centavos);
         }
 
+        private static string Apocopar(string texto)
+        {
+            return texto.EndsWith("UNO") ? texto.Substring(0, texto.Length - 1) : texto;
+        }
+
         private static string EnteroATexto(long n)
         {
             if (n >= 1000000)
             {
                 long millones = n / 1000000;
-                string texto = millones == 1 ? "UN MILLON" : EnteroATexto(millones) + " MILLONES";
+                string texto = millones == 1 ? "UN MILLON" : Apocopar(EnteroATexto(millones)) + " MILLONES";
                 return n % 1000000 == 0 ? texto : texto + " " + EnteroATexto(n % 1000000);
             }
             if (n >= 1000)
             {
                 long miles = n / 1000;
-                string texto = miles == 1 ? "MIL" : EnteroATexto(miles) + " MIL";
+                string texto = miles == 1 ? "MIL" : Apocopar(EnteroATexto(miles)) + " MIL";
                 return n % 1000 == 0 ? texto : texto + " " + EnteroATexto(n % 1000);
             }
             if (n >= 100)
