@@ -345,6 +345,7 @@ namespace MileLio.Commons.Utils
         private static readonly string[] labels = new[] {   EntitiesFields.Entity_Sucursal,
                                                             EntitiesFields.Entity_Usuario,
                                                             EntitiesFields.Entity_Cliente,
+                                                            EntitiesFields.Entity_Producto,
                                                             EntitiesFields.Entity_Temporada,
                                                             EntitiesFields.Entity_ListaPrecio};
     }
