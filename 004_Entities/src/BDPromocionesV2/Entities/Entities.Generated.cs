@@ -17,16 +17,16 @@ namespace MileLio.Entities
         #region Primitive Properties
     
         [DataMember]
-        public long ID {get { return _iDOrdenInsumoConsumido; }}
+        public long ID {get { return _iDOrdenInsumoConsumido; } private set { }}
         
         [DataMember]
         public static string StaticIDPropertyName {get { return "IDOrdenInsumoConsumido"; }}
         [DataMember]
-        public string IDPropertyName {get { return "IDOrdenInsumoConsumido"; }}
+        public string IDPropertyName {get { return "IDOrdenInsumoConsumido"; } private set { }}
         [DataMember]
         public static bool StaticHasOnePropertyID {get { return true; }}
         [DataMember]
-        public bool HasOnePropertyID {get { return true; }}
+        public bool HasOnePropertyID {get { return true; } private set { }}
 	
     
         [DataMember]
