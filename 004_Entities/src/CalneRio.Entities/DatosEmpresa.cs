@@ -26,6 +26,10 @@ namespace MileLio.Entities
             {
                 return _iDDatosEmpresa;
             }
+            private set
+            {
+                _iDDatosEmpresa = value;
+            }
         }
     [DataMember]
 		public static string StaticIDPropertyName
@@ -42,6 +46,9 @@ namespace MileLio.Entities
 			{			
 				return "IDDatosEmpresa";
 			}
+			private set
+			{
+			}
 		}
     [DataMember]
 		public static bool StaticHasOnePropertyID
@@ -57,6 +64,9 @@ namespace MileLio.Entities
 			get
 			{
 				return true;
+			}
+			private set
+			{
 			}
 		}
     [DataMember]
