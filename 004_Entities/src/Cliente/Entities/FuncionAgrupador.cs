@@ -19,6 +19,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDFuncionAgrupador; }
+            private set { _iDFuncionAgrupador = value; }
         }
         private long _iDFuncionAgrupador;
     
@@ -26,12 +27,12 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDFuncionAgrupador"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDFuncionAgrupador"; } }
+        public string IDPropertyName { get { return "IDFuncionAgrupador"; } private set { } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
         [DataMember]
         public long IDFuncionAgrupador
