@@ -92,7 +92,7 @@ namespace MileLio.Entities
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        public MileLio.Commons.Utils.TipoMPago MedioPagoTipo { get { return (MileLio.Commons.Utils.TipoMPago)tMedioPagoTipo.Value; } }
+        public MileLio.Commons.Utils.TipoMPago MedioPagoTipo { get { return (MileLio.Commons.Utils.TipoMPago)tMedioPagoTipo.GetValueOrDefault(); } }
 
         private global::System.Nullable<global::System.Decimal> _medioPagoMonto;
 
@@ -238,7 +238,7 @@ namespace MileLio.Entities
         {
             get
             {
-                return (MileLio.Commons.Utils.CondicionIVA)tClienteCondicionIVA.Value;
+                return (MileLio.Commons.Utils.CondicionIVA)tClienteCondicionIVA.GetValueOrDefault();
             }
             set
             {
@@ -521,7 +521,7 @@ namespace MileLio.Entities
         /// Throwing this ErrorDeProgramacionException, prevents use of this property to answer questions like the following: 
         /// You can not use this property to answer questions like this.  How many records were created.  
         /// </summary>
-        [global::System.Runtime.Serialization.DataMember]
+        [global::System.Runtime.Serialization.IgnoreDataMember]
         public global::System.Int64 ID
         {
             get
