@@ -158,7 +158,6 @@ namespace MileLio.Entities
         /// <summary>
         /// Obsoleto. En esta entidad se produce un exception
         /// </summary>
-        [DataMember]
         public Int64 ID
         {
             get
