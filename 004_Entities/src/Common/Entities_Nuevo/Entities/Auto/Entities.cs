@@ -24,6 +24,7 @@ namespace MileLio.Entities
             {
                 return _iDFacturaCompraLinea;
             }
+            private set { }
         }
 
         [DataMember]
@@ -42,6 +43,7 @@ namespace MileLio.Entities
             {
                 return "IDFacturaCompraLinea";
             }
+            private set { }
         }
         
         [DataMember]
@@ -57,6 +59,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
         
         [DataMember]
@@ -1035,7 +1038,7 @@ namespace MileLio.Entities
 
         public string Talle
         {
-            get { return MileLio.Commons.Utils.StringUtils.ToStringOrEmpty(SKUEmpresa.SKU.Talle); }
+            get { return (SKUEmpresa == null || SKUEmpresa.SKU == null) ? "" : MileLio.Commons.Utils.StringUtils.ToStringOrEmpty(SKUEmpresa.SKU.Talle); }
         }
 
         public bool CambiarPrecio
