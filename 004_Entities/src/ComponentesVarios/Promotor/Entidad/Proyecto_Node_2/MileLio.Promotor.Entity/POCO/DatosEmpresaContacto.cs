@@ -19,19 +19,20 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDContacto; }
+            private set { }
         }
     	
             [DataMember]
         public static string StaticIDPropertyName { get { return "IDContacto"; }}
     
             [DataMember]
-        public string IDPropertyName { get { return "IDContacto"; }}
+        public string IDPropertyName { get { return "IDContacto"; } private set { } }
     
             [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; }}
     
             [DataMember]
-        public bool HasOnePropertyID { get { return true; }}
+        public bool HasOnePropertyID { get { return true; } private set { } }
     	
         [DataMember]
         public long IDContacto
