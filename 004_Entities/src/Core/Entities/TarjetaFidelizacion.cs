@@ -21,6 +21,7 @@ namespace MileLio.Entities
         [DataMember] public long ID
         {
             get { return _iDTarjetaFidelizacion; }
+            private set { _iDTarjetaFidelizacion = value; }
         }
 
         [DataMember] public static string StaticIDPropertyName
@@ -31,6 +32,7 @@ namespace MileLio.Entities
         [DataMember] public string IDPropertyName
         {
             get { return "IDTarjetaFidelizacion"; }
+            private set { }
         }
 
         [DataMember] public static bool StaticHasOnePropertyID
@@ -41,6 +43,7 @@ namespace MileLio.Entities
         [DataMember] public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
         [DataMember]
         public long IDTarjetaFidelizacion
