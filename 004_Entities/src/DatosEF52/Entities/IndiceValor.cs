@@ -28,15 +28,16 @@ namespace MileLio.Entities
             {
                 return _iDIndiceValor;
             }
+            private set { }
         }
         [DataMemberAttribute()]
         public static string StaticIDPropertyName { get { return "IDIndiceValor"; } }
         [DataMemberAttribute()]
-        public string IDPropertyName { get { return "IDIndiceValor"; } }
+        public string IDPropertyName { get { return "IDIndiceValor"; } private set { } }
         [DataMemberAttribute()]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMemberAttribute()]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
         [DataMemberAttribute()]
         public long IDIndiceValor
@@ -619,12 +620,17 @@ namespace MileLio.Entities
 
         #endregion
         
+        private int? _hashCode;
         public override int GetHashCode()
         {
-            if (ID > 0)
-                return (int)this.ID;
-            else
-                return base.GetHashCode();
+            if (_hashCode == null)
+            {
+                if (ID > 0)
+                    _hashCode = (int)this.ID;
+                else
+                    _hashCode = base.GetHashCode();
+            }
+            return _hashCode.Value;
         }
     }
 }
