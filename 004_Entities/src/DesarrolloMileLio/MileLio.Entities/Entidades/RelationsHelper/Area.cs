@@ -23,6 +23,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDArea; }
+            private set { }
         }
         
         [DataMember]
@@ -34,6 +35,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDArea"; }
+            private set { }
         }
         [DataMember]
         public static bool StaticHasOnePropertyID
@@ -44,6 +46,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
         private long _iDArea;
         [DataMember]
