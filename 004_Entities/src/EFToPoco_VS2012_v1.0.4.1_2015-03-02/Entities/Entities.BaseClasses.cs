@@ -359,7 +359,7 @@ namespace MileLio.Entities
             var that = obj as ArqueoValorCajaDTO;
             if (that == null) return false;
             if (! this.TipoValorArqueo.Equals(that.TipoValorArqueo )) return false;
-            if (! this.Moneda.Equals(that.Moneda)) return false;
+            if (! object.Equals(this.Moneda, that.Moneda)) return false;
             if (this.TipoMedioPago != null)
             {
                 if (!this.TipoMedioPago.Equals(that.TipoMedioPago)) return false;
