@@ -30,6 +30,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDEstructuraUnidadGestion; }
+            private set { }
         }
 
         [DataMember]
@@ -42,6 +43,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDEstructuraUnidadGestion"; }
+            private set { }
         }
 
         [DataMember]
@@ -54,6 +56,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
     
         [DataMember]
@@ -842,7 +845,7 @@ public override int GetHashCode()
         {
             get
             {
-                return !ValoresReales.Any();
+                return ValoresReales.Any();
             }
         }
         public List<UniqueConstraint> GetUniqueKeyProperties()
@@ -874,6 +877,8 @@ public override int GetHashCode()
             {
                 if (ValorDefecto != null)
                     return ValorDefecto;
+                if (UnidadGestion == null)
+                    return null;
                 foreach (EstructuraUnidadGestion x in UnidadGestion.EstructurasUnidadesGestionHeredadasRepetidas)
                 {
                     if (x.Categoria.Equals(this.Categoria)&& x.ValorDefecto != null)
