@@ -24,19 +24,20 @@ using System.Linq;
         public long ID
         {
             get { return _iDSKUSucursal; }
+            private set { }
         }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDSKUSucursal"; } }
     
         [DataMember]
-        public string IDPropertyName { get { return "IDSKUSucursal"; } }
+        public string IDPropertyName { get { return "IDSKUSucursal"; } private set { } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
     
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
         [DataMember]
         public  long IDSKUSucursal
