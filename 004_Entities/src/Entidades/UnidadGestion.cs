@@ -83,20 +83,20 @@ namespace MileLio.Entities
         #region FIELDS
         // Propiedad Primary Key.
         [DataMember]
-        public long ID { get { return IDUnidadGestion; } }
+        public long ID { get { return IDUnidadGestion; } private set { } }
         // Metadata Info
         [DataMember]
         public static string StaticIDPropertyName
         { get { return "IDUnidadGestion"; } }
         [DataMember]
         public string IDPropertyName
-        { get { return "IDUnidadGestion"; } }
+        { get { return "IDUnidadGestion"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID
         { get { return true; } }
         [DataMember]
         public bool HasOnePropertyID
-        { get { return true; } }
+        { get { return true; } private set { } }
 
         #endregion
 
@@ -1505,10 +1505,7 @@ namespace MileLio.Entities
         public List<EstructuraUnidadGestion> EstructurasUnidadesGestionHeredadas
         {
             get {
-                if (_estructurasUnidadesGestionHeredadas == null)
-                    _estructurasUnidadesGestionHeredadas = new List<EstructuraUnidadGestion>();
-                else
-                    _estructurasUnidadesGestionHeredadas.Clear();
+                _estructurasUnidadesGestionHeredadas = new List<EstructuraUnidadGestion>();
 
                 AddEstructurasUnidadGestionToList(this, false);
                 return _estructurasUnidadesGestionHeredadas;
@@ -1522,10 +1519,7 @@ namespace MileLio.Entities
         public List<EstructuraUnidadGestion> EstructurasUnidadesGestionHeredadasRepetidas
         {
             get {
-                if (_estructurasUnidadesGestionHeredadas == null)
-                    _estructurasUnidadesGestionHeredadas = new List<EstructuraUnidadGestion>();
-                else
-                    _estructurasUnidadesGestionHeredadas.Clear();
+                _estructurasUnidadesGestionHeredadas = new List<EstructuraUnidadGestion>();
 
                 AddEstructurasUnidadGestionToList(this, true);
                 return _estructurasUnidadesGestionHeredadas;
