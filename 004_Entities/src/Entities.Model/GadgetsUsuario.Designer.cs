@@ -21,6 +21,10 @@ namespace MileLio.Entities
 			{
 				return this._iDGadgetUsuario;
 			}
+			private set
+			{
+				this._iDGadgetUsuario = value;
+			}
 		}
 
 		[DataMember]
@@ -39,6 +43,7 @@ namespace MileLio.Entities
 			{
 				return "IDGadgetUsuario";
 			}
+			private set { }
 		}
 
 		[DataMember]
@@ -57,6 +62,7 @@ namespace MileLio.Entities
 			{
 				return true;
 			}
+			private set { }
 		}
 		#endregion
 
