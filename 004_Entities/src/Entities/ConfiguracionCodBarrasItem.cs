@@ -27,19 +27,20 @@ namespace MileLio.Entities
 		public long ID
 		{
 			get { return _iDConfigCodBarrasItem; }
+			private set { }
 		}
 
 		[DataMember]
 		public static string StaticIDPropertyName { get { return "IDConfigCodBarrasItem"; } }
 
 		[DataMember]
-		public string IDPropertyName { get { return "IDConfigCodBarrasItem"; } }
+		public string IDPropertyName { get { return "IDConfigCodBarrasItem"; } private set { } }
 
 		[DataMember]
 		public static bool StaticHasOnePropertyID { get { return true; } }
 
 		[DataMember]
-		public bool HasOnePropertyID { get { return true; } }
+		public bool HasOnePropertyID { get { return true; } private set { } }
 		
 		[DataMember]
 		public long IDConfigCodBarrasItem
@@ -675,7 +676,7 @@ namespace MileLio.Entities
 
 		public void Validate()
 		{
-			if (TipoItemCodigo == TipoItemCodigo.Categoria && IDCategoriaProducto == 0 && Categoria == null)
+			if (TipoItemCodigo == TipoItemCodigo.Categoria && (IDCategoriaProducto ?? 0) == 0 && Categoria == null)
 				throw new InvalidPropertyValueException(this, "Categoria");
 			if (!(Posicion > 0))
 				throw new InvalidPropertyValueException(this, "Posicion", Posicion, "[1..n]");
