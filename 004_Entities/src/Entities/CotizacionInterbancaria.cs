@@ -14,19 +14,20 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDCotizacionInterbancaria; }
+            private set { }
         }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDCotizacionInterbancaria"; } }
     
         [DataMember]
-        public string IDPropertyName { get { return "IDCotizacionInterbancaria"; } }
+        public string IDPropertyName { get { return "IDCotizacionInterbancaria"; } private set { } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
     
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
     	[DataMember]
     	public long IDCotizacionInterbancaria
