@@ -16,19 +16,20 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDCreditoGenerado; }
+            private set { _iDCreditoGenerado = value; }
         }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDCreditoGenerado"; } }
     
         [DataMember]
-        public string IDPropertyName { get { return "IDCreditoGenerado"; } }
+        public string IDPropertyName { get { return "IDCreditoGenerado"; } private set { } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
     
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
     	[DataMember]
     	public long IDCreditoGenerado
