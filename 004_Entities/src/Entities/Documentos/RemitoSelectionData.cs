@@ -546,7 +546,7 @@ namespace MileLio.Entities
                                 ID = l.IDRemitoLinea,
                                 Cantidad = l.CantidadEnviar,
                                 IDSKUEmpresa = l.IDSKUEmpresa,
-                                CodigoSKU = l.SKUEmpresa.CodigosBarras.Where(c => c.EsInterno).FirstOrDefault().CodigoBarras,
+                                CodigoSKU = l.SKUEmpresa.CodigosBarras.Where(c => c.EsInterno).Select(c => c.CodigoBarras).FirstOrDefault(),
                                 CodigoProducto = l.SKUEmpresa.SKU.Producto.CodigoInterno,
                                 ImpuestoTasa = l.SKUEmpresa.ProductoEmpresa.Impuesto.Tasa,
                                 Producto = l.SKUEmpresa.SKU.Producto.Nombre,
