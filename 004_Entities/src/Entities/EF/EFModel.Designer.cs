@@ -320,7 +320,7 @@ namespace PointEntities.EntityModel
             {
                 if ((_PlanificadorDeProceso == null))
                 {
-                    _PlanificadorDeProceso = base.CreateObjectSet<PlanificadorDeProcesos>("");
+                    _PlanificadorDeProceso = base.CreateObjectSet<PlanificadorDeProcesos>();
                 }
                 return _PlanificadorDeProceso;
             }
