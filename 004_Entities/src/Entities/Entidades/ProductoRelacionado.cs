@@ -13,7 +13,7 @@ namespace MileLio.Entities {
   public class ProductoRelacionado : IObjectWithChangeTracker, System.ComponentModel.INotifyPropertyChanged, ISTAuditableEntity, ISTEntity {
     
 	#region Primitive Properties
-	[DataMember]
+	[IgnoreDataMember]
     public long ID { get { throw new ErrorDeProgramacionException("La entidad 'ProductoRelacionado' tiene una clave compuesta, y por lo tanto no se puede llamar a la propiedad 'ID'"); }  }
 	[DataMember]
 	static public bool StaticHasOnePropertyID => false; 
