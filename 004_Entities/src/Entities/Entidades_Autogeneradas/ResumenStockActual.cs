@@ -18,7 +18,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
         	get { throw new ErrorDeProgramacionException("La entidad 'ResumenStockActual' tiene una clave compuesta, y por lo tanto no se puede llamar a la propiedad 'ID'");  }
@@ -274,7 +274,7 @@ namespace MileLio.Entities
     
     	public override int GetHashCode()
     	{
-           return base.GetHashCode();
+           unchecked { return (IDSKUEmpresa.GetHashCode() * 397) ^ IDSucursal.GetHashCode(); }
     	}
 
         public void Validate()
