@@ -14,7 +14,7 @@ namespace MileLio.Entities
 	[DataContract(IsReference = true)]
 	public class ALL_SKU_INFO : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
 	{
-		[DataMember]
+		[IgnoreDataMember]
 		public long ID
 		{
 			get
