@@ -18,16 +18,17 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDCostoFijo; }
+            private set { }
         }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDCostoFijo"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDCostoFijo"; } }
+        public string IDPropertyName { get { return "IDCostoFijo"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
         [DataMember]
         public long IDCostoFijo
