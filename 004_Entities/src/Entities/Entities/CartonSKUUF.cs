@@ -14,7 +14,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get
@@ -504,7 +504,7 @@ namespace MileLio.Entities
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked { return (((IDCarton.GetHashCode() * 397) ^ IDSKUEmpresa.GetHashCode()) * 397) ^ IDUnidadFisica.GetHashCode(); }
         }
 
         public override bool Equals(object o)
