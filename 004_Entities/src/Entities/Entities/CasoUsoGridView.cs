@@ -15,6 +15,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDCasoUsoGridView; }
+            private set { _iDCasoUsoGridView = value; }
         }
     
         [DataMember]
@@ -28,6 +29,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDCasoUsoGridView"; }
+            private set { }
         }
         [DataMember]
         public static bool StaticHasOnePropertyID {            
@@ -43,6 +45,7 @@ namespace MileLio.Entities
             {                 
                 return true;             
             }       
+            private set { }
         }
         [DataMember]
         public long IDCasoUsoGridView
