@@ -21,6 +21,7 @@ public class GadgetWindowUsuario: IObjectWithChangeTracker, INotifyPropertyChang
     public long ID
     { 
         get { return IDGadgetWindowUsuario; }
+        private set { }
     }
     
     [DataMember] 
@@ -33,6 +34,7 @@ public class GadgetWindowUsuario: IObjectWithChangeTracker, INotifyPropertyChang
     public string IDPropertyName
     {
         get { return "IDGadgetWindowUsuario"; }
+        private set { }
     }
     
     [DataMember] 
@@ -45,6 +47,7 @@ public class GadgetWindowUsuario: IObjectWithChangeTracker, INotifyPropertyChang
     public bool HasOnePropertyID
     {
         get { return true; }
+        private set { }
     }
     private long _iDGadgetWindowUsuario;
 
