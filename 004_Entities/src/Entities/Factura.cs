@@ -3754,6 +3754,7 @@ namespace MileLio.Entities
                 }
                 else
                 {
+                    f.IDValeVendido = IDsHelper.ReferenceNulleableID<Factura, Vale>(fOrig, x => x.ValeVendido);
                     if (cloneWithNavigations) f.ValeVendido = fOrig.ValeVendido;
                 }
             }
