@@ -30,7 +30,7 @@ namespace MileLio.Entities
             #endregion
 
             #region Moneda
-            if (IDMoneda == 0 && Moneda == null && TipoMedioPago.TipoMPago != TipoMPago.TARJETA_FIDELIZACION)
+            if (IDMoneda == 0 && Moneda == null && (TipoMedioPago == null || TipoMedioPago.TipoMPago != TipoMPago.TARJETA_FIDELIZACION))
                 throw new InvalidPropertyValueException(this, "Moneda");
             #endregion
 
@@ -95,17 +95,17 @@ namespace MileLio.Entities
         }
 
         [DataMember]
-        public long ID { get { return this.IDFacturaCMedioPago; } }
+        public long ID { get { return this.IDFacturaCMedioPago; } private set { } }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDFacturaCMedioPago"; }}
         [DataMember]
-        public string IDPropertyName { get { return "IDFacturaCMedioPago"; } }
+        public string IDPropertyName { get { return "IDFacturaCMedioPago"; } private set { } }
         
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
         
     
         public bool EsTarjetaCredito{ get { throw new NotImplementedException(); } }
