@@ -24,6 +24,7 @@ using System.Runtime.Serialization;
 		public long ID
 		{
 			get { return _iDFacturaVencimiento; }
+			private set { }
 		}
 			
 		[DataMember]
@@ -36,6 +37,7 @@ using System.Runtime.Serialization;
 		public string IDPropertyName
 		{
 			get { return "IDFacturaVencimiento"; }
+			private set { }
 		}
 			
 		[DataMember]
@@ -48,6 +50,7 @@ using System.Runtime.Serialization;
 		public bool HasOnePropertyID
 		{
 			get { return true; }
+			private set { }
 		}
 			
 	
