@@ -22,6 +22,7 @@ namespace MileLio.Entities{
             {
                 return _iDMapeo;
             }
+            private set { }
         }
 
         [DataMember()]
@@ -40,6 +41,7 @@ namespace MileLio.Entities{
             {
                 return "IDMapeo";
             }
+            private set { }
         }
 
         [DataMember()]
@@ -58,6 +60,7 @@ namespace MileLio.Entities{
             {
                 return true;
             }
+            private set { }
         }
 
         [DataMemberAttribute()]
