@@ -26,6 +26,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDModificacionPrecioSKU"; }
+            private set { }
         }
 
         [DataMember]
@@ -38,12 +39,14 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
             
         [DataMember]
         public long ID
         {
             get { return this.IDModificacionPrecioSKU; }
+            private set { }
         }
         
         [DataMember]
