@@ -26,6 +26,7 @@ namespace MileLio.Entities
             { 
                 return IDPromocionAplicada; 
             } 
+            private set { }
         }
 
         [DataMember]
@@ -44,6 +45,7 @@ namespace MileLio.Entities
             { 
                 return "IDPromocionAplicada"; 
             } 
+            private set { }
         }
 
         [DataMember]
@@ -62,6 +64,7 @@ namespace MileLio.Entities
             { 
                 return true; 
             } 
+            private set { }
         }
 
         [DataMember]
@@ -899,6 +902,7 @@ namespace MileLio.Entities
                 IDPromocion = IDPromocion,
                 IDPromocionesGrupo = IDPromocionesGrupo,
                 IDTipoEmpleado = IDTipoEmpleado,
+                PtajePagaTercero = PtajePagaTercero,
                 UsrCreacion = UsrCreacion,
                 UsrModificacion = UsrModificacion
             };
