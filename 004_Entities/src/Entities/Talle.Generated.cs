@@ -49,6 +49,7 @@ namespace MileLio.Entities
 		public long ID
 		{	
 			get { return _iDTalle; }
+			private set { }
 		}
 		[DataMember]		
 		public static string StaticIDPropertyName
@@ -59,6 +60,7 @@ namespace MileLio.Entities
 		public string IDPropertyName
 		{	
 			get { return "IDTalle"; }
+			private set { }
 		}		
 		[DataMember]		
 		public static bool StaticHasOnePropertyID
@@ -69,6 +71,7 @@ namespace MileLio.Entities
 		public bool HasOnePropertyID
 		{	
 			get { return true; }
+			private set { }
 		}		
         [DataMember]
 	    public long IDTalle
@@ -704,7 +707,10 @@ namespace MileLio.Entities
                 return (int)ID;
             }
 
-            return base.GetHashCode();
+            unchecked
+            {
+                return ((Valor1 ?? string.Empty).GetHashCode() * 31 + (Valor2 ?? string.Empty).GetHashCode()) * 31 + (Valor3 ?? string.Empty).GetHashCode();
+            }
         }
 
         public override bool Equals(object o)
