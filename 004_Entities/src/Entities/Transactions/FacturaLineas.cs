@@ -23,7 +23,7 @@ namespace MileLio.Entities
 		,INotifyPropertyChanged,ISTAuditableEntity,ISTEntity,Commons.Interfaces.IFacturaLinea,IInvoiceArticle,IRuleBusinessObject,IFacturaLineaUI {
 		#region Primitive Properties
 		#region ID
-		[DataMember]		public long ID{ get { return _iDFacturaLinea; } }		[DataMember]		public static string StaticIDPropertyName { get { return "IDFacturaLinea"; } }		[DataMember]		public string IDPropertyName { get { return "IDFacturaLinea"; } }		[DataMember]		public static bool StaticHasOnePropertyID { get { return true; } }		[DataMember]		public bool HasOnePropertyID { get { return true; } }
+		[DataMember]		public long ID{ get { return _iDFacturaLinea; } private set { } }		[DataMember]		public static string StaticIDPropertyName { get { return "IDFacturaLinea"; } }		[DataMember]		public string IDPropertyName { get { return "IDFacturaLinea"; } private set { } }		[DataMember]		public static bool StaticHasOnePropertyID { get { return true; } }		[DataMember]		public bool HasOnePropertyID { get { return true; } private set { } }
 		#endregion
 		#region ST Audit Properties
 		[DataMember]		public long UsrCreacion		{			get { return _usrCreacion; }			set			{				if (_usrCreacion != value)				{					ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion);					_usrCreacion = value;					OnPropertyChanged("UsrCreacion");				}			}		}		private long _usrCreacion;
@@ -1091,7 +1091,7 @@ namespace MileLio.Entities
 		}
 		public string Talle
 		{
-			get { return SKUEmpresa.SKU.Talle.ToStringOrEmpty();}
+			get { return (SKUEmpresa == null || SKUEmpresa.SKU == null) ? "" : SKUEmpresa.SKU.Talle.ToStringOrEmpty();}
 		}		public string MonedaSimbolo
 		{
 			get { if (Factura != null && Factura.Moneda != null) return Factura.Moneda.Simbolo; else return "";}
@@ -1182,7 +1182,7 @@ namespace MileLio.Entities
 		{
 			get 
 			{
-				return StringUtils.EqualsIgnoreCaseTrimmed(TextoLinea, TextoLineaOriginal); 
+				return !StringUtils.EqualsIgnoreCaseTrimmed(TextoLinea, TextoLineaOriginal); 
 			}
 		}
 		
