@@ -20,7 +20,8 @@ namespace MileLio.Entities.Utils
     public static class EntityObjectExtension
     {
 
-        private static readonly List<SelfReferencesTracking> _tracking = new List<SelfReferencesTracking>();
+        [ThreadStatic]
+        private static List<SelfReferencesTracking> _tracking;
 
         /// <summary>
         /// Clona los objetos haciendo recursividad a todos sus hijos
@@ -28,7 +29,11 @@ namespace MileLio.Entities.Utils
         public static EntityObject Clone(this EntityObject entityObject)
         {
             object clonedEntityObject = entityObject.GetType().GetConstructor(new Type[0]).Invoke(new object[0]);
-            _tracking.Add(new SelfReferencesTracking() { EntitySetName = entityObject.EntityKey.EntitySetName, OriginalKeys = entityObject.EntityKey, NewEntityObject = (EntityObject)clonedEntityObject });
+            var trackingEntry = new SelfReferencesTracking() { EntitySetName = entityObject.EntityKey.EntitySetName, OriginalKeys = entityObject.EntityKey, NewEntityObject = (EntityObject)clonedEntityObject };
+            bool isRootClone = _tracking == null;
+            if (isRootClone)
+                _tracking = new List<SelfReferencesTracking>();
+            _tracking.Add(trackingEntry);
             PropertyInfo[] properties = entityObject.GetType().GetProperties();
             foreach (PropertyInfo unaPropiedad in properties)
             {
@@ -105,6 +110,8 @@ namespace MileLio.Entities.Utils
                     LogHelper.LogUnhandledException(ex, null);
                 }
             }
+            if (isRootClone)
+                _tracking = null;
             return (EntityObject)clonedEntityObject;
         }
     }
