@@ -550,19 +550,19 @@ namespace MileLio.Entities
         public object Value { get { return ValorFecha ?? (object)ValorNum ?? ValorStr; } } 
 
         [DataMember]
-        public long ID { get { return _iDVariableNegocio; } }
+        public long ID { get { return _iDVariableNegocio; } private set { } }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDVariableNegocio"; } }
 
         [DataMember]
-        public string IDPropertyName { get { return "IDVariableNegocio"; } }
+        public string IDPropertyName { get { return "IDVariableNegocio"; } private set { } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
         #endregion
     }
 }
