@@ -29,6 +29,7 @@ public class Lote: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditabl
         {
             return _iDLote;
         }
+        private set { }
     }
     [DataMember]
     public static string StaticIDPropertyName
@@ -45,6 +46,7 @@ public class Lote: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditabl
         {
             return "IDLote";
         }
+        private set { }
     }
     [DataMember]
     public static bool StaticHasOnePropertyID
@@ -61,6 +63,7 @@ public class Lote: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditabl
         {
             return true;
         }
+        private set { }
     }
 
     [DataMember]
