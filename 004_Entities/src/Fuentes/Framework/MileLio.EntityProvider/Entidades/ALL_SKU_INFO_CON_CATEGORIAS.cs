@@ -11,7 +11,7 @@ namespace MileLio.Entities
 	[DataContract(IsReference = true)]
 	public class ALL_SKU_INFO_CON_CATEGORIAS : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
 	{
-		[DataMember]
+		[IgnoreDataMember]
 		public long ID
 		{
 			get
