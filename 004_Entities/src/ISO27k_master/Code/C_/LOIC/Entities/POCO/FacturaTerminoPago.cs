@@ -43,6 +43,7 @@ namespace MileLio.Entities
         [DataMember]
         public long ID
         {
+            private set { }
             get { return _iDFacturaTerminoPago; }      
         }
     
@@ -55,6 +56,7 @@ namespace MileLio.Entities
         [DataMember]
         public string IDPropertyName
         {
+            private set { }
             get { return "IDFacturaTerminoPago"; }  
         }
     
@@ -67,6 +69,7 @@ namespace MileLio.Entities
         [DataMember]
         public bool HasOnePropertyID
         {
+            private set { }
             get { return true; }  
         }
     
