@@ -23,6 +23,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDConversionUnidad;}
+            private set { }
         }
             
         [DataMember]
@@ -563,13 +564,13 @@ namespace MileLio.Entities
         public static string StaticIDPropertyName { get { return "IDConversionUnidad"; } }
         
         [DataMember]
-        public string IDPropertyName { get { return "IDConversionUnidad"; } }
+        public string IDPropertyName { get { return "IDConversionUnidad"; } private set { } }
         
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
             
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
         
         #endregion
         #region
