@@ -21,6 +21,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDEncPregRespuesta; }
+            private set { _iDEncPregRespuesta = value; }
         }
         private long _iDEncPregRespuesta;
         [DataMemberAttribute()]
@@ -32,6 +33,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDEncPregRespuesta"; }
+            private set { }
         }
         [DataMemberAttribute()]
         public static bool StaticHasOnePropertyID
@@ -42,6 +44,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
         [DataMemberAttribute()]
         public long IDEncPregRespuesta
