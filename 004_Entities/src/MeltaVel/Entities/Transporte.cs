@@ -36,16 +36,17 @@ namespace MileLio.Entities
         public long ID 
         {
             get { return _iDTransporte; } 
+            private set { _iDTransporte = value; }
         }
 
         [DataMember]
 		public static string StaticIDPropertyName { get { return "IDTransporte"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDTransporte"; } }
+        public string IDPropertyName { get { return "IDTransporte"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 	    [DataMember]
         public long IDTransporte
         {
