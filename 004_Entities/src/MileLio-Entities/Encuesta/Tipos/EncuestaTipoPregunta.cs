@@ -49,6 +49,7 @@ namespace MileLio.Entities
 		[DataMember]		
 		public long ID {
 			get { return IDEncTipoPregunta; }
+			private set { }
 		}
 		
 		/// <summary>
@@ -67,6 +68,7 @@ namespace MileLio.Entities
 		public string IDPropertyName
 		{
 			get { return "IDEncTipoPregunta"; }
+			private set { }
 		}
 
 		/// <summary>
@@ -85,6 +87,7 @@ namespace MileLio.Entities
 		public bool HasOnePropertyID
 		{
 			get { return true; }
+			private set { }
 		}
 		
 		
