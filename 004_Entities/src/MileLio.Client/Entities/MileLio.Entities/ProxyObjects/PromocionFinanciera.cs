@@ -35,15 +35,16 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDPromocionFinanciera; }
+            private set { }
         }
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDPromocionFinanciera"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDPromocionFinanciera"; } }
+        public string IDPropertyName { get { return "IDPromocionFinanciera"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
         [DataMember]
         public long IDPromocionFinanciera
@@ -1206,7 +1207,7 @@ namespace MileLio.Entities
             if (PorcentajeInteresAbsorcionEmpresa != null && PorcentajeInteresAbsorcionBanco == null)
                 throw new InvalidPropertyValueException(this, "PorcentajeInteresAbsorcionBanco");
 
-            if (ImporteDesde != null && ImporteDesde < PlanPagos.ImporteDesde)
+            if (ImporteDesde != null && PlanPagos != null && ImporteDesde < PlanPagos.ImporteDesde)
             {
                 throw new InvalidPropertyValueException(this, "ImporteDesde", ImporteDesde, 
                     StringUtils.FormatString(">= {0:C2} ({1})", PlanPagos.ImporteDesde, EntitiesFields.Entity_PlanPagos));
