@@ -11,7 +11,7 @@ namespace MileLio.Entities
     [DataContract(IsReference=true)]
     public partial class VWFacturasCompra : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
     {
-        public TipoMPago MedioPagoTipo { get => (TipoMPago)tMedioPagoTipo.Value; }
+        public TipoMPago MedioPagoTipo { get => (TipoMPago)tMedioPagoTipo.GetValueOrDefault(); }
 
         public byte[] RowVersion { get {return null;} }
         long _iDDocumento;
@@ -106,7 +106,6 @@ namespace MileLio.Entities
 
         #region Primitive Properties
     
-        [DataMember]
         public long ID
         {
             get { throw new ErrorDeProgramacionException("La entidad 'VWFacturasCompra' tiene una clave compuesta, y por lo tanto no se puede llamar a la propiedad 'ID'"); }
