@@ -23,6 +23,9 @@ namespace MileLio.Entities {
             get {
                 return _iDLiquidacionSKU;
             }
+            private set {
+                _iDLiquidacionSKU = value;
+            }
         }
 
         /// <summary>
@@ -43,6 +46,7 @@ namespace MileLio.Entities {
             get {
                 return LiquidacionSKU.StaticIDPropertyName;
             }
+            private set { }
         }
 
         /// <summary>
@@ -63,6 +67,7 @@ namespace MileLio.Entities {
             get {
                 return LiquidacionSKU.StaticHasOnePropertyID;
             }
+            private set { }
         }
 
         /// <summary>
