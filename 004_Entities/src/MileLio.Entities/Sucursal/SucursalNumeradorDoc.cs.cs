@@ -23,6 +23,7 @@ namespace MileLio.Entities
         public Int64 ID
         {
             get { return _iDNumeradorSucursal; }
+            private set { _iDNumeradorSucursal = value; }
         }
         
         [DataMember]
@@ -34,6 +35,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDNumeradorSucursal"; }
+            private set { }
         }
         
         [DataMember]
@@ -45,6 +47,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
         
         [DataMember]
