@@ -15,6 +15,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDOrdenInsumo; }
+            private set { _iDOrdenInsumo = value; }
         }
 
         [DataMember]
@@ -25,6 +26,7 @@ namespace MileLio.Entities
         [DataMember]
         public string IDPropertyName {
             get { return "IDOrdenInsumo"; }
+            private set { }
         }
 
         [DataMember]
@@ -35,6 +37,7 @@ namespace MileLio.Entities
         [DataMember]
         public bool HasOnePropertyID {
             get { return true; }
+            private set { }
         }
 
     
