@@ -24,13 +24,17 @@ namespace MileLio.Entities
             {
                 return _iDTipoFalla;
             }
+            private set
+            {
+                _iDTipoFalla = value;
+            }
         }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDTipoFalla"; } }
 
         [DataMember]
-        public string IDPropertyName { get { return "IDTipoFalla"; } }
+        public string IDPropertyName { get { return "IDTipoFalla"; } private set { } }
 
         [DataMember]
         // Indica si la clase tiene una propiedad que corresponde a un identificador único
@@ -38,7 +42,7 @@ namespace MileLio.Entities
 
         [DataMember]
         // Indica si la clase tiene una propiedad que corresponde a un identificador único
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
         
         [DataMember]
         public long IDTipoFalla
