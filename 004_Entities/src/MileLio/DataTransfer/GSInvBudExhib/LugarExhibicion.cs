@@ -19,6 +19,7 @@ namespace MileLio.Entities {
         [DataMember]
         public long ID {
             get { return _iDLugarExhibicion; }
+            private set { _iDLugarExhibicion = value; }
         }
 
         [DataMember]
@@ -29,6 +30,7 @@ namespace MileLio.Entities {
         [DataMember]
         public string IDPropertyName {
             get { return "IDLugarExhibicion"; }
+            private set { }
         }
         [DataMember]
         public static bool StaticHasOnePropertyID {
@@ -37,6 +39,7 @@ namespace MileLio.Entities {
         [DataMember]
         public bool HasOnePropertyID {
             get { return true; }
+            private set { }
         }
     
         [DataMember]
