@@ -40,19 +40,19 @@ namespace MileLio.Entities
         #region Primitive Properties
     
         [DataMember]
-        public long ID{ get { return IDFacturaMediopago; } }
+        public long ID{ get { return IDFacturaMediopago; } private set { } }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDFacturaMediopago"; } }
 
         [DataMember]
-        public string IDPropertyName { get { return "IDFacturaMediopago"; } }
+        public string IDPropertyName { get { return "IDFacturaMediopago"; } private set { } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
         [DataMember]
         public long IDFacturaMediopago
@@ -2444,9 +2444,9 @@ namespace MileLio.Entities
         {
             if (this.IDFactura == 0 && Factura == null)
                 throw new InvalidPropertyValueException(this, "Factura");
-            if (this.TipoMedioPago == null && (this.IDTipoMedioPago == null && this.IDTipoMedioPago == 0))
+            if (this.TipoMedioPago == null && (this.IDTipoMedioPago == null || this.IDTipoMedioPago == 0))
                 throw new InvalidPropertyValueException(this, "TipoMedioPago");
-            if (this.IDMoneda == 0 && this.Moneda == null && this.TipoMedioPago.TipoMPago != TipoMPago.TarjetaFidelizacion)
+            if ((this.IDMoneda == null || this.IDMoneda == 0) && this.Moneda == null && this.TipoMedioPago.TipoMPago != TipoMPago.TarjetaFidelizacion)
                 throw new InvalidPropertyValueException(this, "Moneda");
             if (this.TipoMedioPago != null)
             {
@@ -2464,7 +2464,7 @@ namespace MileLio.Entities
                         break;
                     case TipoMPago.TarjetaCredito:
                         if (TarjetaCreditoNumero < 0) throw new InvalidPropertyValueException(this, "Numero", TarjetaCreditoNumero, "[>=0]");
-                        if (IDTarjetaCreditoPlanPagos == 0 && this.TarjetaCreditoPlanPagos == null) throw new InvalidPropertyValueException(this, "PlanPagos");
+                        if ((IDTarjetaCreditoPlanPagos == null || IDTarjetaCreditoPlanPagos == 0) && this.TarjetaCreditoPlanPagos == null) throw new InvalidPropertyValueException(this, "PlanPagos");
 
                         break;
                     case TipoMPago.TarjetaFidelizacion:
@@ -2472,7 +2472,7 @@ namespace MileLio.Entities
                         if ((TarjetaFidIDFidelizacionCliente == null || TarjetaFidIDFidelizacionCliente == 0) && TarjetaFidFidelizacionCliente == null) throw new InvalidPropertyValueException(this, "TarjetaFidFidelizacionCliente");
                         break;
                     case TipoMPago.Vale:
-                        if (ValeIDDocumento == 0 && ValeIDDocumento == null && this.Vale == null) throw new InvalidPropertyValueException(this, "Vale");
+                        if ((ValeIDDocumento == 0 || ValeIDDocumento == null) && this.Vale == null) throw new InvalidPropertyValueException(this, "Vale");
 
                         break;
 
