@@ -34,10 +34,10 @@ namespace MileLio.Entities
             if (IDRecibo == 0 && Recibo == null)
                 throw new InvalidPropertyValueException(this, "Recibo");
 
-            if(TipoMedioPago == null && IDTipoMedioPago == null && IDTipoMedioPago == 0)
+            if(TipoMedioPago == null && (IDTipoMedioPago == null || IDTipoMedioPago == 0))
                 throw new InvalidPropertyValueException(this, "TipoMedioPago");
 
-            if (IDMoneda == 0 && Moneda == null && TipoMedioPago.TipoMPago != Commons.Utils.TipoMPago.TarjetaFidelizacion)
+            if ((IDMoneda == null || IDMoneda == 0) && Moneda == null && TipoMedioPago.TipoMPago != Commons.Utils.TipoMPago.TarjetaFidelizacion)
                 throw new InvalidPropertyValueException(this, "Moneda");
 
 
@@ -58,7 +58,7 @@ namespace MileLio.Entities
                         if (TarjetaCreditoNumero != null && TarjetaCreditoNumero < 0)
                             throw new InvalidPropertyValueException(this, "Numero", TarjetaCreditoNumero, "[>=0]");
 
-                        if (TarjetaCreditoIDPlanPagos == 0 && TarjetaCreditoPlanPagos == null)
+                        if ((TarjetaCreditoIDPlanPagos == null || TarjetaCreditoIDPlanPagos == 0) && TarjetaCreditoPlanPagos == null)
                             throw new InvalidPropertyValueException(this, "PlanPagos");
                         break;
                     case Commons.Utils.TipoMPago.TarjetaFidelizacion:
@@ -66,7 +66,7 @@ namespace MileLio.Entities
                             throw new InvalidPropertyValueException(this, "TarjetaFidFidelizacionCliente");
                         break;
                     case Commons.Utils.TipoMPago.Vale:
-                        if ((ValeIDDocumento == 0 && ValeIDDocumento == null) && Vale == null)
+                        if ((ValeIDDocumento == 0 || ValeIDDocumento == null) && Vale == null)
                             throw new InvalidPropertyValueException(this, "Vale");
                         break;
                     default:                        
