@@ -20,18 +20,19 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDCategoriaClienteRetailSucursal; }
+            private set { }
         }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDCategoriaClienteRetailSucursal"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDCategoriaClienteRetailSucursal"; } }
+        public string IDPropertyName { get { return "IDCategoriaClienteRetailSucursal"; } private set { } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
         [DataMember]
         public long IDCategoriaClienteRetailSucursal
