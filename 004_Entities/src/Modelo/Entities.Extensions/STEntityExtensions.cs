@@ -96,7 +96,7 @@ namespace MileLio.Entities
 
                 foreach (var selector in selectors)
                 {
-                    string propertyName = selector.Body.ToString().Substring(2);
+                    string propertyName = GetSelectorPropertyName(selector);
                     if (propertyName.IndexOf(".") != -1)
                         throw new ErrorDeProgramacionException("No se puede llamar a StartTrackings con expresiones indirectas");
 
@@ -129,7 +129,7 @@ namespace MileLio.Entities
 
                 foreach (var selector in selectors)
                 {
-                    string propertyName = selector.Body.ToString().Substring(2);
+                    string propertyName = GetSelectorPropertyName(selector);
                     if (propertyName.IndexOf(".") != -1)
                         throw new ErrorDeProgramacionException("No se puede llamar a StopTrackings con expresiones indirectas");
 
@@ -151,6 +151,23 @@ namespace MileLio.Entities
                     }
                 }
             }
+        }
+
+        private static string GetSelectorPropertyName<TEntity>(Expression<Func<TEntity, object>> selector)
+        {
+            Expression body = selector.Body;
+            if (body is UnaryExpression)
+                body = ((UnaryExpression)body).Operand;
+            MemberExpression member = body as MemberExpression;
+            if (member == null || member.Expression != selector.Parameters[0])
+                return body.ToString();
+            return member.Member.Name;
+        }
+
+        private static bool IsSimpleType(Type type)
+        {
+            Type t = Nullable.GetUnderlyingType(type) ?? type;
+            return t.IsPrimitive || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime);
         }
 
         public static bool IsEntityEqual(this ISTEntity o1, object o2)
@@ -182,7 +199,7 @@ namespace MileLio.Entities
             {
                 foreach (PropertyInfo property in editedEntity.GetType().GetProperties())
                 {
-                    if (property.Name != "RowVersion" && property.PropertyType.IsPrimitive && ((modificable && !properties.Contains(property.Name)) || (!modificable && properties.Contains(property.Name))))
+                    if (property.Name != "RowVersion" && IsSimpleType(property.PropertyType) && ((modificable && !properties.Contains(property.Name)) || (!modificable && properties.Contains(property.Name))))
                     {
                         var aux2 = property.GetValue(editedEntity, null);
                         var aux1 = property.GetValue(originalEntity, null);
