@@ -22,7 +22,7 @@ namespace MileLio.Entities
         #region Primitive Properties
     	private long _iDListaPrecio;
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID { 
         	get { throw new ErrorDeProgramacionException("La entidad 'ListaPrecioUsrsAut' tiene una clave compuesta, y por lo tanto no se puede llamar a la propiedad 'ID'");} 
         }
@@ -565,7 +565,10 @@ namespace MileLio.Entities
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				return (IDListaPrecio.GetHashCode() * 397) ^ IDUsuario.GetHashCode();
+			}
 		}
 		
 		public void Validate()
