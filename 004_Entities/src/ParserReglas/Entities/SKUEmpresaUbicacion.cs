@@ -17,16 +17,17 @@ namespace MileLio.Entities {
     [DataMember]
     public long ID {
       get { return _iDSKUEmpresaUbicacion; }
+      private set { }
     }
 
     [DataMember]
     public static string StaticIDPropertyName { get { return "IDSKUEmpresaUbicacion"; } }
     [DataMember]
-    public string IDPropertyName { get { return "IDSKUEmpresaUbicacion"; } }
+    public string IDPropertyName { get { return "IDSKUEmpresaUbicacion"; } private set { } }
     [DataMember]
     public static bool StaticHasOnePropertyID { get { return true; } }
     [DataMember]
-    public bool HasOnePropertyID { get { return true; } }
+    public bool HasOnePropertyID { get { return true; } private set { } }
 
     [DataMember]
     public long IDSKUEmpresaUbicacion
@@ -522,7 +523,7 @@ namespace MileLio.Entities {
     }
 
     public override string ToString() {
-      return String.Format("{0} @ {1} [{2}]", SKUEmpresa.ToString(), Ubicacion.ToString(), Cantidad);
+      return String.Format("{0} @ {1} [{2}]", SKUEmpresa, Ubicacion, Cantidad);
     }
   }
 }
