@@ -17,6 +17,7 @@ namespace MileLio.Entities {
             get {
                 return _iDClienteSuspenciones;
             }
+            private set { }
         }
     
         [DataMemberAttribute()]
@@ -31,6 +32,7 @@ namespace MileLio.Entities {
             get {
                 return StaticIDPropertyName;
             }
+            private set { }
         }
     
         [DataMemberAttribute()]
@@ -45,6 +47,7 @@ namespace MileLio.Entities {
             get {
                 return StaticHasOnePropertyID;
             }
+            private set { }
         }
 
         [DataMemberAttribute()]
