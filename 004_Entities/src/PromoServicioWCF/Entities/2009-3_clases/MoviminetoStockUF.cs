@@ -11,7 +11,7 @@ namespace MileLio.Entities
     [System.Runtime.Serialization.KnownType(typeof(UnidadFisica))]
     public class MoviminetoStockUF : IObjectWithChangeTracker, System.ComponentModel.INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity
     {
-        [System.Runtime.Serialization.DataMember]
+        [System.Runtime.Serialization.IgnoreDataMember]
         public long ID
         {
             get
@@ -432,7 +432,7 @@ namespace MileLio.Entities
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.IDMovimientoStock.GetHashCode() ^ this.IDUnidadFisica.GetHashCode();
         }
 
 
