@@ -204,16 +204,17 @@ namespace MileLio.Entities
 		public long ID
 		{
 			get { return _iDIdentificacionTarjetaBanco; }
+			private set { _iDIdentificacionTarjetaBanco = value; }
 		}			
 		[DataMember]
 		public static string StaticIDPropertyName { get { return "IDIdentificacionTarjetaBanco"; } }
 		[DataMember]
-		public string IDPropertyName { get { return "IDIdentificacionTarjetaBanco"; } }
+		public string IDPropertyName { get { return "IDIdentificacionTarjetaBanco"; } private set { } }
 
 		[DataMember]
 		public static bool StaticHasOnePropertyID { get { return true; } }
 		[DataMember]
-		public bool HasOnePropertyID { get { return true; } }
+		public bool HasOnePropertyID { get { return true; } private set { } }
 		[DataMember]
 		public long IDIdentificacionTarjetaBanco
 		{
