@@ -22,7 +22,7 @@ namespace MileLio.Entities
         public long ID 
         { 
             get { return _iDPromocionesGrupo; }
-            
+            private set { _iDPromocionesGrupo = value; }
         }
 
         [DataMember]
@@ -35,6 +35,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDPromocionesGrupo"; }
+            private set { }
         }
 
         [DataMember]
@@ -47,6 +48,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         [DataMember]
