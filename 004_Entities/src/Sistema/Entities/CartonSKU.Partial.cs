@@ -11,7 +11,7 @@ namespace MileLio.Entities
         /// <summary>
         ///   La clase 'CartonSKU' tiene una clave compuesta, y por ende no tiene la propiedad 'ID'
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { throw new Commons.Exceptions.ErrorDeProgramacionException("La entidad 'CartonSKU' tiene una clave compuesta, y por lo tanto no se puede llamar a la propiedad 'ID'"); }
@@ -53,7 +53,10 @@ namespace MileLio.Entities
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                return (this.IDCarton.GetHashCode() * 397) ^ this.IDSKUEmpresa.GetHashCode();
+            }
         }
 
         public override bool Equals(object o)
