@@ -19,16 +19,17 @@ namespace MileLio.Entities
         public long ID
         {
             get { return IDCuotaVendedorMayorista; }
+            private set { }
         }
     
         [DataMember]
         public static String StaticIDPropertyName { get { return "IDCuotaVendedorMayorista"; } }
         [DataMember]
-        public String IDPropertyName { get { return "IDCuotaVendedorMayorista"; } }
+        public String IDPropertyName { get { return "IDCuotaVendedorMayorista"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
         private long _iDCuotaVendedorMayorista;
         [DataMember]
