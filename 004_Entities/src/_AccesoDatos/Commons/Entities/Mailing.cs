@@ -25,6 +25,10 @@ namespace MileLio.Entities
             {
                 return _iDMailing;
             }
+            private set
+            {
+                _iDMailing = value;
+            }
         }
 
         [DataMember]
@@ -43,6 +47,9 @@ namespace MileLio.Entities
             {
                 return "IDMailing";
             }
+            private set
+            {
+            }
         }
 
         [DataMember]
@@ -60,6 +67,9 @@ namespace MileLio.Entities
             get
             {
                 return true;
+            }
+            private set
+            {
             }
         }
 
