@@ -639,6 +639,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDInventarioSKU; }
+            private set { }
         }
 
         [DataMember]
@@ -651,6 +652,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDInventarioSKU"; }
+            private set { }
         }
 
         [DataMember]
@@ -663,6 +665,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         #region ISTAuditableEntity Overrides
