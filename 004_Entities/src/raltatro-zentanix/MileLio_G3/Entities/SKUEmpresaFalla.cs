@@ -19,7 +19,7 @@ namespace MileLio.Entities
 		
 		#region Primitive Properties
 	
-		[DataMember]
+		[IgnoreDataMember]
 		public long ID 
 		{ 
 			get {
@@ -487,7 +487,7 @@ namespace MileLio.Entities
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return IDSKUEmpresa.GetHashCode() ^ IDFallaMercaderia.GetHashCode();
 		}
 		
 		/// <summary>
@@ -604,12 +604,14 @@ namespace MileLio.Entities
             SKUEmpresaFalla otro = o as SKUEmpresaFalla;
             if (otro == null)
                 return false;
+            if (this.IDSKUEmpresa == default(long) || this.IDFallaMercaderia == default(long))
+                return ReferenceEquals(this, otro);
             return (this.IDSKUEmpresa == otro.IDSKUEmpresa && this.IDFallaMercaderia == otro.IDFallaMercaderia);
         }
 
         public override string ToString()
         {
-            return this.FallaMercaderia.Falla + " - " + this.SKUEmpresa.CodigoInterno.CodigoBarras;
+            return (this.FallaMercaderia != null ? (object)this.FallaMercaderia.Falla : null) + " - " + (this.SKUEmpresa != null && this.SKUEmpresa.CodigoInterno != null ? (object)this.SKUEmpresa.CodigoInterno.CodigoBarras : null);
         }
     }
 }
