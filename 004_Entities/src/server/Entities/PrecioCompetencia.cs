@@ -23,19 +23,20 @@ namespace MileLio.Entities
         public  long ID
         {
             get { return _iDPrecioCompetencia; }
+            private set { }
         }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDPrecioCompetencia"; } }
     
         [DataMember]
-        public string IDPropertyName { get { return "IDPrecioCompetencia"; } }
+        public string IDPropertyName { get { return "IDPrecioCompetencia"; } private set { } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
     
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
         [DataMember]
         public long IDPrecioCompetencia
@@ -734,7 +735,7 @@ namespace MileLio.Entities
 
         public override string ToString()
         {
-            return Moneda.Simbolo + " " + Precio.ToString();
+            return (Moneda != null ? Moneda.Simbolo + " " : String.Empty) + Precio.ToString();
         }
 
         #endregion
