@@ -85,6 +85,7 @@ namespace ZaltaRio.IxdeNix_DataSetTableAdapters
             insert.Parameters.Add(new NpgsqlParameter("@FETOTMntPagar", NpgsqlDbType.Numeric, 0, "FETOTMntPagar"));
             insert.Parameters.Add(new NpgsqlParameter("@FEAdenda", NpgsqlDbType.Varchar, 0, "FEAdenda"));
             this._adapter.InsertCommand = insert;
+            this._adapter.AcceptChangesDuringUpdate = false;
         }
 
         public int Update(IxdeNix_DataSet.FEFacturaDataTable dataTable)
@@ -134,6 +135,7 @@ namespace ZaltaRio.IxdeNix_DataSetTableAdapters
             insert.Parameters.Add(new NpgsqlParameter("@DETDescuentoMonto", NpgsqlDbType.Numeric, 0, "DETDescuentoMonto"));
             insert.Parameters.Add(new NpgsqlParameter("@DETMontoItem", NpgsqlDbType.Numeric, 0, "DETMontoItem"));
             this._adapter.InsertCommand = insert;
+            this._adapter.AcceptChangesDuringUpdate = false;
         }
 
         public int Update(IxdeNix_DataSet.FEDetalleDataTable dataTable)
@@ -178,6 +180,7 @@ namespace ZaltaRio.IxdeNix_DataSetTableAdapters
             insert.Parameters.Add(new NpgsqlParameter("@DETTpoCod", NpgsqlDbType.Varchar, 0, "DETTpoCod"));
             insert.Parameters.Add(new NpgsqlParameter("@DETCod", NpgsqlDbType.Varchar, 0, "DETCod"));
             this._adapter.InsertCommand = insert;
+            this._adapter.AcceptChangesDuringUpdate = false;
         }
 
         public int Update(IxdeNix_DataSet.FEDetalleDETCodItemsDataTable dataTable)
@@ -222,6 +225,7 @@ namespace ZaltaRio.IxdeNix_DataSetTableAdapters
             insert.Parameters.Add(new NpgsqlParameter("@DETDescTipo", NpgsqlDbType.Smallint, 0, "DETDescTipo"));
             insert.Parameters.Add(new NpgsqlParameter("@DETDescVal", NpgsqlDbType.Numeric, 0, "DETDescVal"));
             this._adapter.InsertCommand = insert;
+            this._adapter.AcceptChangesDuringUpdate = false;
         }
 
         public int Update(IxdeNix_DataSet.FEDetalleDetSubDescuentosDataTable dataTable)
@@ -269,6 +273,7 @@ namespace ZaltaRio.IxdeNix_DataSetTableAdapters
             insert.Parameters.Add(new NpgsqlParameter("@REFRazonRef", NpgsqlDbType.Varchar, 0, "REFRazonRef"));
             insert.Parameters.Add(new NpgsqlParameter("@REFFechaCFEref", NpgsqlDbType.Date, 0, "REFFechaCFEref"));
             this._adapter.InsertCommand = insert;
+            this._adapter.AcceptChangesDuringUpdate = false;
         }
 
         public int Update(IxdeNix_DataSet.FEReferenciaDataTable dataTable)
