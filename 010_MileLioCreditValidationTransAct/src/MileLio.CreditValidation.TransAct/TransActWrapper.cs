@@ -267,12 +267,12 @@ namespace MileLio.CreditValidation.TransAct
                       "\t\tEditable = " + editable + Environment.NewLine +
                       "\t\tOperación = " + CreditValidatorParams.Operacion + Environment.NewLine +
                       "\t\tMonto = " + dblMonto + Environment.NewLine +
-                      "\t\tMoneda = " + ConvertFromMonedaMilelio(CreditValidatorParams.MileLioMonedaCode) + Environment.NewLine +
+                      "\t\tMoneda = " + CreditValidatorParams.MileLioMonedaCode + Environment.NewLine +
                       "\t\tNro Doc Original = " + CreditValidatorParams.NroDocOriginal + Environment.NewLine +
                       "\t\tNro Fanfold = " + CreditValidatorParams.NroDGI + Environment.NewLine +
                       "\t\tCuotas = " + CreditValidatorParams.Cuotas + Environment.NewLine +
                       "\t\tConsumidorFinal = " + CreditValidatorParams.ConsumidorFinal + Environment.NewLine +
-                      "\t\tTarjeta = " + ConvertFromCodTarjetaMilelio(CreditValidatorParams.TarjetaCod);
+                      "\t\tTarjeta = " + CreditValidatorParams.TarjetaCod;
                 switch (CreditValidatorParams.Operacion)
                 {
                     case CreditValidatorParams.TipoOperacion.Compra: ISOTransAct.Operacion = 0; break;
