@@ -34,7 +34,7 @@ namespace MileLio.CommisionsEngine
             else if (Article == null && o.Article == null) return true;
             else if (Article != null && o.Article == null) return false;
             else if (Article == null && o.Article != null) return false;
-            else return Article.InvoiceArticleID.Equals(o.Article.InvoiceArticleID);
+            else return Article.InvoiceArticleID == null ? Article == o.Article : Article.InvoiceArticleID.Equals(o.Article.InvoiceArticleID);
         }
         public override int GetHashCode()
         {
