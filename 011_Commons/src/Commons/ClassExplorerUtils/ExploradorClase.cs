@@ -282,7 +282,7 @@ namespace MileLio.Commons.ClassExplorerUtils
         private bool EsPropiedadBasica(PropertyInfo prop)
         {
             Type t = prop.PropertyType;
-            Type[] basicTypes = { typeof(DateTime) };
+            Type[] basicTypes = { typeof(DateTime), typeof(string), typeof(decimal) };
             if (t.IsGenericType && t.GetGenericTypeDefinition().Equals(typeof(Nullable<>)))
             {
                 t = Nullable.GetUnderlyingType(t);
