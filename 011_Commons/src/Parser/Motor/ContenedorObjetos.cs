@@ -26,7 +26,7 @@ namespace MileLio.ParserReglas
         }
         public void setProperty(String prop, Object val)
         {
-            hashObjetos.Add(prop.ToUpper(), val);
+            hashObjetos[prop.ToUpper()] = val;
         }
         public Object getBusinessVariable(String key)
         {
