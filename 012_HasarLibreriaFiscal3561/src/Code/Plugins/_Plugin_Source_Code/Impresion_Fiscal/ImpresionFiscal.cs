@@ -270,8 +270,10 @@ namespace MileLio.ImpresionFiscal
                     }
 
                     int lineasPago = 0;
+                    int indiceMedioPago = -1;
                     foreach (IFacturaMedioPago medioPago in factura.IFacturaMediosPagoSinVales)
                     {
+                        indiceMedioPago++;
                         if (medioPago.Descripcion != null && medioPago.Descripcion.ToUpper().StartsWith("VUELTO"))
                             continue;
 
@@ -283,7 +285,7 @@ namespace MileLio.ImpresionFiscal
                         {
                             decimal montoOtros = 0m;
                             List<IFacturaMedioPago> mediosPago = factura.IFacturaMediosPagoSinVales;
-                            for (int i = lineasPago; i < mediosPago.Count; i++)
+                            for (int i = indiceMedioPago; i < mediosPago.Count; i++)
                             {
                                 if (!mediosPago[i].Descripcion.ToUpper().StartsWith("VUELTO"))
                                     montoOtros += mediosPago[i].Monto * mediosPago[i].ValorCotizacion / factura.ValorCotizacion;
