@@ -272,7 +272,8 @@ namespace MileLio.ImpresionFiscal
         {
             switch (tiposDeOperacionesGlobalesIVA)
             {
-                case TiposDeOperacionesGlobalesIVA.SOLO_MONEDA_OTRAS_CONDICIONES_IVA__TOTAL_ENVASES: return "O";
+                case TiposDeOperacionesGlobalesIVA.SOLO_MONEDA_OTRAS_CONDICIONES_IVA__TOTAL_ENVASES:
+                case TiposDeOperacionesGlobalesIVA.SOLO_MONEDA_OTRAS_CONDICIONES_IVA__BASE_ENVASES: return "O";
                 default: return "B";
             }
         }
