@@ -188,7 +188,7 @@ namespace MileLio.Server.BL
                         // Tipo de cambio
                         linea[17] = StringUtils.ToExportStringFormat(doc.ValorCotizacion, 10, 6, null, formateador);
                         // Cantidad de alícuotas IVA
-                        linea[18] = doc.LineasImpuestos.Count();
+                        linea[18] = doc.LineasImpuestos.Count(x => x.Impuesto != alicuotaLocal) + 1;
                         if ((int)linea[18] == 0)
                             linea[18] = 1;
                         // Código de operación
@@ -221,7 +221,7 @@ namespace MileLio.Server.BL
                                     + doc.Recargo
                                     + doc.Redondeo
                                 )
-                                / (1 + (alicuotaLocal / 100))
+                                * doc.ValorCotizacion / (1 + (alicuotaLocal / 100))
                             , 2);
                         var impuestoLocal = Math.Round(netoLocal * (alicuotaLocal / 100), 2);
                         // Importe Neto gravado
@@ -242,7 +242,7 @@ namespace MileLio.Server.BL
                             lineLinea[2] = linea[3];
                             // Importe Neto gravado
                             lineLinea[3] = lineaImpuesto.Impuesto != 0
-                                ? lineaImpuesto.TotalLineas * (1 - (decimal)(doc.DescuentoTotalPorcentaje / 100)) / (1 + (lineaImpuesto.Impuesto / 100))
+                                ? lineaImpuesto.TotalLineas * (1 - (decimal)(doc.DescuentoTotalPorcentaje / 100)) * doc.ValorCotizacion / (1 + (lineaImpuesto.Impuesto / 100))
                                 : 0;
                             // Alícuota de IVA (código AFIP)
                             lineLinea[4] = ConvertCodAlicuotaAFIP(lineaImpuesto.Impuesto);
@@ -268,14 +268,14 @@ namespace MileLio.Server.BL
                         }
                         lineasImpuestos.Add(lineaAlicuotaLocal);
 
-                        if (Math.Abs(lineasImpuestos.Sum(x => (decimal)x[5]) - doc.TotalImpuestos) > 0.1m)
+                        if (Math.Abs(lineasImpuestos.Sum(x => (decimal)x[5]) - doc.TotalImpuestos * doc.ValorCotizacion) > 0.1m)
                         {
                             erroresRegInfo.Add(StringUtils.FormatString("Error al validar Impuestos de Alícuotas. Documento {0}-{1} (Contiene {2} documentos) .TotalImpuestos: {3}, Suma de Alicuotas: {4}. Diferencia: {5} ",
                                 doc.SerieInterna, doc.NumeroInterno,
                                 1,
-                                doc.TotalImpuestos,
+                                doc.TotalImpuestos * doc.ValorCotizacion,
                                 lineasImpuestos.Sum(x => (decimal)x[5]),
-                                Math.Abs(lineasImpuestos.Sum(x => (decimal)x[5]) - doc.TotalImpuestos))
+                                Math.Abs(lineasImpuestos.Sum(x => (decimal)x[5]) - doc.TotalImpuestos * doc.ValorCotizacion))
                             );
                         }
 
@@ -348,7 +348,7 @@ namespace MileLio.Server.BL
                         foreach (var l in fac.LineasImpuestos.Where(x => x.Impuesto != alicuotaLocal))
                         {
                             var netoGravado = (l.Impuesto != 0)
-                                ?   Math.Round((decimal)l.TotalLineasConDtoDoc / (1 + (l.Impuesto / 100)), 2)
+                                ?   Math.Round((decimal)l.TotalLineasConDtoDoc * fac.MinCotizacion / (1 + (l.Impuesto / 100)), 2)
                                 :   0;
                             var linea = new object[]
                             {
