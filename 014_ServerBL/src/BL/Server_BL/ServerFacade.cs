@@ -216,6 +216,13 @@ namespace MileLio.Server.BL
 
                         grupo = tmp.First();
 
+                        // uso las instancias ya cargadas en el contexto para los tipos que alguna sucursal ya tiene
+                        var ctxTipos = grupo.Sucursales
+                                            .SelectMany(s => s.TiposMediosPagoHabilitados)
+                                            .GroupBy(x => x.ID)
+                                            .ToDictionary(g => g.Key, g => g.First());
+                        tipos = tipos.Select(t => ctxTipos.ContainsKey(t.ID) ? ctxTipos[t.ID] : t).ToList();
+
                         foreach (var sucu in grupo.Sucursales)
                         {
                             sucu.StartTracking();
