@@ -32,13 +32,14 @@ namespace MileLio.Server.BL
         /// </summary>
         internal void SaveTipoMovimientoStock(TipoMovimientoStock e)
         {
-            if (e.InternoSistema && !e.IsNewEntity())
+            if (!e.IsNewEntity())
             {
                 var cmp = new string[] { "Codigo", "tSigno", "InternoSistema" };
                 var ent = Context.EmptyTipoMovimientoStockSet.Where(x => x.IDTipoMovimientoStock == e.IDTipoMovimientoStock).FirstOrDefault();
                 if (ent == null)
                     throw new EntityNotFoundException(typeof(TipoMovimientoStock), e.ID);
-                if (!STEntityExtensions.CompareTwoEntitiesByGivenReadonlyPrimitiveFields(ent, e, cmp))
+                Context.Detach(ent);
+                if ((e.InternoSistema || ent.InternoSistema) && !STEntityExtensions.CompareTwoEntitiesByGivenReadonlyPrimitiveFields(ent, e, cmp))
                     throw new BusinessException("No se puede modificar el código, el signo ni el carácter interno de un tipo de movimiento de stock del sistema.",
                         ExceptionType.Unattended);
             }
