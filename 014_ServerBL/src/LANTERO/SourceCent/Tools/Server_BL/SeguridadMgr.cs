@@ -50,6 +50,8 @@ namespace MileLio.Server.BL
 
                     try
                     {
+                        if (GetPropertyPathType(typeof(T), filters[i].Key) == typeof(string))
+                            throw new FormatException();
                         var numConverted = Convert.ToDecimal(filters[i].Value);
 
                         whereFilter += " AND it." + filters[i].Key + " = @PARAM_" + i;
@@ -92,6 +94,17 @@ namespace MileLio.Server.BL
             var result = query.Execute(MergeOption.OverwriteChanges);
             
             return result.ToList();
+        }
+
+        private static Type GetPropertyPathType(Type type, string path)
+        {
+            foreach (var name in path.Split('.'))
+            {
+                var prop = type.GetProperty(name);
+                if (prop == null) return null;
+                type = prop.PropertyType;
+            }
+            return type;
         }
 
         internal void SaveEmpleado(Empleado e, EntityID<Sucursal> idSucursal = null)
