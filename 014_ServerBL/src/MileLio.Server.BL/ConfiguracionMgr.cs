@@ -28,12 +28,12 @@ namespace MileLio.Server.BL
         internal void SaveTipoMovimientoCaja(TipoMovimientoCaja e)
         {
             //Si se solicita cambiar un valor readonly se debe validar
-            if (e.InternoSistema)
+            if (e.InternoSistema || !e.IsNewEntity())
             {
                 var cmp = new string[] { "Codigo", "tSigno", "InternoSistema" };
                 var ent = new GenericCommonMgr(Common.BL.CommonFacade.CreateEmptyContext(), CallerUser, Empresa, Sucursal)
                     .GetObjectByID<TipoMovimientoCaja>(e.ID);
-                if (!STEntityExtensions.CompareTwoEntitiesByGivenReadonlyPrimitiveFields(ent, e, cmp))
+                if ((e.InternoSistema || (ent != null && ent.InternoSistema)) && !STEntityExtensions.CompareTwoEntitiesByGivenReadonlyPrimitiveFields(ent, e, cmp))
                     throw new BusinessException(ResourceHelper.GetExceptionMsg("tipoMovimientoCajaUpdateFail"),
                         ExceptionType.Unattended);
             }
@@ -292,7 +292,7 @@ namespace MileLio.Server.BL
         internal List<VariableNegocio> GetValoresVariablesNegocio(string nombre)
         {
             //Queremos traernos tanto los generales como los que tengan la empresa actual seteada
-            var queryable = Context.EmptyVariableNegocioSet.Include(x => x.Empresa);
+            var queryable = Context.EmptyVariableNegocioSet.FilterEmpresa(Empresa).Include(x => x.Empresa);
             var lst =
                 queryable.Where(x => x.Nombre.ToUpper() == nombre.ToUpper())
                 .ToList();
