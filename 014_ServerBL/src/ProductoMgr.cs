@@ -130,7 +130,7 @@ namespace MileLio.Server.BL
                     {
                         var codsBarra = prod.SKUs.SelectMany(s => s.SKUsEmpresa, (s, skuEmp) => new { s, skuEmp })
                             .SelectMany(d => d.skuEmp.CodigosBarras, (d, cod) => new { d, cod })
-                            .Where(x => x.d.s.IDProducto == prod.ID)
+                            .Where(x => x.d.s.SKUsEmpresa.Contains(newSkuEmp))
                             .Select(x => x.cod).ToList();
 
                         foreach (var codigo in codsBarra)
