@@ -24,7 +24,7 @@ namespace MileLio.Server.BL
             bool invalidLen = false;
             try
             {
-                if(value.Length >= item.Digitos)
+                if(value.Length >= item.DigitosDesde - 1 + item.Digitos)
                     value = value.Substring(item.DigitosDesde-1, item.Digitos);
                 else
                     value = value.Substring(item.DigitosDesde-1);
