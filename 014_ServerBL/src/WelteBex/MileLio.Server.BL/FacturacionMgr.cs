@@ -122,7 +122,7 @@ namespace MileLio.Server.BL
                 throw new BusinessException(Messages.Seguridad_GetListaPreciosRequiresLoggedEmpresa, ExceptionType.Disclaimer);
 
             var qry = Context.EmptyListaPrecioSet.Include(x => x.Moneda).Include(x => x.ListaBase.ListaPrecio);
-            return qry.Where(l => l.Nombre.Equals(nombre, StringComparison.InvariantCultureIgnoreCase) && l.IDEmpresa == Empresa.IDEmpresa).FirstOrDefault();
+            return qry.Where(l => l.Nombre.ToLower() == nombre.ToLower() && l.IDEmpresa == Empresa.IDEmpresa).FirstOrDefault();
         }
 
         internal void SaveListaPrecios(ListaPrecio e, List<PrecioSKUObject> precios, List<long> preciosDeleted)
@@ -551,7 +551,7 @@ namespace MileLio.Server.BL
             conciliaciones.ForEach(x =>
                 {
                     x.Modified = false;
-                    x.TarjetaCodigo = x.TarjetaCredito.Codigo;
+                    x.TarjetaCodigo = x.TarjetaCredito == null ? null : x.TarjetaCredito.Codigo;
                     x.MonedaCodigo = x.Moneda.Codigo;
                 });
 
