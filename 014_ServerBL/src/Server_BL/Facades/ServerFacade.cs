@@ -404,7 +404,7 @@ namespace MileLio.Server.BL
             {
                 using (var ctx = CreateNewContext())
                 {
-                    var entity = (from x in ctx.EmptyVariableNegocioSet
+                    var entity = (from x in ctx.EmptyVariableNegocioSet.FilterEmpresa(Empresa)
                                   where x.Nombre.ToUpper() == nombre.ToUpper()
                                   select x).ToList();
 
