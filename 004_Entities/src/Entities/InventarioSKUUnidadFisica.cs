@@ -27,7 +27,7 @@ namespace MileLio.Entities
         /// <summary>
         /// La entidad tiene una clave compuesta, por lo que no se puede obtener un ID único.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get
@@ -772,7 +772,7 @@ namespace MileLio.Entities
 
 		public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return unchecked(IDInventarioSKU.GetHashCode() * 397) ^ IDUnidadFisica.GetHashCode();
         }
 
         #region Metodos de relaciones

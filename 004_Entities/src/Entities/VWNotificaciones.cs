@@ -20,7 +20,7 @@ namespace MileLio.Entities
 	{
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { throw new MileLio.Commons.Exceptions.ErrorDeProgramacionException("La entidad 'VWNotificaciones' tiene una clave compuesta, y por lo tanto no se puede llamar a la propiedad 'ID'"); }

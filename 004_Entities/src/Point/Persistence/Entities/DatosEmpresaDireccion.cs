@@ -31,7 +31,7 @@ namespace MileLio.Entities
 
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { throw new ErrorDeProgramacionException("La entidad 'DatosEmpresaDireccion' tiene una clave compuesta, y por lo tanto no se puede llamar a la propiedad 'ID'");}
@@ -553,6 +553,8 @@ namespace MileLio.Entities
 
         public override int GetHashCode()
         {
+            if (IDDatosEmpresa > 0)
+                return unchecked(IDDatosEmpresa.GetHashCode() * 397) ^ IDDireccion.GetHashCode();
             return base.GetHashCode();
         }
         #endregion

@@ -12,7 +12,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID { get { throw new ErrorDeProgramacionException("La entidad 'VW_Movimientos_Caja' tiene una clave compuesta, y por lo tanto no se puede llamar a la propiedad 'ID'"); } }
 
         [DataMember]
