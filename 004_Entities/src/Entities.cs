@@ -57,15 +57,16 @@ namespace MileLio.Entities
             {
                 return _iDFacturaCompraVencimiento;
             }
+            private set { }
         }
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDFacturaCompraVencimiento"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDFacturaCompraVencimiento"; } }
+        public string IDPropertyName { get { return "IDFacturaCompraVencimiento"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
         [DataMember]
         public global::System.Int64 IDFacturaCompraVencimiento
         {

@@ -25,19 +25,20 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDPrestamoMercaderia; }
+            private set { }
         }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDPrestamoMercaderia";} }
     
         [DataMember]
-        public string IDPropertyName { get { return "IDPrestamoMercaderia";} }
+        public string IDPropertyName { get { return "IDPrestamoMercaderia";} private set { } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
     
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
         [DataMember]
         public long IDPrestamoMercaderia

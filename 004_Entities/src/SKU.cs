@@ -30,17 +30,17 @@ namespace MileLio.Entities
         #region Primitive Properties
     
         [DataMember]
-	    public long ID { get { return _iDSKU; } }
+	    public long ID { get { return _iDSKU; } private set { } }
 
         [DataMember]
         public  static string StaticIDPropertyName { get { return "IDSKU"; } }
         [DataMember]
-        public  string IDPropertyName { get { return "IDSKU"; } }
+        public  string IDPropertyName { get { return "IDSKU"; } private set { } }
 
         [DataMember]
         public  static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public  bool HasOnePropertyID { get { return true; } }
+        public  bool HasOnePropertyID { get { return true; } private set { } }
 
         [DataMember]
         public long IDSKU

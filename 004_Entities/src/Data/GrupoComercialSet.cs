@@ -20,6 +20,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDGrupoComercial; }
+            private set { }
         }
     
         private long _iDGrupoComercial;
@@ -34,6 +35,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDGrupoComercial"; }
+            private set { }
         }
 
         [DataMember]
@@ -46,6 +48,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
         [DataMember]
         public long IDGrupoComercial

@@ -20,6 +20,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDGrupoSucursales; }
+            private set { }
         }
     
         private long _iDGrupoSucursales;
@@ -34,6 +35,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDGrupoSucursales"; }
+            private set { }
         }
 
         [DataMember]
@@ -46,6 +48,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
         [DataMember]
         public long IDGrupoSucursales

@@ -22,6 +22,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return this.IDConfigCodBarras; }
+            private set { }
         }
         #endregion
 
@@ -41,6 +42,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDConfigCodBarras"; }
+            private set { }
         }
 
         #endregion
@@ -61,6 +63,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         #endregion

@@ -24,7 +24,7 @@ namespace MileLio.Entities
 
         [DataMember]
         public long ID
-        { get { return IDListaPrecioSucursal;} }
+        { get { return IDListaPrecioSucursal;} private set { } }
 
         [DataMember]
         public static string StaticIDPropertyName
@@ -32,7 +32,7 @@ namespace MileLio.Entities
 
         [DataMember]
         public string IDPropertyName
-        { get { return "IDListaPrecioSucursal"; } }
+        { get { return "IDListaPrecioSucursal"; } private set { } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID
@@ -40,7 +40,7 @@ namespace MileLio.Entities
 
         [DataMember]
         public bool HasOnePropertyID
-        { get { return true; } }
+        { get { return true; } private set { } }
 
         [DataMember]
         public long IDListaPrecioSucursal

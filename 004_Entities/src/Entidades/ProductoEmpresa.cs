@@ -30,15 +30,15 @@ namespace MileLio.Entities
   {
     #region Primitive Properties
     [DataMember] 
-    public long ID { get { return _iDProductoEmpresa; } }
+    public long ID { get { return _iDProductoEmpresa; } private set { } }
     [DataMember] 
     public static string StaticIDPropertyName { get { return "IDProductoEmpresa"; } }
     [DataMember] 
-    public string IDPropertyName { get { return "IDProductoEmpresa"; } }
+    public string IDPropertyName { get { return "IDProductoEmpresa"; } private set { } }
     [DataMember] 
     public static bool StaticHasOnePropertyID { get { return true; } }
     [DataMember] 
-    public bool HasOnePropertyID { get { return true; } }
+    public bool HasOnePropertyID { get { return true; } private set { } }
     [DataMember]
     public long IDProductoEmpresa
     {

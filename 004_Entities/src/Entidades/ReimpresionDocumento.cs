@@ -31,16 +31,17 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDReimpresionDocumento; }
+            private set { }
         }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDReimpresionDocumento"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDReimpresionDocumento"; } }
+        public string IDPropertyName { get { return "IDReimpresionDocumento"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
         [DataMember]
         public long IDReimpresionDocumento

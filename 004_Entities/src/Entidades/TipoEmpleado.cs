@@ -33,6 +33,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDTipoEmpleado; }
+            private set { }
         }
         [DataMember]
         public static string StaticIDPropertyName
@@ -43,6 +44,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDTipoEmpleado"; }
+            private set { }
         }
         [DataMember]
         public static bool StaticHasOnePropertyID
@@ -53,6 +55,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
     
         [DataMember]

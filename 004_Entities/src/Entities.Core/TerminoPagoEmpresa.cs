@@ -68,6 +68,7 @@ namespace MileLio.Entities
 		  return _iD_Termino_Pago_Empresa;
 		
 	  }
+	  private set { }
 	}
 	[DataMember]
 	public static string StaticIDPropertyName
@@ -87,6 +88,7 @@ namespace MileLio.Entities
 		 return "ID_Termino_Pago_Empresa";
 		
 	  }
+	  private set { }
 	}
 	[DataMember]
 	public static bool StaticHasOnePropertyID{
@@ -103,6 +105,7 @@ namespace MileLio.Entities
 		 return true;
 		
 	  }
+	  private set { }
 	}
 	 [DataMember]
 	public long ID_Termino_Pago_Empresa {get {	  return _iD_Termino_Pago_Empresa;

@@ -25,19 +25,20 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDCarton; }
+            private set { }
         }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDCarton"; } }
 
         [DataMember]
-        public string IDPropertyName { get { return "IDCarton"; } }
+        public string IDPropertyName { get { return "IDCarton"; } private set { } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
         [DataMember]
         public long IDCarton

@@ -24,6 +24,7 @@ namespace MileLio.Entities
             {
                 return _iDConfContableEmpresaGen;
             }
+            private set { }
         }
         #endregion
         #region Primitive Properties
@@ -44,6 +45,7 @@ namespace MileLio.Entities
             {
                 return "IDConfContableEmpresaGen";
             }
+            private set { }
             
         }
     
@@ -63,6 +65,7 @@ namespace MileLio.Entities
             {
                 return true;
             }
+            private set { }
             
         }
     

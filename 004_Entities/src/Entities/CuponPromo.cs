@@ -16,6 +16,7 @@ namespace MileLio.Entities
 	 	public long ID
 		{
 			get { return _iDCuponPromo; }
+			private set { }
 		}
 		
 		
@@ -23,13 +24,13 @@ namespace MileLio.Entities
 		public static string StaticIDPropertyName { get { return "IDCuponPromo"; } }
 		
 		[System.Runtime.Serialization.DataMember()]
-		public string IDPropertyName { get { return "IDCuponPromo"; } }
+		public string IDPropertyName { get { return "IDCuponPromo"; } private set { } }
 				
 		[System.Runtime.Serialization.DataMember()]
 		public static bool StaticHasOnePropertyID { get {return true ; } }
 		
 		[System.Runtime.Serialization.DataMember()]
-		public bool HasOnePropertyID { get {return true ; } }
+		public bool HasOnePropertyID { get {return true ; } private set { } }
 		
 
 		[System.Runtime.Serialization.DataMember()]

@@ -26,6 +26,7 @@ namespace MileLio.Entities {
             get {
                 return this._iDDepositoEstante;
             }
+            private set { }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
@@ -40,6 +41,7 @@ namespace MileLio.Entities {
             get {
                 return "IDDepositoEstante";
             }
+            private set { }
         }
 
         [System.Runtime.Serialization.DataMemberAttribute()]
@@ -54,6 +56,7 @@ namespace MileLio.Entities {
             get {
                 return true;
             }
+            private set { }
         }
 
         [System.Runtime.Serialization.DataMemberAttribute()]

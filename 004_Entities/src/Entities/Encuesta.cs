@@ -17,6 +17,7 @@ namespace MileLio.Entities {
             get {
                 return _iDEncuesta;
             }
+            private set { }
         }
         private long _iDEncuesta;
     
@@ -31,6 +32,7 @@ namespace MileLio.Entities {
             get {
                 return "IDEncuesta"; 
             }
+            private set { }
         }
     
         [DataMember()]
@@ -44,6 +46,7 @@ namespace MileLio.Entities {
             get {
                 return true; 
             }
+            private set { }
         }
     
         [DataMember()]

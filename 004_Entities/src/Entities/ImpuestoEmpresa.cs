@@ -37,6 +37,7 @@ namespace MileLio.Entities
             {
                 return _iDImpuestoEmpresa;
             }
+            private set { }
         }
         [DataMember]
         public static string StaticIDPropertyName
@@ -53,6 +54,7 @@ namespace MileLio.Entities
             {
                 return "IDImpuestoEmpresa";
             }
+            private set { }
         }
         [DataMember]
         public static bool StaticHasOnePropertyID
@@ -69,6 +71,7 @@ namespace MileLio.Entities
             {
                 return true;
             }
+            private set { }
         }
         [DataMember]
         public long IDImpuestoEmpresa

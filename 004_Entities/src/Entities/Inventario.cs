@@ -24,6 +24,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDInventario; }
+            private set { }
         }
     
     
@@ -38,6 +39,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDInventario"; }
+            private set { }
         }
     
     
@@ -52,6 +54,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
     
         [DataMember]

@@ -20,6 +20,7 @@ namespace MileLio.Entities
         public global::System.Int64 ID
         {
             get { return _iDSistemaExterno; }
+            private set { }
         }
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public static string StaticIDPropertyName
@@ -30,6 +31,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDSistemaExterno"; }
+            private set { }
         }
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public static bool StaticHasOnePropertyID
@@ -40,6 +42,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 IDSistemaExterno

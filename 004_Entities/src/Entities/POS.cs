@@ -23,6 +23,7 @@ namespace MileLio.Entities
             {
                 return _iDPOS;
             }
+            private set { }
         }
 
         [DataMember]
@@ -37,6 +38,7 @@ namespace MileLio.Entities
         {
             get { return
     "IDPOS"; }
+            private set { }
         }
 
         [DataMember]
@@ -51,6 +53,7 @@ namespace MileLio.Entities
         {
             get { return
     true; }
+            private set { }
         }
 
         [DataMember]

@@ -21,19 +21,20 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDPedidoProducto; }
+            private set { }
         }
 
         [DataMember]
         public static System.String StaticIDPropertyName { get { return "IDPedidoProducto"; } }
          
         [DataMember]
-        public System.String IDPropertyName { get { return "IDPedidoProducto"; } }
+        public System.String IDPropertyName { get { return "IDPedidoProducto"; } private set { } }
 
         [DataMember]
         public static System.Boolean StaticHasOnePropertyID { get { return true ; } }
 
         [DataMember]
-        public System.Boolean HasOnePropertyID { get { return true ; } }
+        public System.Boolean HasOnePropertyID { get { return true ; } private set { } }
     
         [DataMember]
         public long IDPedidoProducto

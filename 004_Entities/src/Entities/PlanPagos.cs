@@ -29,16 +29,17 @@ namespace MileLio.Entities
         public long ID
         { 
             get { return _iDPlanPagos;} 
+            private set { }
         }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDPlanPagos"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDPlanPagos"; } }
+        public string IDPropertyName { get { return "IDPlanPagos"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
         [DataMember]
         public long IDPlanPagos

@@ -26,19 +26,19 @@ namespace MileLio.Entities
 		#region Primitive Properties
 	
 		[DataMember]
-		public long ID { get { return _iDPrecioProveedor; } }
+		public long ID { get { return _iDPrecioProveedor; } private set { } }
 
 		[DataMember]
 		public static string StaticIDPropertyName { get { return "IDPrecioProveedor"; } }
 
 		[DataMember]
-		public string IDPropertyName { get { return "IDPrecioProveedor"; } }
+		public string IDPropertyName { get { return "IDPrecioProveedor"; } private set { } }
 
 		[DataMember]
 		public static bool StaticHasOnePropertyID { get { return true; } }
 	
 		[DataMember]
-		public bool HasOnePropertyID { get { return true; } }
+		public bool HasOnePropertyID { get { return true; } private set { } }
 
 		[DataMember]
 		public long IDPrecioProveedor

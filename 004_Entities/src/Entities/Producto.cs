@@ -35,6 +35,7 @@ namespace MileLio.Entities
         [DataMember()]
         public long ID { 
             get { return _iDProducto; }
+            private set { }
         }
     
         [DataMember()]
@@ -45,6 +46,7 @@ namespace MileLio.Entities
         [DataMember()]
         public string IDPropertyName { 
             get { return "IDProducto"; }
+            private set { }
         }
         
         [DataMember()]
@@ -55,6 +57,7 @@ namespace MileLio.Entities
         [DataMember()]
         public bool HasOnePropertyID { 
             get { return true; }
+            private set { }
         }
         
         [DataMember()]

@@ -33,6 +33,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return IDProveedor; }
+            private set { }
         }
 
         // static ID Property Name
@@ -47,6 +48,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDProveedor"; }
+            private set { }
         }
 
         // tells if has one primary key
@@ -61,6 +63,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true;  }
+            private set { }
         }
 
         #endregion

@@ -18,19 +18,19 @@ namespace MileLio.Entities
         #region Primitive Properties
     
         [DataMember]
-        public long ID{get { return _iDReciboDocumentoPago; }}
+        public long ID{get { return _iDReciboDocumentoPago; } private set { }}
         
         [DataMember]
         public static string StaticIDPropertyName{get { return "IDReciboDocumentoPago"; }}
     
         [DataMember]
-        public string IDPropertyName{get { return "IDReciboDocumentoPago"; }}
+        public string IDPropertyName{get { return "IDReciboDocumentoPago"; } private set { }}
     
         [DataMember]
         public static bool StaticHasOnePropertyID{get { return true; }}
     
         [DataMember]
-        public bool HasOnePropertyID{get { return true; }}
+        public bool HasOnePropertyID{get { return true; } private set { }}
         
     	[DataMember]
     	public long IDReciboDocumentoPago

@@ -31,19 +31,20 @@ namespace MileLio.Entities
 		public long ID
 		{
 		    get { return _iDRemitoLinea; }
+		    private set { }
 		}
 
 		[DataMember]
 		public static string StaticIDPropertyName {get { return "IDRemitoLinea"; } }
 
 		[DataMember]
-		public string IDPropertyName {get { return "IDRemitoLinea"; } }
+		public string IDPropertyName {get { return "IDRemitoLinea"; } private set { } }
 
 		[DataMember]
 		public static bool StaticHasOnePropertyID {get { return true; } }
 
 		[DataMember]
-		public bool HasOnePropertyID {get { return true; } }
+		public bool HasOnePropertyID {get { return true; } private set { } }
 
 		[DataMember]
 		public long IDRemitoLinea

@@ -18,6 +18,7 @@ namespace MileLio.Entities
             {
                 return _iDRemitoLinea;
             }
+            private set { }
         }
         [DataMember]
         public static string StaticIDPropertyName
@@ -34,6 +35,7 @@ namespace MileLio.Entities
             {
                 return "IDRemitoLinea";
             }
+            private set { }
         }
         [DataMember]
         public static bool StaticHasOnePropertyID
@@ -50,6 +52,7 @@ namespace MileLio.Entities
             {
                 return true;
             }
+            private set { }
         }
         private long _iDRemitoLinea;
         [DataMember]

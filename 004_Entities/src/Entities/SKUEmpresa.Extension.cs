@@ -57,6 +57,7 @@ namespace MileLio.Entities
 		public long ID
 		{
 			get { return _iDSKUEmpresa; }
+			private set { }
 		}
 
 		[DataMember]
@@ -69,6 +70,7 @@ namespace MileLio.Entities
 		public string IDPropertyName
 		{
 			get { return "IDSKUEmpresa"; }
+			private set { }
 		}
 
 		[DataMember]
@@ -81,6 +83,7 @@ namespace MileLio.Entities
 		public bool HasOnePropertyID
 		{
 			get { return true; }
+			private set { }
 		}
 
 		[DataMember]

@@ -318,6 +318,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDTerminoPago; }
+            private set { }
         }
 
         [DataMember]
@@ -332,6 +333,7 @@ namespace MileLio.Entities
             {
                 return "IDTerminoPago";
             }
+            private set { }
         }
         [DataMember]
         public static bool StaticHasOnePropertyID
@@ -345,6 +347,7 @@ namespace MileLio.Entities
             {
                 return true;
             }
+            private set { }
         }
     
 

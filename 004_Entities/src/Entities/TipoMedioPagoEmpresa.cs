@@ -44,7 +44,7 @@ namespace MileLio.Entities
 
 
         [DataMember()] 
-        public long ID { get { return IDTipoMedioPagoEmpresa; } }
+        public long ID { get { return IDTipoMedioPagoEmpresa; } private set { } }
     
         [DataMember()]
         public static string StaticIDPropertyName
@@ -56,6 +56,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return StaticIDPropertyName;  } 
+            private set { }
         }
 
         [DataMember()] 
@@ -65,7 +66,7 @@ namespace MileLio.Entities
         }
 
         [DataMember()]
-        public bool HasOnePropertyID { get { return StaticHasOnePropertyID; } }
+        public bool HasOnePropertyID { get { return StaticHasOnePropertyID; } private set { } }
 
         #region Primitive Properties
     

@@ -22,6 +22,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDEncPregunta; }
+            private set { }
         }
         private long _iDEncPregunta;
         [DataMemberAttribute()]
@@ -33,6 +34,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDEncPregunta"; }
+            private set { }
         }
         [DataMemberAttribute()]
         public static bool StaticHasOnePropertyID
@@ -43,6 +45,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
         [DataMemberAttribute()]
         public long IDEncPregunta

@@ -35,19 +35,20 @@ namespace MileLio.Entities
             {
                 return _iDDepositoUbicacion;
             }
+            private set { }
         }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDDepositoUbicacion"; } }
     
         [DataMember]
-        public string IDPropertyName { get { return "IDDepositoUbicacion"; } }
+        public string IDPropertyName { get { return "IDDepositoUbicacion"; } private set { } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
     
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
         [DataMember]
         public long IDDepositoUbicacion

@@ -171,6 +171,7 @@ namespace MileLio.Entities
             {
                 return _iDOrden;
             }
+            private set { }
         }
 
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -189,6 +190,7 @@ namespace MileLio.Entities
             {
                 return "IDOrden";
             }
+            private set { }
         }
 
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -207,6 +209,7 @@ namespace MileLio.Entities
             {
                 return true;
             }
+            private set { }
         }
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]

@@ -28,6 +28,7 @@ namespace MileLio.Entities
             {
                 return _iDEntradaSalida;
             }
+            private set { }
         }
     
         [DataMember]
@@ -45,6 +46,7 @@ namespace MileLio.Entities
             {
                 return "IDEntradaSalida";
             }
+            private set { }
         }
     
         [DataMember]
@@ -62,6 +64,7 @@ namespace MileLio.Entities
             {
                 return true;
             }
+            private set { }
         }
         
         [DataMember]

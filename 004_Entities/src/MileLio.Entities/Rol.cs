@@ -35,6 +35,7 @@ namespace MileLio.Entities {
         public long ID
         {
             get { return _iDRol; }
+            private set { }
         }
 
         [DataMember]
@@ -50,6 +51,7 @@ namespace MileLio.Entities {
         public string IDPropertyName
         {
             get { return "IDRol"; }
+            private set { }
         }
 
         [DataMember]
@@ -65,6 +67,7 @@ namespace MileLio.Entities {
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
         [DataMember]
         public long IDRol

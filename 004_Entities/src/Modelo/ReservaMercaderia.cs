@@ -41,6 +41,7 @@ namespace MileLio.Entities
             {
                 return this._iDReservaMercaderia;
             }
+            private set { }
         }
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public static string StaticIDPropertyName
@@ -57,6 +58,7 @@ namespace MileLio.Entities
             {
                 return "IDReservaMercaderia";
             }
+            private set { }
         }
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public static bool StaticHasOnePropertyID
@@ -73,6 +75,7 @@ namespace MileLio.Entities
             {
                 return true;
             }
+            private set { }
         }
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public long IDReservaMercaderia

@@ -70,16 +70,17 @@ namespace MileLio.Entities
 		public long ID
 		{
 			get { return _iDTipoDocumentoIdentidad; }
+			private set { }
 		}
 
 		[System.Runtime.Serialization.DataMember]
 		public static string StaticIDPropertyName { get { return "IDTipoDocumentoIdentidad"; } } // static IDPropertyName
 		[System.Runtime.Serialization.DataMember]
-		public string IDPropertyName { get { return "IDTipoDocumentoIdentidad"; } } // instance IDPropertyname
+		public string IDPropertyName { get { return "IDTipoDocumentoIdentidad"; } private set { } } // instance IDPropertyname
 		[System.Runtime.Serialization.DataMember]
 		public static bool StaticHasOnePropertyID { get { return true; } } // static HasOnePropertyID
 		[System.Runtime.Serialization.DataMember]
-		public bool HasOnePropertyID { get { return true; } } // HasOnePropertyID
+		public bool HasOnePropertyID { get { return true; } private set { } } // HasOnePropertyID
 
 
 		[System.Runtime.Serialization.DataMember]

@@ -33,6 +33,7 @@ namespace MileLio.Entities
             {
                 return this._iDEmpresa;
             }
+            private set { }
         }
 
         [DataMember]
@@ -51,6 +52,7 @@ namespace MileLio.Entities
             {
                 return "IDEmpresa";
             }
+            private set { }
         }
 
         [DataMember]
@@ -69,6 +71,7 @@ namespace MileLio.Entities
             {
                 return true;
             }
+            private set { }
         }
 
         [DataMember]

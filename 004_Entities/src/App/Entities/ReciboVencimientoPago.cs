@@ -88,19 +88,20 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDReciboVencimientoPago; }
+            private set { }
         }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDReciboVencimientoPago"; } }
 
         [DataMember]
-        public string IDPropertyName { get { return "IDReciboVencimientoPago"; } }
+        public string IDPropertyName { get { return "IDReciboVencimientoPago"; } private set { } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
         [DataMember]
         public long IDReciboVencimientoPago

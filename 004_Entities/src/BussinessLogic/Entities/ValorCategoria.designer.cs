@@ -29,6 +29,7 @@ namespace MileLio.Entities
             { 
                 return _iDValorCategoria; 
             }
+            private set { }
         }
     
         [global::System.Runtime.Serialization.DataMember()]
@@ -47,6 +48,7 @@ namespace MileLio.Entities
             { 
                 return "IDValorCategoria"; 
             }
+            private set { }
         }
     
         [global::System.Runtime.Serialization.DataMember()]
@@ -65,6 +67,7 @@ namespace MileLio.Entities
             { 
                 return true; 
             }
+            private set { }
         }
 
         [global::System.Runtime.Serialization.DataMember()]

@@ -20,15 +20,16 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDFuncion; }
+            private set { }
         }
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDFuncion"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDFuncion"; } }
+        public string IDPropertyName { get { return "IDFuncion"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
         [DataMember]
         public long IDFuncion
         {

@@ -23,6 +23,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDTemporada; }
+            private set { }
         }
 
         [DataMember]
@@ -35,6 +36,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDTemporada"; }
+            private set { }
         }
 
         [DataMember]
@@ -47,6 +49,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         #endregion

@@ -42,15 +42,15 @@ namespace MileLio.Entities
         #endregion
         #region Primitive Properties
         [DataMember]
-        public long ID { get { return this._iDSucursalEmpleadosVar; } }
+        public long ID { get { return this._iDSucursalEmpleadosVar; } private set { } }
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDSucursalEmpleadosVar"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDSucursalEmpleadosVar"; } }
+        public string IDPropertyName { get { return "IDSucursalEmpleadosVar"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
         [DataMember]
         public long IDSucursalEmpleadosVar
         {

@@ -38,6 +38,7 @@ namespace MileLio.Entities
             {
                 return this._iDEnvio;
             }
+            private set { }
         }
         [DataMember]
         public static string StaticIDPropertyName
@@ -54,6 +55,7 @@ namespace MileLio.Entities
             {
                 return "IDEnvio";
             }
+            private set { }
         }
         [DataMember]
         public static bool StaticHasOnePropertyID
@@ -70,6 +72,7 @@ namespace MileLio.Entities
             {
                 return true;
             }
+            private set { }
         }
         [DataMember]
         public long IDEnvio

@@ -22,16 +22,17 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDSucursalEmplFijos; }
+            private set { }
         }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDSucursalEmplFijos"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDSucursalEmplFijos"; } }
+        public string IDPropertyName { get { return "IDSucursalEmplFijos"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
         [DataMemberAttribute()]
         public long IDSucursalEmplFijos

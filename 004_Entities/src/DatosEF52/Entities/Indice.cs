@@ -26,15 +26,16 @@ namespace MileLio.Entities
             {
                 return _iDIndice;
             }
+            private set { }
         }
         [DataMemberAttribute()]
         public static string StaticIDPropertyName { get { return "IDIndice"; } }
         [DataMemberAttribute()]
-        public string IDPropertyName { get { return "IDIndice"; } }
+        public string IDPropertyName { get { return "IDIndice"; } private set { } }
         [DataMemberAttribute()]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMemberAttribute()]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
         [DataMemberAttribute()]
         public long IDIndice

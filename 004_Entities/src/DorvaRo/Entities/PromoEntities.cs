@@ -25,18 +25,19 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDFallaSKU; }
+            private set { }
         }
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDFallaSKU"; } }
         
         [DataMember]
-        public string IDPropertyName { get { return "IDFallaSKU"; } }
+        public string IDPropertyName { get { return "IDFallaSKU"; } private set { } }
         
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
         
         [DataMember]
         public long IDFallaSKU

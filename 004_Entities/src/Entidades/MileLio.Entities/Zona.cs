@@ -86,6 +86,7 @@ keys.Add(new UniqueConstraint<Zona>(null, x=>x.Nombre));
         public long ID
         {
             get { return _iDZona; }
+            private set { }
         }
 
         [DataMember]
@@ -98,6 +99,7 @@ keys.Add(new UniqueConstraint<Zona>(null, x=>x.Nombre));
         public string IDPropertyName
         {
             get { return "IDZona"; }
+            private set { }
         }
 
         [DataMember]
@@ -110,6 +112,7 @@ keys.Add(new UniqueConstraint<Zona>(null, x=>x.Nombre));
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         [DataMember]

@@ -26,6 +26,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDImpresora; }
+            private set { }
         }
         [DataMember]
         public static string StaticIDPropertyName
@@ -36,6 +37,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDImpresora"; }
+            private set { }
         }
         [DataMember]
         public static bool StaticHasOnePropertyID
@@ -46,6 +48,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
        

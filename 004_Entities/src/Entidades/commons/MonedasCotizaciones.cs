@@ -24,19 +24,20 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDMonedaCotizacion; }
+            private set { }
         }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDMonedaCotizacion"; }}
     
         [DataMember]
-        public string IDPropertyName { get { return "IDMonedaCotizacion"; }}
+        public string IDPropertyName { get { return "IDMonedaCotizacion"; } private set { }}
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; }}
     
         [DataMember]
-        public bool HasOnePropertyID { get { return true; }}
+        public bool HasOnePropertyID { get { return true; } private set { }}
     
         [DataMember]
         public long IDMonedaCotizacion

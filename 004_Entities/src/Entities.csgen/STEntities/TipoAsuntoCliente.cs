@@ -75,6 +75,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDTipoAsuntoCliente; }
+            private set { }
         }
         [DataMember]
         public static string StaticIDPropertyName
@@ -85,6 +86,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDTipoAsuntoCliente"; }
+            private set { }
         }
         [DataMember]
         public static bool StaticHasOnePropertyID
@@ -95,6 +97,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
         [DataMember]
         public long IDTipoAsuntoCliente

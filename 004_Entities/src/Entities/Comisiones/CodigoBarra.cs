@@ -18,6 +18,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDCodigoBarra; }
+            private set { }
         }
         [DataMember]
         public static string StaticIDPropertyName
@@ -28,6 +29,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDCodigoBarra"; }
+            private set { }
         }
         [DataMember]
         public static bool StaticHasOnePropertyID
@@ -38,6 +40,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
     
         [DataMember]

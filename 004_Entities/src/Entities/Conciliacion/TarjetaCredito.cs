@@ -28,6 +28,7 @@ namespace MileLio.Entities
         [DataMember]
         public long ID {
             get { return IDTarjetaCredito; }
+            private set { }
         }
     
         [DataMember]
@@ -40,6 +41,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDTarjetaCredito"; }
+            private set { }
         }
 
         [DataMember]
@@ -52,6 +54,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         [DataMember]

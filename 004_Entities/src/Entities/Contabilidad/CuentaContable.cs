@@ -25,7 +25,7 @@ namespace MileLio.Entities
     public class CuentaContable: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
     	[DataMember]
-        public long ID{	get { return _iDCuentaContable; }	}
+        public long ID{	get { return _iDCuentaContable; } private set { }	}
 
 	    #region Primitive Properties
 	    [DataMember]
@@ -33,13 +33,13 @@ namespace MileLio.Entities
         public static string StaticIDPropertyName{ get { return "IDCuentaContable"; } }
         [DataMember]
 
-		public string IDPropertyName{ get { return "IDCuentaContable"; } }
+		public string IDPropertyName{ get { return "IDCuentaContable"; } private set { } }
         [DataMember]
 
         public static bool StaticHasOnePropertyID{ get { return true; } }
         [DataMember]
 	
-	    public bool HasOnePropertyID{ get { return true; } }
+	    public bool HasOnePropertyID{ get { return true; } private set { } }
 
 	    [DataMember]
 	    public long IDCuentaContable

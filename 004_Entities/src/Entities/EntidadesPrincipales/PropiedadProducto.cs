@@ -21,6 +21,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDPropiedadProducto; }
+            private set { }
         }
         private long _iDPropiedadProducto;
         [DataMember]
@@ -32,6 +33,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDPropiedadProducto"; }
+            private set { }
         }
         [DataMember]
         public static bool StaticHasOnePropertyID
@@ -42,6 +44,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
         [DataMember]
         public long IDPropiedadProducto

@@ -22,6 +22,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDBanco; }
+            private set { }
         }
 
         [DataMember]
@@ -34,6 +35,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDBanco"; }
+            private set { }
         }
 
         [DataMember]
@@ -46,6 +48,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         [DataMember]

@@ -21,6 +21,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDChequeEmitido; }
+            private set { }
         }
 
         [DataMember]
@@ -33,6 +34,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDChequeEmitido"; }
+            private set { }
         }
 
         [DataMember]
@@ -45,6 +47,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         [DataMember]

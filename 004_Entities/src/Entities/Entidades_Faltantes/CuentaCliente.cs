@@ -19,6 +19,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDCuentaCliente; }
+            private set { }
         }
 
         [DataMember]
@@ -31,6 +32,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDCuentaCliente"; }
+            private set { }
         }
 
         [DataMember]
@@ -43,6 +45,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         [DataMember]

@@ -50,6 +50,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDEmpresa; }
+            private set { }
         }
 
         [DataMember]
@@ -62,6 +63,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDEmpresa"; }
+            private set { }
         }
 
         [DataMember]
@@ -74,6 +76,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         [DataMember]

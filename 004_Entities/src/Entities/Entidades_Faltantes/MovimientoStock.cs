@@ -27,16 +27,17 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDMovimientoStock; }
+            private set { }
         }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDMovimientoStock"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDMovimientoStock"; } }
+        public string IDPropertyName { get { return "IDMovimientoStock"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
         [DataMember]
         public long IDMovimientoStock

@@ -17,16 +17,17 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDObjetivoVentaDiara; }
+            private set { }
         }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDObjetivoVentaDiara"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDObjetivoVentaDiara"; } }
+        public string IDPropertyName { get { return "IDObjetivoVentaDiara"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
         [DataMember]
         public long IDObjetivoVentaDiara

@@ -18,16 +18,17 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _orden; }
+            private set { }
         }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "Orden"; } }
         [DataMember]
-        public string IDPropertyName { get { return "Orden"; } }
+        public string IDPropertyName { get { return "Orden"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
         [DataMember]
         public int Orden

@@ -20,16 +20,17 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDPrestamoMercaderiaSKU; }
+            private set { }
         }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDPrestamoMercaderiaSKU"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDPrestamoMercaderiaSKU"; } }
+        public string IDPropertyName { get { return "IDPrestamoMercaderiaSKU"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
         [DataMember]
         public long IDPrestamoMercaderiaSKU

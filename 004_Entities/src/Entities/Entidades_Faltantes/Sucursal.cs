@@ -50,16 +50,17 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDSucursal; }
+            private set { }
         }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDSucursal"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDSucursal"; } }
+        public string IDPropertyName { get { return "IDSucursal"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
         [DataMember]
         public long IDSucursal

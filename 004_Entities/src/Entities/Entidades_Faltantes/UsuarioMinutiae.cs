@@ -18,16 +18,17 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDUsuarioMinutiae; }
+            private set { }
         }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDUsuarioMinutiae"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDUsuarioMinutiae"; } }
+        public string IDPropertyName { get { return "IDUsuarioMinutiae"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
         [DataMember]
         public long IDUsuarioMinutiae

@@ -29,6 +29,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDMovimientoCaja; }
+            private set { }
         }
     
         [DataMember]
@@ -41,6 +42,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDMovimientoCaja"; }
+            private set { }
         }
     
         [DataMember]
@@ -53,6 +55,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
         [DataMember]
         public long IDMovimientoCaja

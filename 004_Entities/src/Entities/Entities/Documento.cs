@@ -40,6 +40,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDDocumento; }
+            private set { }
         }
 
         [DataMember]
@@ -52,6 +53,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDDocumento"; }
+            private set { }
         }
 
         [DataMember]
@@ -64,6 +66,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         [DataMember]

@@ -21,6 +21,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDParametro; }
+            private set { }
         }
     
         [DataMember]
@@ -33,6 +34,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDParametro"; }
+            private set { }
         }
     
         [DataMember]
@@ -51,6 +53,7 @@ namespace MileLio.Entities
             {
                 return true;
             }
+            private set { }
         }
         [DataMember]
         public long IDParametro

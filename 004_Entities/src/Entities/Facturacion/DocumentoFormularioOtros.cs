@@ -20,15 +20,15 @@ namespace MileLio.Entities
     public class DocumentoFormularioOtros : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         [DataMember]
-        public long ID { get { return this.IDDocumentoFormularioOtros; } }
+        public long ID { get { return this.IDDocumentoFormularioOtros; } private set { } }
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDDocumentoFormularioOtros"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDDocumentoFormularioOtros"; } }
+        public string IDPropertyName { get { return "IDDocumentoFormularioOtros"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
         #region Primitive Properties
     
         [DataMember]

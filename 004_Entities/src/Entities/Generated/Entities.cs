@@ -16,6 +16,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDTipoMovimientoStock; }
+            private set { }
         }
 
         [DataMember]
@@ -28,6 +29,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDTipoMovimientoStock"; }
+            private set { }
         }
 
         [DataMember]
@@ -40,6 +42,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         #endregion

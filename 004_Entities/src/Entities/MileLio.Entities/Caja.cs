@@ -23,6 +23,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDCaja; }
+            private set { }
         }
 
         /// <summary>
@@ -34,7 +35,7 @@ namespace MileLio.Entities
         /// Gets the IDPropertyName for the <see cref="Caja"/> instance.
         /// </summary>
         [DataMember]
-        public string IDPropertyName { get { return "IDCaja"; } }
+        public string IDPropertyName { get { return "IDCaja"; } private set { } }
 
         /// <summary>
         /// Gets the static HasOneProperyID for the <see cref="Caja"/> entity.
@@ -45,7 +46,7 @@ namespace MileLio.Entities
         /// Gets the HasOneProperyID for the <see cref="Caja"/> instance.
         /// </summary>
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
         /// <summary>
         /// Gets or sets the IDCaja.
         /// Primary Key

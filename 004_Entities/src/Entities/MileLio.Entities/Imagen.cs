@@ -40,6 +40,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDImagen; }
+            private set { }
         }
 
         [DataMember]
@@ -52,6 +53,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return StaticIDPropertyName; }
+            private set { }
         }
     
         [DataMember]
@@ -64,6 +66,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return Imagen.StaticHasOnePropertyID; }
+            private set { }
         }
     
         [DataMember]

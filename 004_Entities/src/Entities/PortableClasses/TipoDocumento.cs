@@ -97,19 +97,19 @@ namespace MileLio.Entities
         private TrackableCollection<ClienteMayorista> _cliente_Mayorista;
 
         [DataMember]
-        public long ID { get { return _iDTipoDocumento; } }
+        public long ID { get { return _iDTipoDocumento; } private set { } }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDTipoDocumento"; } }
 
         [DataMember]
-        public string IDPropertyName { get { return "IDTipoDocumento"; } }
+        public string IDPropertyName { get { return "IDTipoDocumento"; } private set { } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
         #region Primitive Properties
     

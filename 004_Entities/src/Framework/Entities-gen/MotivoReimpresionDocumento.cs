@@ -36,6 +36,7 @@ namespace MileLio.Entities
             get {
                 return _iDMotivoReimpDoc;
             }
+            private set { }
         }
         [DataMember]
         public static string StaticIDPropertyName
@@ -50,6 +51,7 @@ namespace MileLio.Entities
             get {
                 return "IDMotivoReimpDoc";
             }
+            private set { }
         }
         [DataMember]
         public static bool StaticHasOnePropertyID
@@ -64,6 +66,7 @@ namespace MileLio.Entities
             get {
                 return true;
             }
+            private set { }
         }
         #endregion
 

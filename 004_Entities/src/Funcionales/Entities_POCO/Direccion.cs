@@ -61,6 +61,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDDireccion; }
+            private set { }
         }
 
         [DataMember]
@@ -73,6 +74,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDDireccion"; }
+            private set { }
         }
 
         [DataMember]
@@ -85,6 +87,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }                
 
         [DataMember]

@@ -41,19 +41,20 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDReporteLayout; }
+            private set { }
         }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDReporteLayout"; } }
 
         [DataMember]
-        public  string IDPropertyName { get { return "IDReporteLayout"; } }
+        public  string IDPropertyName { get { return "IDReporteLayout"; } private set { } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
         [DataMember]
         public long IDReporteLayout

@@ -21,19 +21,20 @@ namespace MileLio.Entities
 		public long ID
 		{
 			get { return IDOrdenSKU; }
+			private set { }
 		}
 		
 		[DataMember]
 		public static string StaticIDPropertyName { get { return "IDOrdenSKU"; } }
 		
 		[DataMember]
-		public string IDPropertyName { get { return "IDOrdenSKU"; } }
+		public string IDPropertyName { get { return "IDOrdenSKU"; } private set { } }
 		
 		[DataMember]
 		public static bool StaticHasOnePropertyID { get { return true; } }
 		
 		[DataMember]
-		public bool HasOnePropertyID { get { return true; } }
+		public bool HasOnePropertyID { get { return true; } private set { } }
 		
 		#region Entity Functions
 		

@@ -28,16 +28,17 @@ namespace MileLio.Entities
 			{
 				return _iDCuponesConciliacion;
 			}
+			private set { }
 		}
 	
 		[DataMemberAttribute()]
 		public static string StaticIDPropertyName { get { return "IDCuponesConciliacion"; } }	
 		[DataMemberAttribute()]
-		public string IDPropertyName { get { return "IDCuponesConciliacion"; } }	
+		public string IDPropertyName { get { return "IDCuponesConciliacion"; } private set { } }	
 		[DataMemberAttribute()]
 		public static bool StaticHasOnePropertyID { get { return true; } }
 		[DataMemberAttribute()]
-		public bool HasOnePropertyID { get { return true; } }
+		public bool HasOnePropertyID { get { return true; } private set { } }
 
 		[DataMemberAttribute()]
 		public long IDCuponesConciliacion

@@ -29,13 +29,14 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDUnidadFisica; }
+            private set { }
         }
           [DataMember]
         public static string StaticIDPropertyName { get { return "IDUnidadFisica"; } }
       
     [DataMember]
         
-            public string IDPropertyName { get { return "IDUnidadFisica"; } }
+            public string IDPropertyName { get { return "IDUnidadFisica"; } private set { } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true;} }
@@ -43,6 +44,7 @@ namespace MileLio.Entities
             public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         [DataMember]

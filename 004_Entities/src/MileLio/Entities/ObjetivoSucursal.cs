@@ -21,15 +21,16 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDObjetivoSucursal; }
+            private set { }
         }
         [DataMember]
         public static String StaticIDPropertyName { get { return  "IDObjetivoSucursal"; } }
         [DataMember]
-        public String IDPropertyName { get { return  "IDObjetivoSucursal"; } }
+        public String IDPropertyName { get { return  "IDObjetivoSucursal"; } private set { } }
         [DataMember]
         public static Boolean StaticHasOnePropertyID { get { return   true; } }
         [DataMember]
-        public Boolean HasOnePropertyID { get { return   true; } }
+        public Boolean HasOnePropertyID { get { return   true; } private set { } }
     
         [DataMember]
         public long IDObjetivoSucursal

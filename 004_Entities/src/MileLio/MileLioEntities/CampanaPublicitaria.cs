@@ -18,6 +18,7 @@ namespace MileLio.Entities{
 		[DataMember]
 		public long ID {
 			get { return _iDCampanaPublicitaria; }
+			private set { }
 		}
 		
 		[DataMember]
@@ -28,6 +29,7 @@ namespace MileLio.Entities{
 		[DataMember]
 		public string IDPropertyName { 
 			get { return "IDCampanaPublicitaria"; }
+			private set { }
 		}
 		
 		[DataMember]
@@ -38,6 +40,7 @@ namespace MileLio.Entities{
 		[DataMember]
 		public bool HasOnePropertyID { 
 			get { return true; }
+			private set { }
 		}
 		
 		[DataMember]

@@ -40,19 +40,19 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
         [DataMember]
-        public long ID { get { return _iDCliente; } }
+        public long ID { get { return _iDCliente; } private set { } }
     
         [DataMember]
         public static string StaticIDPropertyName{ get { return "IDCliente" ; } }
     
         [DataMember]
-        public string IDPropertyName{ get { return "IDCliente" ; } }
+        public string IDPropertyName{ get { return "IDCliente" ; } private set { } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true ; } }
     
         [DataMember]
-        public bool HasOnePropertyID { get { return true ; } }
+        public bool HasOnePropertyID { get { return true ; } private set { } }
         [DataMember]
         public long IDCliente
         {

@@ -30,6 +30,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDRecalculoComision; }
+            private set { }
         }
 
         /// <summary>
@@ -48,6 +49,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDRecalculoComision"; }
+            private set { }
         }
 
         private long _iDRecalculoComision;
@@ -68,6 +70,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         /// <summary>

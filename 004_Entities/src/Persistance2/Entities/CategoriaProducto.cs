@@ -26,15 +26,16 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDCategoriaProducto; }
+            private set { }
         }
         [DataMember]
 		public static string StaticIDPropertyName { get { return "IDCategoriaProducto"; } }
 		[DataMember]
-		public string IDPropertyName { get { return "IDCategoriaProducto"; } }
+		public string IDPropertyName { get { return "IDCategoriaProducto"; } private set { } }
 		[DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-		public bool HasOnePropertyID { get { return true; } }
+		public bool HasOnePropertyID { get { return true; } private set { } }
 		[DataMember]
         public long IDCategoriaProducto
         {

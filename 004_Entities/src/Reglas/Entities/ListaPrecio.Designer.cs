@@ -26,16 +26,17 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDListaPrecio; }
+            private set { }
         }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDListaPrecio"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDListaPrecio"; } }
+        public string IDPropertyName { get { return "IDListaPrecio"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true;} }
         [DataMember]
-        public bool HasOnePropertyID { get { return true;} }
+        public bool HasOnePropertyID { get { return true;} private set { } }
     
     
         [DataMember]

@@ -22,6 +22,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return IDListaPrecioBase; }
+            private set { }
         }
         long _iDListaPrecioBase;
         [DataMember()]
@@ -45,12 +46,12 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDListaPrecioBase"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDListaPrecioBase"; } }
+        public string IDPropertyName { get { return "IDListaPrecioBase"; } private set { } }
         
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
         long _iDListaPrecio;
         [DataMember()]
         public long IDListaPrecio

@@ -24,19 +24,20 @@ namespace MileLio.Entities {
 		[DataMember]
 		public long ID {
 			get { return  _iDCosto; }
+			private set { }
 		}
 	
 		[DataMember]
 		public static string StaticIDPropertyName { get { return  "IDCosto"; } }
 	
 		[DataMember]
-		public string IDPropertyName { get { return  "IDCosto"; } }
+		public string IDPropertyName { get { return  "IDCosto"; } private set { } }
 	
 		[DataMember]
 		public static bool StaticHasOnePropertyID { get { return  true; } }
 	
 		[DataMember]
-		public bool HasOnePropertyID { get { return  true; } } 
+		public bool HasOnePropertyID { get { return  true; } private set { } } 
 	
 		[DataMember]
 		public long IDCosto

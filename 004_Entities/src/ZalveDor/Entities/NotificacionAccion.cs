@@ -22,18 +22,19 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDNotificacionAccion; }
+            private set { }
         }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDNotificacionAccion"; } }
     
         [DataMember]
-        public string IDPropertyName { get { return "IDNotificacionAccion"; } }
+        public string IDPropertyName { get { return "IDNotificacionAccion"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
     
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
     
         [DataMember]

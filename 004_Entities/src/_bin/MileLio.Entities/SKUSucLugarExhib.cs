@@ -45,6 +45,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDSKUSucLugExhi; }
+            private set { }
         }
 
         [DataMember]
@@ -57,6 +58,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDSKUSucLugExhi"; }
+            private set { }
         }
 
         [DataMember]
@@ -69,6 +71,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         [DataMember]

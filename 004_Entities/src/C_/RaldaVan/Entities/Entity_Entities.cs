@@ -26,6 +26,7 @@ namespace MileLio.Entities {
             {
                 return _iDPermisoSeguridad;
             }
+            private set { }
         }
         /// <summary>
         /// constante con el nombre de la propiedad llave para consultas Genericás
@@ -40,6 +41,7 @@ namespace MileLio.Entities {
         [DataMemberAttribute()]
         public string IDPropertyName { 
             get { return "IDPermisoSeguridad"; }
+            private set { }
         }
         /// <summary>
         /// atributo para heredar en entidades que tienen una propiedad llave, si las llaves de la tabla son compuestas este debe ser false ahora esta como true parar probar genéricos
@@ -54,6 +56,7 @@ namespace MileLio.Entities {
         [DataMemberAttribute()]
         public bool HasOnePropertyID { 
             get { return true; }
+            private set { }
         }
         [DataMemberAttribute()]
         public long IDPermisoSeguridad

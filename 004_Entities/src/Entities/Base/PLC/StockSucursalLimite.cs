@@ -26,6 +26,7 @@ namespace MileLio.Entities
             { 	
                 return IDStockSucursalLimite;	
             }
+            private set { }
         }
         
         [DataMember]
@@ -38,6 +39,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDStockSucursalLimite"; }
+            private set { }
         }
     
         [DataMember]
@@ -50,6 +52,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
     
     

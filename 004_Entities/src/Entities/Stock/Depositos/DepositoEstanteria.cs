@@ -23,17 +23,18 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDDepositoEstanteria; }
+            private set { }
         }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDDepositoEstanteria"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDDepositoEstanteria"; } }
+        public string IDPropertyName { get { return "IDDepositoEstanteria"; } private set { } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
         [DataMember]
         public long IDDepositoEstanteria

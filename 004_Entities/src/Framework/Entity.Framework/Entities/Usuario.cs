@@ -51,6 +51,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDUsuario; }
+            private set { }
         }
 
         [DataMember]
@@ -66,6 +67,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDUsuario"; }
+            private set { }
         }
     
         [DataMember]
@@ -81,6 +83,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
     

@@ -73,19 +73,19 @@ namespace MileLio.Entities
         #region Primitive Properties
 
         [DataMember]
-        public long ID => _iDReservaMercaderiaSKU;
+        public long ID { get => _iDReservaMercaderiaSKU; private set { } }
 
         [DataMember]
         public static string StaticIDPropertyName => "IDReservaMercaderiaSKU";
 
         [DataMember]
-        public string IDPropertyName => "IDReservaMercaderiaSKU";
+        public string IDPropertyName { get => "IDReservaMercaderiaSKU"; private set { } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID => true;
 
         [DataMember]
-        public bool HasOnePropertyID => true;
+        public bool HasOnePropertyID { get => true; private set { } }
 
         [DataMember]
         public long IDReservaMercaderiaSKU

@@ -81,6 +81,7 @@ namespace MileLio.Entities
             {
                 return this._iDOrdenEntregaParcial;
             }
+            private set { }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
@@ -99,6 +100,7 @@ namespace MileLio.Entities
             {
                 return "IDOrdenEntregaParcial";
             }
+            private set { }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
@@ -117,6 +119,7 @@ namespace MileLio.Entities
             {
                 return true;
             }
+            private set { }
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]

@@ -24,17 +24,18 @@ namespace MileLio.Entities
         public long ID 
         { 
             get { return _iDCajaFondoFijo; } 
+            private set { }
         }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDCajaFondoFijo"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDCajaFondoFijo"; } }
+        public string IDPropertyName { get { return "IDCajaFondoFijo"; } private set { } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
         [DataMember]
         public long IDCajaFondoFijo

@@ -21,17 +21,18 @@ namespace MileLio.Entities
         public long ID 
         { 
             get { return _iDCalendarioComercial; } 
+            private set { }
         }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDCalendarioComercial"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDCalendarioComercial"; } }
+        public string IDPropertyName { get { return "IDCalendarioComercial"; } private set { } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
         [DataMember]
         public long IDCalendarioComercial

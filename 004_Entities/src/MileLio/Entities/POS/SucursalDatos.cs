@@ -21,15 +21,16 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDSucursalDatos; }
+            private set { }
         }
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDSucursalDatos"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDSucursalDatos"; } }
+        public string IDPropertyName { get { return "IDSucursalDatos"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
         /// <summary>
         /// Gets/Sets the IDSucursalDatos property.

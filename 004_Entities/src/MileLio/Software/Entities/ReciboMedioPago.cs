@@ -14,6 +14,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDReciboMedioPago; }
+            private set { }
         }
 
         [DataMember]
@@ -26,6 +27,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDReciboMedioPago"; }
+            private set { }
         }
 
         [DataMember]
@@ -38,6 +40,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         #endregion

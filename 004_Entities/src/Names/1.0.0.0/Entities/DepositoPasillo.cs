@@ -25,6 +25,7 @@ namespace MileLio.Entities
             {
                 return _iDDepositoPasillo;
             }
+            private set { }
         }
 
         [DataMember]
@@ -43,6 +44,7 @@ namespace MileLio.Entities
             {
                 return "IDDepositoPasillo";
             }
+            private set { }
         }
 
         [DataMember]
@@ -61,6 +63,7 @@ namespace MileLio.Entities
             {
                 return true;
             }
+            private set { }
         }
 
         [DataMember]

@@ -20,19 +20,20 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDPrecioSKU; }
+            private set { }
         }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDPrecioSKU"; } }
 
         [DataMember]
-        public string IDPropertyName { get { return "IDPrecioSKU"; } }
+        public string IDPropertyName { get { return "IDPrecioSKU"; } private set { } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
         [DataMember]
         public long IDPrecioSKU
         {

@@ -26,19 +26,20 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDConfiguracionContableUnidadGestion; }
+            private set { }
         }
 	
 	    [DataMember]
 	    public static string StaticIDPropertyName { get { return "IDConfiguracionContableUnidadGestion"; } }
 	
 	    [DataMember]
-		public string IDPropertyName { get { return "IDConfiguracionContableUnidadGestion"; } }
+		public string IDPropertyName { get { return "IDConfiguracionContableUnidadGestion"; } private set { } }
 
 	    [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 	
 	    [DataMember]
-		public bool HasOnePropertyID { get { return true; } }
+		public bool HasOnePropertyID { get { return true; } private set { } }
 	
         [DataMember]
         public long IDConfiguracionContableUnidadGestion

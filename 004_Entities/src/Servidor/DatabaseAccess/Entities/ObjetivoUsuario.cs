@@ -17,15 +17,15 @@ namespace MileLio.Entities
 		#region Primitive Properties
 
 		[DataMember]
-		public long ID { get { return _iDObjetivoUsuario; } }
+		public long ID { get { return _iDObjetivoUsuario; } private set { } }
 		[DataMember]
 		public static string StaticIDPropertyName { get { return "IDObjetivoUsuario"; } }
 		[DataMember]
-		public string IDPropertyName { get { return "IDObjetivoUsuario"; } }
+		public string IDPropertyName { get { return "IDObjetivoUsuario"; } private set { } }
 		[DataMember]
 		public static bool StaticHasOnePropertyID { get { return true; } }
 		[DataMember]
-		public bool HasOnePropertyID { get { return true; } }
+		public bool HasOnePropertyID { get { return true; } private set { } }
 
 		/// <summary>
 		/// No documentation is available for this property.

@@ -27,19 +27,20 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDCategoriaClienteRetail; }
+            private set { }
         }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDCategoriaClienteRetail"; } }
         
         [DataMember]
-        public string IDPropertyName { get { return "IDCategoriaClienteRetail"; } }
+        public string IDPropertyName { get { return "IDCategoriaClienteRetail"; } private set { } }
         
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
             
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
         
         [DataMember]
         public long IDCategoriaClienteRetail

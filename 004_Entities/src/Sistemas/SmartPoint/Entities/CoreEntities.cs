@@ -50,6 +50,7 @@ namespace MileLio.Entities
             {
                 return _iDMoneda;
             }
+            private set { }
         }
 
         [DataMember]
@@ -68,6 +69,7 @@ namespace MileLio.Entities
             {
                 return "IDMoneda";
             }
+            private set { }
         }
 
         [DataMember]
@@ -87,6 +89,7 @@ namespace MileLio.Entities
             {
                 return true;
             }
+            private set { }
         }
 
         #region Primitive Properties

@@ -23,19 +23,20 @@ namespace MileLio.Entities
             {
                 return _iDParametroValor;
             }
+            private set { }
         }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDParametroValor"; } }
 
         [DataMember]
-        public string IDPropertyName { get { return "IDParametroValor"; } }
+        public string IDPropertyName { get { return "IDParametroValor"; } private set { } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
         [DataMember]
         public long IDParametroValor

@@ -32,6 +32,7 @@ namespace MileLio.Entities {
 		[DataMember]
 		public long ID {
 			get { return _iDTipoProducto; }
+			private set { }
 			}
 		[DataMember]
 		public static string StaticIDPropertyName {
@@ -42,6 +43,7 @@ namespace MileLio.Entities {
 		public string IDPropertyName {
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Globalization", "CA1304:SpecifyCultureInfo", MessageId = "System.Int64.ToString", Justification = "This code will never be localized.")]
 			get { return "IDTipoProducto";}
+			private set { }
 			}
 		[DataMember]
 		public static bool StaticHasOnePropertyID {
@@ -50,6 +52,7 @@ namespace MileLio.Entities {
 		[DataMember]
 		public bool HasOnePropertyID {
 			get { return true; }
+			private set { }
 			}
 		[DataMember]
 		public long IDTipoProducto {

@@ -18,6 +18,7 @@ namespace MileLio.Entities {
         public long ID
         {
             get { return IDDocumento; }
+            private set { }
         }
 
         [DataMember]
@@ -28,6 +29,7 @@ namespace MileLio.Entities {
         [DataMember]
         public string IDPropertyName {
             get { return StaticIDPropertyName; }
+            private set { }
         }
 
         [DataMember]
@@ -39,6 +41,7 @@ namespace MileLio.Entities {
         [DataMember]
         public bool HasOnePropertyID {
             get { return true; }
+            private set { }
         }
 
         [DataMember]

@@ -81,6 +81,7 @@ namespace MileLio.Entities
         public long ID
         {
             get { return IDTipoMovimientoCaja; }
+            private set { }
         }
 
         [DataMember]
@@ -93,6 +94,7 @@ namespace MileLio.Entities
         public string IDPropertyName
         {
             get { return "IDTipoMovimientoCaja"; }
+            private set { }
         }
 
         [DataMember]
@@ -105,6 +107,7 @@ namespace MileLio.Entities
         public bool HasOnePropertyID
         {
             get { return true; }
+            private set { }
         }
 
         #endregion ISTEntity Members

@@ -23,6 +23,7 @@ namespace MileLio.Entities
     
         {
             get { return _iDOrdenEntregaParcialSKU; }
+            private set { }
         }
 
         [DataMember()]
@@ -41,6 +42,7 @@ namespace MileLio.Entities
             {
                 return "IDOrdenEntregaParcialSKU";
             }
+            private set { }
         }
 
         [DataMember()]
@@ -59,6 +61,7 @@ namespace MileLio.Entities
             {
                 return true;
             }
+            private set { }
         }
         [DataMember()]
         public long IDOrdenEntregaParcialSKU

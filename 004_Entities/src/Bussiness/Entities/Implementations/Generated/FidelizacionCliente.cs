@@ -74,6 +74,7 @@ namespace MileLio.Entities {
             get {
                 return this._iDFidelizacionCliente;
             }
+            private set { }
         }
 
         [DataMember()]
@@ -88,6 +89,7 @@ namespace MileLio.Entities {
             get {
                 return "IDFidelizacionCliente";
             }
+            private set { }
         }
 
         [DataMember()]
@@ -102,6 +104,7 @@ namespace MileLio.Entities {
             get {
                 return true;
             }
+            private set { }
         }
         
         [DataMember()]

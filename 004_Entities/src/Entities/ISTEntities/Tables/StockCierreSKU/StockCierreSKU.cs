@@ -275,19 +275,19 @@ namespace MileLio.Entities
         }
         private byte[] _rowVersion;
         [DataMember]
-        public long ID { get { return _iDStockCierreSKU; } }
+        public long ID { get { return _iDStockCierreSKU; } private set { } }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDStockCierreSKU"; } }
     
         [DataMember]
-        public string IDPropertyName { get { return "IDStockCierreSKU"; } }
+        public string IDPropertyName { get { return "IDStockCierreSKU"; } private set { } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
     
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
     
         [DataMember]
         public long IDStockCierreSKU

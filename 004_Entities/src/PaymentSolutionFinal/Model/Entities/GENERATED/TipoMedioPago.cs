@@ -22,15 +22,16 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDTipoMedioPago; }
+            private set { }
         }
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDTipoMedioPago"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDTipoMedioPago"; } }
+        public string IDPropertyName { get { return "IDTipoMedioPago"; } private set { } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
         [DataMember]
         public long IDTipoMedioPago
         {

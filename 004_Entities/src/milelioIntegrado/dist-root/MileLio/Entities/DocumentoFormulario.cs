@@ -43,6 +43,7 @@ namespace MileLio.Entities
             {
                 return this._iDDocumentoFormulario;
             }
+            private set { }
         }
 
         [DataMember]
@@ -61,6 +62,7 @@ namespace MileLio.Entities
             {
                 return "IDDocumentoFormulario";
             }
+            private set { }
         }
 
         [DataMember]
@@ -79,6 +81,7 @@ namespace MileLio.Entities
             {
                 return true;
             }
+            private set { }
         }
 
         [DataMember]

@@ -27,6 +27,7 @@ namespace MileLio.Entities
 			{
 				return _iDPromocionEnGrupo;
 			}
+			private set { }
 		}
 		
 		[DataMember()]
@@ -45,6 +46,7 @@ namespace MileLio.Entities
 			{
 				return "IDPromocionEnGrupo";
 			}
+			private set { }
 		}
 		
 		[DataMember()]
@@ -63,6 +65,7 @@ namespace MileLio.Entities
 			{
 				return true;
 			}
+			private set { }
 		}
 		
 

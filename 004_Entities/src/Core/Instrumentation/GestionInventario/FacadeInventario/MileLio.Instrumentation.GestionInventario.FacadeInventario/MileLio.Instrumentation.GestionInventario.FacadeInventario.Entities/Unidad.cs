@@ -23,17 +23,18 @@ namespace MileLio.Entities
         public long ID
         {
             get { return _iDUnidad; }            
+            private set { }
         }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDUnidad"; } }
         [DataMember]
-        public string IDPropertyName { get { return "IDUnidad"; } }
+        public string IDPropertyName { get { return "IDUnidad"; } private set { } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
         [DataMember]
-        public bool HasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } private set { } }
 
 
         [DataMember]
