@@ -50,6 +50,19 @@ namespace MileLio.Tests.ServerBL
         }
 
         [Fact]
+        public void CasaCentralLeeElGrupoDePromocionesDeLaSucursalQuePide()
+        {
+            long sucursal = Insertar("INSERT INTO dbo.sucursal (codigo, nombre, id_empresa, comprueba_series_y_numeraciones, borrado, usr_creacion, fecha_creacion, es_consignacion) VALUES ('9926', 'Sucursal 9926', 1, false, false, 1, now(), false) RETURNING id_sucursal");
+            var facade = Ingresar();
+            var laSucursal = facade.GetAllEmptyObject<Sucursal>().Single(x => x.IDSucursal == sucursal);
+            var grupo = new PromocionesGrupo { Nombre = "Grupo " + sucursal, Descripcion = "Grupo 9926", VigenciaDesde = DateTime.Today, IDEmpresa = 1, UsrCreacion = 1, FechaCreacion = DateTime.Now };
+            grupo.Sucursales.Add(laSucursal);
+            facade.SaveGrupoPromociones(grupo);
+
+            Assert.Equal(grupo.IDPromocionesGrupo, facade.GetGrupoPromocionesSucursal(laSucursal).IDPromocionesGrupo);
+        }
+
+        [Fact]
         public void GrupoDePromocionesBorradoYLuegoSuRegla()
         {
             long promocion = Insertar("INSERT INTO dbo.promocion (nombre, habilitada, tipo, usr_creacion, fecha_creacion, id_empresa, tipo_promocion_comision) VALUES ('Regla 9925', true, 0, 1, now(), 1, 0) RETURNING id_promocion");

@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Linq;
 using MileLio.Branch.BL;
 using MileLio.Common.BL.Model;
+using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Server.BL;
@@ -126,6 +127,20 @@ namespace MileLio.Tests.ServerBL
         }
 
         [Fact]
+        public void TipoDeMovimientoDelSistemaNoCambiaSuCodigo()
+        {
+            var f = Abrir();
+            var propio = f.GetAllEmptyObject<TipoMovimientoStock>().Single(x => x.IDTipoMovimientoStock == 9201);
+            propio.Nombre = "Entrada";
+            f.SaveTipoMovimientoStock(propio);
+
+            var delSistema = f.GetAllEmptyObject<TipoMovimientoStock>().First(x => x.InternoSistema);
+            delSistema.InternoSistema = false;
+            delSistema.Codigo = "OTRO";
+            Assert.Throws<BusinessException>(() => f.SaveTipoMovimientoStock(delSistema));
+        }
+
+        [Fact]
         public void OrdenRecibidaYBorradaDejaElStockComoEstaba()
         {
             var f = Abrir();
@@ -144,10 +159,13 @@ namespace MileLio.Tests.ServerBL
             Assert.Equal(a + 6, Stock(f, 9231));
             Assert.Equal(b + 2, Stock(f, 9232));
 
-            // editar la entrega recibida no la rechaza como duplicada de sí misma
+            // editar la entrega recibida no la rechaza como duplicada de sí misma, y una línea nueva entra al stock
+            double c = Stock(f, 9230);
             var recibida = orden.EntregasParciales.Single(x => x.ID > 0);
             recibida.Comentarios = "revisada";
+            recibida.SKUs.Add(new OrdenEntregaParcialSKU { IDSKUEmpresa = 9230, CantEstimada = 3, CantEntregada = 3 });
             f.SaveOrdenEntregaParcial(recibida);
+            Assert.Equal(c + 3, Stock(f, 9230));
 
             f.DeleteOrden(orden.GetEntityID());
             Assert.Equal(a, Stock(f, 9231));
