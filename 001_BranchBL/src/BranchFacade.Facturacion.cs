@@ -458,12 +458,12 @@ namespace MileLio.Branch.BL
                                 //En realidad viaje es un remito, en la tabla esta todo junto,
                                 //por eso digo Remito
                                 var refId = long.Parse(sendRefID);
-                                var refmito = modelo.EmptyRemitoSet.Where(x => x.IDDocumento == refId).FirstOrDefault();
-                                if (refmito != null)
+                                var remito = modelo.EmptyRemitoSet.Where(x => x.IDDocumento == refId).FirstOrDefault();
+                                if (remito != null)
                                 {
-                                    refmito.StartTracking();
-                                    refmito.IDFactura = facturaClone.ID;
-                                    modelo.ApplyChanges(refmito);
+                                    remito.StartTracking();
+                                    remito.IDFactura = facturaClone.ID;
+                                    modelo.ApplyChanges(remito);
                                 }
                             }
 

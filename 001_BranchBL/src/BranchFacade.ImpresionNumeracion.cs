@@ -190,7 +190,7 @@ namespace MileLio.Branch.BL
 
                         var docMgr = new DocumentoCommonMgr(ctx, this.CallerUser, this.Empresa, this.Sucursal);
 
-                        docMgr.PreparePrintDocument(new EntityID<Documento>(factura.ID), factura.GetReferenceEntityID(f => f.TipoDocumento), this.Pos.GetEntityID(), (int)factura.CantLineas, null, newSerie, newNumero, true);
+                        docMgr.PreparePrintDocument(new EntityID<Documento>(factura.ID), factura.GetReferenceEntityID(f => f.TipoDocumento), this.Pos.GetEntityID(), factura.CantLineas, null, newSerie, newNumero, true);
 
                         ctx.SaveChanges();
 

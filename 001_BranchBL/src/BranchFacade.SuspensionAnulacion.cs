@@ -396,15 +396,15 @@ namespace MileLio.Branch.BL
                     throw new ArgumentNullException("factura");
                 using (MileLioEntities ctx = this.CreateNewContext())
                 {
-                    var facturaASuspender = ctx.EmptyFacturaSet.Include(x => x.ValeVendido).SingleOrDefault(x => x.IDDocumento == factura.ID);
-                    ctx.LoadPropertiesIfNull(facturaASuspender, x => x.Lineas[0].PromocionesAplicadas);
-                    ctx.LoadPropertiesIfNull(facturaASuspender, x => x.Remitos);
-                    if (facturaASuspender != null)
+                    var facturaSuspendida = ctx.EmptyFacturaSet.Include(x => x.ValeVendido).SingleOrDefault(x => x.IDDocumento == factura.ID);
+                    ctx.LoadPropertiesIfNull(facturaSuspendida, x => x.Lineas[0].PromocionesAplicadas);
+                    ctx.LoadPropertiesIfNull(facturaSuspendida, x => x.Remitos);
+                    if (facturaSuspendida != null)
                     {
-                        if (facturaASuspender.ValeVendido != null)
-                            ctx.DeleteObject(facturaASuspender.ValeVendido);
-                        facturaASuspender.Remitos.Clear();
-                        ctx.DeleteObject(facturaASuspender);
+                        if (facturaSuspendida.ValeVendido != null)
+                            ctx.DeleteObject(facturaSuspendida.ValeVendido);
+                        facturaSuspendida.Remitos.Clear();
+                        ctx.DeleteObject(facturaSuspendida);
                         ctx.SaveChanges();
 
                         return true;

@@ -53,8 +53,7 @@ namespace MileLio.Branch.BL
             }
             foreach (var itemFmp in listFmpNew)
             {
-                var aSave = itemFmp;
-                factura.MediosPago.Add(aSave);
+                factura.MediosPago.Add(itemFmp);
             }
             GenerateMovimientosDeCajaFactura(factura, factura.TipoDocumento,0,0);
         }

@@ -122,7 +122,7 @@ namespace MileLio.Branch.BL
                     throw new BusinessException("No se encontro el artículo con Código de Barras: " + parMora.GetString(), ExceptionType.USER_INFORMATIVE);
 
                 #region Busqueda del importe de la mora
-                decimal ImporteMora = 0;
+                decimal tasaMora = 0;
                 ParametroInst parTasaMora = null;
                 if (Empresa.Moneda.ID == moneda.ID)
                 {
@@ -136,15 +136,15 @@ namespace MileLio.Branch.BL
                     if (parTasaMora == null)
                         throw new BusinessException("No se definió el parámetro 'TASA_MORA_MONEDA_EXTRANJERA'", ExceptionType.USER_INFORMATIVE);
                 }
-                ImporteMora = parTasaMora.GetDecimal();
+                tasaMora = parTasaMora.GetDecimal();
                 #endregion
 
                 foreach (FacturaVencimiento v in vencimientos)
                 {
                     #region importe de la mora
                     //La tasa me viene escrita de la siguiente manera: Si me dan por ejemplo 59.54% anual, el String viene así: 59.54
-                    decimal importePendiente = 0;
-                    importePendiente = v.ImportePendiente * ((ImporteMora / 100) / 365) * v.DiasAtrasadoParaGenerarMora;
+                    decimal importeMora = 0;
+                    importeMora = v.ImportePendiente * ((tasaMora / 100) / 365) * v.DiasAtrasadoParaGenerarMora;
                     #endregion
 
                     #region comentario
@@ -161,10 +161,10 @@ namespace MileLio.Branch.BL
                         Impuesto = (decimal)skuEmpresa.ProductoEmpresa.Impuesto.Tasa,
                         IDImpuestoIVA = skuEmpresa.ProductoEmpresa.IDImpuesto,
                         PrecioManual = false,
-                        PrecioUnitarioImpuestoInc = importePendiente,
+                        PrecioUnitarioImpuestoInc = importeMora,
                         TextoLinea = comentario,
                         CostoSKU = null,
-                        TotalLinea = importePendiente,
+                        TotalLinea = importeMora,
                         StockActual = 0,
                         SKUEmpresa = skuEmpresa
                     };

@@ -196,8 +196,8 @@ namespace MileLio.Branch.BL
 
             foreach (var valorDeCaja in arqueo.Valores)
             {
-                valorDeCaja.MontoReal = Math.Round(valorDeCaja.MontoReal, 2);
-                valorDeCaja.MontoTeorico = Math.Round(valorDeCaja.MontoTeorico, 2);
+                valorDeCaja.MontoReal = Math.Round(valorDeCaja.MontoReal, CIFRAS_REDONDEO);
+                valorDeCaja.MontoTeorico = Math.Round(valorDeCaja.MontoTeorico, CIFRAS_REDONDEO);
             }
             arqueo.Valores.Where(x => x.MontoTeorico == 0).ToList().ForEach(delegate (ArqueoValorCajaDTO item) { arqueo.Valores.Remove(item); });
             

@@ -226,15 +226,13 @@ namespace MileLio.Branch.BL
                 .EjecutarPromociones(factura, promocionesAAplicar, variablesNegocio);
             foreach (var pa in factura.PromocionesAplicadas)
             {
-                var pAplicada = pa;
-                this.Context.ApplyChanges(pAplicada);
+                this.Context.ApplyChanges(pa);
             }
             foreach (var fl in factura.Lineas)
             {
                 foreach (var pa in fl.PromocionesAplicadas)
                 {
-                    var pAplicada = pa;
-                    this.Context.ApplyChanges(pAplicada);
+                    this.Context.ApplyChanges(pa);
                 }
             }
             //- Calculo de totales de la factura con los descuentos de promociones

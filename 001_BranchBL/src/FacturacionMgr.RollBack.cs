@@ -123,7 +123,7 @@ namespace MileLio.Branch.BL
 
             // Seteo los Usos del vale a NULL si es que había algún medio de pago tipo tique
             List<Vale> valesUtilizados = Context.EmptyFacturaMedioPagoSet.
-                Where(x => x.IDFactura == factura.ID && x.TipoMedioPago.tMedioPago == 3).
+                Where(x => x.IDFactura == factura.ID && x.TipoMedioPago.tMedioPago == (int)TipoMPago.VALE).
                 Select(x => x.Vale).ToList();
 
             foreach (Vale vale in valesUtilizados)
@@ -136,7 +136,7 @@ namespace MileLio.Branch.BL
 
             // Devolver puntos que pudiera haber consumido por la factura a anular
             var puntosAdevolver = Context.EmptyFacturaMedioPagoSet.
-                Where(x => x.IDFactura == factura.ID && x.TipoMedioPago.tMedioPago == 0).
+                Where(x => x.IDFactura == factura.ID && x.TipoMedioPago.tMedioPago == (int)TipoMPago.TARJETA_FIDELIZACION).
                 Select(x => new { Monto = x.Monto,
                     Fidelizacion = x.TarjetaFidFidelizacionCliente,
                     Moneda = x.Moneda })

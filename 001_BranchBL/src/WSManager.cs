@@ -113,13 +113,13 @@ namespace MileLio.Branch.BL
                 if (!string.IsNullOrWhiteSpace(facturaLineaDTO_V1.IDSKUEmpresa))
                     r.IDSKUEmpresa = long.Parse(facturaLineaDTO_V1.IDSKUEmpresa);
 
-                r.PrecioUnitario = (decimal) facturaLineaDTO_V1.PrecioUnitario;
-                r.Descuento = (decimal) facturaLineaDTO_V1.Descuento;
+                r.PrecioUnitario = facturaLineaDTO_V1.PrecioUnitario;
+                r.Descuento = facturaLineaDTO_V1.Descuento;
 
                 r.DescuentoPromoReglas = facturaLineaDTO_V1.DescuentoPromoReglas;
 
-                r.Cantidad = (double) facturaLineaDTO_V1.Cantidad;
-                r.TotalLinea = (decimal) facturaLineaDTO_V1.TotalLinea;
+                r.Cantidad = facturaLineaDTO_V1.Cantidad;
+                r.TotalLinea = facturaLineaDTO_V1.TotalLinea;
 
                 r.PrecioUnitarioIVAINC = facturaLineaDTO_V1.PrecioUnitarioPagadoIVAInc;
                 r.TotalLineaConDtoFactura = facturaLineaDTO_V1.TotalLineaConDtoFactura;

@@ -55,15 +55,15 @@ namespace MileLio.Server.BL
                 where e.IDValorCategoria == valorID.ID
                 select e.Productos.Take(10).Select(x => x.CodigoInterno);
 
-            var xxx = ValoresCategoria.ToList();
+            var codigosProductos = ValoresCategoria.ToList();
 
             #region -Productos-
-            if (xxx.Any() && xxx[0].Any())
+            if (codigosProductos.Any() && codigosProductos[0].Any())
             {                
                 var msgError = string.Format(ResourceHelper.GetExceptionMsg("couldNotDelete_UsedBy"),
                                 ResourceHelper.GetEntytyDisplayName(typeof(CategoriaProducto).Name),
                                 ValorCategoria, ResourceHelper.GetEntytyDisplayName(typeof(Producto).Name),
-                                StringUtils.Flatten(xxx[0], ","));
+                                StringUtils.Flatten(codigosProductos[0], ","));
                 throw new BusinessException(msgError, ExceptionType.ValidationEntity);
 
             }

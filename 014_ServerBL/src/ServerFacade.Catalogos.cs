@@ -120,7 +120,7 @@ namespace MileLio.Server.BL
                 using (MileLioEntities ctx = CreateNewContext())
                 {
                     List<long> ids = idsPedidos.Select(x => x.ID).ToList();
-                    List<Pedido> pedidos = ctx.EmptyPedidoSet.Where(x => ids.Contains((long)x.IDDocumento)).ToList();
+                    List<Pedido> pedidos = ctx.EmptyPedidoSet.Where(x => ids.Contains(x.IDDocumento)).ToList();
 
                     StockMgr mgr = new StockMgr(ctx, ctx.CallerUser, ctx.Empresa, ctx.Sucursal);
 

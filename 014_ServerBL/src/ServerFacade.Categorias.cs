@@ -360,9 +360,9 @@ namespace MileLio.Server.BL
             {
                 using (var context = CreateNewContext())
                 {
-                    ClienteMgr qm = new ClienteMgr(context, CallerUser, Empresa, Sucursal);
+                    ClienteMgr clienteMgr = new ClienteMgr(context, CallerUser, Empresa, Sucursal);
 
-                    return qm.GetFidelizacionesClientes(idTarjetaFidelizacion, idClienteRetail, puntosDesde, puntosHasta);
+                    return clienteMgr.GetFidelizacionesClientes(idTarjetaFidelizacion, idClienteRetail, puntosDesde, puntosHasta);
 
                 }
 
@@ -658,10 +658,10 @@ namespace MileLio.Server.BL
                 using (var context = CreateNewContext())
                 {
 
-                    foreach (Sucursal cv in list)
+                    foreach (Sucursal sucursal in list)
                     {
-                        if (cv.ChangeTracker.State != ObjectState.Deleted)
-                            context.ApplyChanges(cv);
+                        if (sucursal.ChangeTracker.State != ObjectState.Deleted)
+                            context.ApplyChanges(sucursal);
                     }
                 
                     context.SaveChanges();

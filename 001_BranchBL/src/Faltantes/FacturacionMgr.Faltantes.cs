@@ -282,7 +282,7 @@ namespace MileLio.Branch.BL
         {
             if (tarjeta == null) throw new ArgumentNullException("tarjeta");
 
-            return Math.Round(puntos * tarjeta.TasaConversionPuntosML, 2);
+            return Math.Round(puntos * tarjeta.TasaConversionPuntosML, CIFRAS_REDONDEO);
         }
 
         #endregion
