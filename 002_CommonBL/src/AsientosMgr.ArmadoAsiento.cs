@@ -77,7 +77,7 @@ namespace MileLio.Common.BL
                 .Where(x => x.IDArqueoApertura == apertura.ID).ToList();
 
             var elementos = Context.EmptyMovimientoCajaSet
-                .Where(x => x.IDCaja == cierreCaja.IDCaja && (x.TipoMovimientoCaja.Codigo == "DIF_CAJA" || (x.Manual && x.TipoMovimientoCaja.tSigno == 0)) && x.IDArqueoApertura == apertura.ID).ToList();
+                .Where(x => x.IDCaja == cierreCaja.IDCaja && (x.TipoMovimientoCaja.Codigo == "DIF_CAJA" || (x.Manual && x.TipoMovimientoCaja.tSigno == (int)Signo.Positivo)) && x.IDArqueoApertura == apertura.ID).ToList();
 
             foreach (var mov in elementos)
             {
@@ -292,7 +292,7 @@ namespace MileLio.Common.BL
                 ConfiguracionContableUnidadGestion confUG = GetConfiguracionUG(ug, new EntityID<Calidad>(descuento.IDCalidad), new EntityID<Impuesto>(descuento.IDImpuestoIVA.Value), descuento.EsSaldo, conf);
                 if (confUG == null)
                     throw new BusinessException(StringUtils.FormatString("No se encontró la configuración contable para la Unidad de Gestión {0}, Calidad {1} , Saldo: {2}", ug.Nombre, Context.EmptyCalidadSet.Where(x => x.IDCalidad == descuento.IDCalidad).Select(x => x.Nombre).FirstOrDefault(), descuento.EsSaldo ? "SI" : "NO"));
-                bool esDevolucion = (bool)descuento.TipoDocumento_EsDevolucion;
+                bool esDevolucion = descuento.TipoDocumento_EsDevolucion;
                 decimal montoDescuento = (decimal)descuento.TotalMontoDescuento;
                 decimal cotizacion = (decimal)descuento.ValorCotizacion;
                 decimal tasa = (decimal)descuento.ImpuestoTasa;

@@ -129,11 +129,11 @@ namespace MileLio.Common.BL
                 if (item.IDProveedor == null && !StringUtils.IsNullOrWhiteSpace(item.ProveedorCod))
                     item.IDProveedor = dicProveedores[item.ProveedorCod];
 
-                var item1 = new ChequeEmitido();
-                item1.StartTracking();
-                item1.LoadDataFromSelectionData(item);
-                item1.IngresoManual = true;
-                Context.ApplyChanges(item1);
+                var cheque = new ChequeEmitido();
+                cheque.StartTracking();
+                cheque.LoadDataFromSelectionData(item);
+                cheque.IngresoManual = true;
+                Context.ApplyChanges(cheque);
             }
         }
 

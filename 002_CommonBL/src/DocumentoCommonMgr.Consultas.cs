@@ -28,7 +28,7 @@ namespace MileLio.Common.BL
 
             List<PedidoSKU> ret = new List<PedidoSKU>();
 
-            var pedidos = Context.EmptyPedidoSet.Where(x => x.IDCliente == cliente.ID && x.tEstado == 2).
+            var pedidos = Context.EmptyPedidoSet.Where(x => x.IDCliente == cliente.ID && x.tEstado == (int)EstadoPedido.PENDIENTE).
                 Select(x => x.IDDocumento).ToList();
             var skus = Context.EmptyPedidoSKUSet.Where(x => pedidos.Contains(x.IDPedido)).ToList();
 
@@ -66,7 +66,7 @@ namespace MileLio.Common.BL
                                                             &&
                                                            d.IDPOS == (long?)idPosLong
                                                            &&
-                                                           d.TipoDocumento.tModo != 2
+                                                           d.TipoDocumento.tModo != (int)ModoTipoDocumento.MANUAL
                                                             &&
                                                             d.Suspendida == false
                                                             &&

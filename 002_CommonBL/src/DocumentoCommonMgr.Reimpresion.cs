@@ -158,9 +158,7 @@ namespace MileLio.Common.BL
             if (!doc.FechaImpresion.HasValue)
                 doc.FechaImpresion = CommonFacade.FechaActual();
 
-            var resut = new Tuple<Documento, MapeoImpresoraLocal>(doc, impLocal);
-
-            return resut;
+            return new Tuple<Documento, MapeoImpresoraLocal>(doc, impLocal);
         }
     }
 }

@@ -178,7 +178,7 @@ namespace MileLio.Common.BL
             {
                 stockMovs = stockMovs.Join(idsSKUsEmpresa, x => x.IDSKUEmpresa, y => y, (x, y) => x).ToList();
             }
-            var dic = stockMovs.GroupBy(x => x.IDSKUEmpresa).Select(x => new { IDSKUEmpresa = x.Key, Cantidad = x.Sum(y => y.Total * (y.tSigno == 0 ? +1 : -1)) }).ToList();
+            var dic = stockMovs.GroupBy(x => x.IDSKUEmpresa).Select(x => new { IDSKUEmpresa = x.Key, Cantidad = x.Sum(y => y.Total * (y.tSigno == (int)Signo.Positivo ? +1 : -1)) }).ToList();
 
             foreach (var q in dic)
             {

@@ -219,8 +219,8 @@ namespace MileLio.Common.BL
                        if (monedaEmpresa != null)
                            precioSKUEmpresa = mgr.GetPrecioSKUEmpresaForFacturacion(linea.SKUEmpresa.ID, null, monedaEmpresa, null, sucursal);
 
-                       linea.PrecioUnitario = Math.Round(precioSKUEmpresa, 2);
-                       linea.PrecioUnitarioLista = Math.Round(precioSKUEmpresa, 2);
+                       linea.PrecioUnitario = Math.Round(precioSKUEmpresa, CIFRAS_REDONDEO);
+                       linea.PrecioUnitarioLista = Math.Round(precioSKUEmpresa, CIFRAS_REDONDEO);
                    }
                }
            }

@@ -25,7 +25,7 @@ namespace MileLio.Common.BL
             List<InventarioSKUSelectionData> ret;
             long idSKU, idPE;
 
-            if ((object)idSkuEmpresa == null && (object)idProductoEmpresa == null)
+            if (idSkuEmpresa == null && idProductoEmpresa == null)
                 throw new ArgumentNullException("idSkuEmpresa o idProductoEmpresa");
 
             idSKU = EntityIDExtensions.GetIDOrMenos1IfNull(idSkuEmpresa);
@@ -64,7 +64,7 @@ namespace MileLio.Common.BL
             //Verifico que no exista ningún inventario no-finalizado del depósito al que pertenece este
             if (inventario.IsNewEntity() && ExisteInventarioNoFinalizado(inventario.GetReferenceEntityID(x => x.Deposito)))
             {
-                nomDep = (object)inventario.Deposito != null ? inventario.Deposito.Nombre : (from x in Context.EmptyDepositoSet where x.IDDeposito == inventario.IDDeposito select x.Nombre).FirstOrDefault();
+                nomDep = inventario.Deposito != null ? inventario.Deposito.Nombre : (from x in Context.EmptyDepositoSet where x.IDDeposito == inventario.IDDeposito select x.Nombre).FirstOrDefault();
                 throw new BusinessException(StringUtils.FormatString(Messages.TomaInventario_InventarioNoFinalizadoParaDeposito, nomDep), Commons.Exceptions.ExceptionType.PreconditionFailed);
             }
             MergeInventarioWithLineasSelection(inventario, lineas);
@@ -129,7 +129,7 @@ namespace MileLio.Common.BL
 
         public bool ExisteInventarioNoFinalizado(EntityID<Deposito> deposito)
         {
-            if ((object)deposito == null) throw new ArgumentNullException("deposito");
+            if (deposito == null) throw new ArgumentNullException("deposito");
             return Context.EmptyInventarioSet.Any(x => x.IDDeposito == deposito.ID && x.FechaFin == null);
         }
 
@@ -154,7 +154,7 @@ namespace MileLio.Common.BL
             TipoMovimientoStock tipoMovAumento, tipoMovDisminucion;
             List<MovimientoStock> stockMovs;
 
-            if ((object)inventarioID == null) throw new ArgumentNullException("inventarioID");
+            if (inventarioID == null) throw new ArgumentNullException("inventarioID");
 
 
             e = Context.EmptyInventarioSet

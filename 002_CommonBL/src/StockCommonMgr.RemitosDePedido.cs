@@ -199,7 +199,7 @@ namespace MileLio.Common.BL
         {
             var remito = (from p in this.Context.EmptyRemitoSet.Include(x=>x.TipoDocumento)
                           where p.IDPedido == idPedido
-                          && p.tEstado == 0
+                          && p.tEstado == (int)EstadoRemito.NUEVO
                           && (p.TipoDocumento.CantLineasFormulario == 0 || p.Lineas.Count() < p.TipoDocumento.CantLineasFormulario )
                           && p.IDTipoDocumento == tipoDoc.ID
                           && p.IDDepositoOrigen == depositoOrigen.ID

@@ -311,7 +311,7 @@ namespace MileLio.Common.BL
                 MontoDescuentoEstadoCta = x.TarjetaCreditoMontoDtoEstadoCta,
                 PorcentajeAbosrcionPromo = x.PorcentajeAbosrcionPromo,
                 MontoAbsorcionPromoEmpresa = x.TarjetaCreditoMontoDtoEstadoCta.HasValue && x.PorcentajeAbosrcionPromo.HasValue
-                    ? Math.Round(x.TarjetaCreditoMontoDtoEstadoCta.Value * (decimal)x.PorcentajeAbosrcionPromo.Value / 100m, 2)
+                    ? Math.Round(x.TarjetaCreditoMontoDtoEstadoCta.Value * (decimal)x.PorcentajeAbosrcionPromo.Value / 100m, CIFRAS_REDONDEO)
                     : (decimal?)null
             }).ToList();
         }
