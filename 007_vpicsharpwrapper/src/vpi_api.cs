@@ -315,7 +315,7 @@ namespace vpiCSharpWrapper
         }
 
         [DllImport("VpiPc.dll")]
-        private static extern ushort vpiOpenPort(ref comParams_t v);
+        private static extern ushort vpiOpenPort(ref comParams_t comParams);
 
         [DllImport("VpiPc.dll")]
         private static extern ushort vpiClosePort();

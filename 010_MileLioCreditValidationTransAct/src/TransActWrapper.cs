@@ -410,18 +410,18 @@ namespace MileLio.CreditValidation.TransAct
             }
         }
 
-        private string GetNumberOnly(string p)
+        private string GetNumberOnly(string nroFactura)
         {
-            if (StringUtils.IsNullOrWhiteSpace(p)) return p;
+            if (StringUtils.IsNullOrWhiteSpace(nroFactura)) return nroFactura;
             long res;
-            if (long.TryParse(p, out res)) return p;
-            var split1 = p.Split('-');
+            if (long.TryParse(nroFactura, out res)) return nroFactura;
+            var split1 = nroFactura.Split('-');
             if (split1.Length == 2)
             {
                 if (long.TryParse(split1[1], out res)) return split1[1];
             }
-            MailUtils.SendMailToSupport(StringUtils.FormatString("No se pudo Obtener la parte numérica de {0}", p), "INFO: Numero de Factura en Transact: no se pudo obtener", true);
-            return p;
+            MailUtils.SendMailToSupport(StringUtils.FormatString("No se pudo Obtener la parte numérica de {0}", nroFactura), "INFO: Numero de Factura en Transact: no se pudo obtener", true);
+            return nroFactura;
         }
         #endregion
 

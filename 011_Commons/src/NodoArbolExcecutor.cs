@@ -446,7 +446,7 @@ namespace MileLio.CommisionsEngine
                 {
                     string key = nodo.getRutaCompletaLlamadoPropiedad();
                     if (((IRuleBusinessObject)o).Properties != null && ((IRuleBusinessObject)o).Properties.ContainsKey(key))
-                        return ((Dictionary<string, object>)((IRuleBusinessObject)o).Properties)[key] ?? "";
+                        return ((IRuleBusinessObject)o).Properties[key] ?? "";
                 }
 
                 // De lo contrario se llama la propiedad como tal.
@@ -535,7 +535,6 @@ namespace MileLio.CommisionsEngine
             }
             catch (ObjectNotFoundException onfe)
             {
-                string message = onfe.Message;
                 throw new RulesParserMainException("Los parámetros a funciones deben ser enviados entre [] para no ser interpretados por antes del llamado.", onfe);
             }
             catch (RulesParserMainException rpme)

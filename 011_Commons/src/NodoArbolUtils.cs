@@ -11,8 +11,7 @@ namespace MileLio.CommisionsEngine
         /// </summary>
         private static List<NodoArbol> GetNodosHijos(NodoArbol nodoEjecucion, TiposNodo tipoNodo, bool pararAlPrimeroEncontrado)
         {
-            List<NodoArbol> result = nodoEjecucion.getNodos(tipoNodo, pararAlPrimeroEncontrado);
-            return result;
+            return nodoEjecucion.getNodos(tipoNodo, pararAlPrimeroEncontrado);
         }
 
         /// <summary>

@@ -181,41 +181,41 @@ namespace MileLio.ImpresionFiscal
                             {
                                 impresora.ImprimirTextoFiscal(atributos, texto.Replace(linea.CodigoSKU, ""));
                                 impresora.ImprimirItem(linea.CodigoSKU, linea.Cantidad,
-                                    Math.Abs(Math.Round((double)linea.PrecioUnitarioImpuestoInc, 2)), (double)linea.Impuesto,
+                                    Math.Abs(Math.Round((double)linea.PrecioUnitarioImpuestoInc, CIFRAS_REDONDEO)), (double)linea.Impuesto,
                                     HasarImpresoraFiscalRG3561.ModosDeMonto.MODO_SUMA_MONTO,
                                     HasarImpresoraFiscalRG3561.ModosDePrecio.MODO_PRECIO_TOTAL, linea.CodigoSKU);
                             }
                             else
                             {
                                 impresora.ImprimirItem(texto, linea.Cantidad,
-                                    Math.Abs(Math.Round((double)linea.PrecioUnitarioImpuestoInc, 2)), (double)linea.Impuesto,
+                                    Math.Abs(Math.Round((double)linea.PrecioUnitarioImpuestoInc, CIFRAS_REDONDEO)), (double)linea.Impuesto,
                                     HasarImpresoraFiscalRG3561.ModosDeMonto.MODO_SUMA_MONTO,
                                     HasarImpresoraFiscalRG3561.ModosDePrecio.MODO_PRECIO_TOTAL, linea.CodigoSKU);
                             }
 
                             if (linea.DescuentoUsuarioYPromoReglas > 0m)
                             {
-                                decimal importeDescuento = (decimal)(Math.Round((double)linea.PrecioUnitarioImpuestoInc, 2) * linea.Cantidad) - linea.TotalLinea;
+                                decimal importeDescuento = (decimal)(Math.Round((double)linea.PrecioUnitarioImpuestoInc, CIFRAS_REDONDEO) * linea.Cantidad) - linea.TotalLinea;
                                 try
                                 {
                                     impresora.ImprimirDescuentoItem(
                                         StringUtils.FormatString("Dto {0:0.00}%", new object[] { linea.DescuentoUsuarioYPromoReglas }),
-                                        Math.Abs(Math.Round((double)importeDescuento, 2)),
+                                        Math.Abs(Math.Round((double)importeDescuento, CIFRAS_REDONDEO)),
                                         HasarImpresoraFiscalRG3561.ModosDePrecio.MODO_PRECIO_TOTAL);
                                 }
                                 catch
                                 {
                                     impresora.ImprimirDescuentoItem(
                                         StringUtils.FormatString("Dto {0:0.00}% FX", new object[] { linea.DescuentoUsuarioYPromoReglas }),
-                                        Math.Abs(Math.Round((double)importeDescuento - 0.01, 2)),
+                                        Math.Abs(Math.Round((double)importeDescuento - 0.01, CIFRAS_REDONDEO)),
                                         HasarImpresoraFiscalRG3561.ModosDePrecio.MODO_PRECIO_TOTAL);
                                 }
-                                descuentoGeneral += Math.Round(importeDescuento, 2);
+                                descuentoGeneral += Math.Round(importeDescuento, CIFRAS_REDONDEO);
                             }
                         }
                         else
                         {
-                            double importeDevolucion = Math.Abs(Math.Round((double)linea.TotalLinea, 2));
+                            double importeDevolucion = Math.Abs(Math.Round((double)linea.TotalLinea, CIFRAS_REDONDEO));
                             if (tieneValesYDescuento && !linea.IsValeMedioPago)
                             {
                                 double descuentoProporcional = (double)linea.TotalLinea * (factura.DescuentoTotalPorcentajeSinConsiderarVales / 100d) * -1d;
@@ -244,7 +244,7 @@ namespace MileLio.ImpresionFiscal
                         ImprimirRedondeoYRecargos(factura, impresora);
                     }
 
-                    descuentoGeneral = Math.Round(descuentoGeneral, 2);
+                    descuentoGeneral = Math.Round(descuentoGeneral, CIFRAS_REDONDEO);
                     if (Math.Abs(descuentoGeneral) >= 0.01m)
                     {
                         if (factura.TotalFinalIVAIncl == factura.Redondeo || factura.TotalFinalIVAIncl == 0m)
@@ -590,7 +590,7 @@ namespace MileLio.ImpresionFiscal
                 .Select(g => new { Tasa = g.Key, Importe = g.Sum(x => x.Importe) })
                 .ToList();
 
-            var ivaNegativo = ivaPorTasa.Where(x => Math.Round(x.Importe, 2) < 0d).ToList();
+            var ivaNegativo = ivaPorTasa.Where(x => Math.Round(x.Importe, CIFRAS_REDONDEO) < 0d).ToList();
 
             return ivaNegativo.Count != 0;
         }
@@ -688,13 +688,13 @@ namespace MileLio.ImpresionFiscal
         {
             double tasaImpuesto = factura.ImpuestoEmpresaTasa;
 
-            if (Math.Round(factura.Redondeo, 2) >= 0.01m)
-                impr.ImprimirItem("REDONDEO", 1d, Math.Round((double)factura.Redondeo, 2), tasaImpuesto,
+            if (Math.Round(factura.Redondeo, CIFRAS_REDONDEO) >= 0.01m)
+                impr.ImprimirItem("REDONDEO", 1d, Math.Round((double)factura.Redondeo, CIFRAS_REDONDEO), tasaImpuesto,
                     HasarImpresoraFiscalRG3561.ModosDeMonto.MODO_SUMA_MONTO,
                     HasarImpresoraFiscalRG3561.ModosDePrecio.MODO_PRECIO_TOTAL, "7790001001139");
 
-            if (Math.Round(factura.Recargo, 2) >= 0.01m)
-                impr.ImprimirBonificacionRecargosEnvases("RECARGO", (double)Math.Round(factura.Recargo, 2), tasaImpuesto,
+            if (Math.Round(factura.Recargo, CIFRAS_REDONDEO) >= 0.01m)
+                impr.ImprimirBonificacionRecargosEnvases("RECARGO", (double)Math.Round(factura.Recargo, CIFRAS_REDONDEO), tasaImpuesto,
                     HasarImpresoraFiscalRG3561.ModosDePrecio.MODO_PRECIO_TOTAL, "7790001001047",
                     HasarImpresoraFiscalRG3561.TiposDeOperacionesGlobalesIVA.RECARGO);
         }

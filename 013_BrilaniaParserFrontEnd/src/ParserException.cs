@@ -3,7 +3,7 @@
 /// </summary>
 public class ParserException : System.Exception
 {
-	private string messa;
+	private string message;
 	
 	/// <summary>
 	/// Creates a parser exception with the given message.
@@ -11,13 +11,13 @@ public class ParserException : System.Exception
 	/// <param name="msg">the error message. </param>
 	public ParserException(string msg)
 	{
-		messa = msg;
+		message = msg;
 	}
 	public override string Message
 	{
 		get 
 		{ 
-			return messa; 
+			return message; 
 		}
 	}
 

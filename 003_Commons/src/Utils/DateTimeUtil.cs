@@ -16,8 +16,7 @@ namespace MileLio.Commons.Utils
         public static DateTime GetDateCeiling(this DateTime datetime)
         {
             var inicioDelDia = datetime.Date;
-            var newDate = inicioDelDia.AddHours(23).AddMinutes(59).AddSeconds(59);
-            return newDate;
+            return inicioDelDia.AddHours(23).AddMinutes(59).AddSeconds(59);
         }
 
         /// <summary>
@@ -27,8 +26,7 @@ namespace MileLio.Commons.Utils
         /// <returns></returns>
         public static DateTime GetDateFloor(this DateTime datetime)
         {
-            var newDate = datetime.Date;
-            return newDate;
+            return datetime.Date;
         }
 
         /// <summary>
@@ -101,14 +99,12 @@ namespace MileLio.Commons.Utils
 
         public static DateTime GetFirstDayOfMonth(int year, int month)
         {
-            var date = new DateTime(year, month, 1);
-            return date;
+            return new DateTime(year, month, 1);
         }
 
         public static DateTime GetFirstDayOfMonth(this DateTime date)
         {
-            var date2 = new DateTime(date.Year, date.Month, 1);
-            return date2;
+            return new DateTime(date.Year, date.Month, 1);
         }
 
         public static DateTime GetLastDayOfMonth(int year, int month)
@@ -121,8 +117,7 @@ namespace MileLio.Commons.Utils
 
         public static DateTime GetLastDayOfMonth(this DateTime date)
         {
-            var date2 = GetLastDayOfMonth(date.Year, date.Month);
-            return date2;
+            return GetLastDayOfMonth(date.Year, date.Month);
         }
 
         public static bool IsSameDay(this DateTime dateTime, DateTime compare)

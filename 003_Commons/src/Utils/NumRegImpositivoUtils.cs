@@ -32,17 +32,17 @@ namespace MileLio.Commons.Utils
             }
             try
             {
-                int d = int.Parse(cuit.Substring(0, 1)) * 5;
-                int e = int.Parse(cuit.Substring(1, 1)) * 4;
-                int p = int.Parse(cuit.Substring(2, 1)) * 3;
-                int w = int.Parse(cuit.Substring(3, 1)) * 2;
-                int x = int.Parse(cuit.Substring(4, 1)) * 7;
-                int a = int.Parse(cuit.Substring(5, 1)) * 6;
-                int b = int.Parse(cuit.Substring(6, 1)) * 5;
-                int y = int.Parse(cuit.Substring(7, 1)) * 4;
+                int a = int.Parse(cuit.Substring(0, 1)) * 5;
+                int b = int.Parse(cuit.Substring(1, 1)) * 4;
+                int c = int.Parse(cuit.Substring(2, 1)) * 3;
+                int d = int.Parse(cuit.Substring(3, 1)) * 2;
+                int e = int.Parse(cuit.Substring(4, 1)) * 7;
+                int f = int.Parse(cuit.Substring(5, 1)) * 6;
+                int g = int.Parse(cuit.Substring(6, 1)) * 5;
+                int h = int.Parse(cuit.Substring(7, 1)) * 4;
                 int i = int.Parse(cuit.Substring(8, 1)) * 3;
                 int j = int.Parse(cuit.Substring(9, 1)) * 2;
-                int k = d + e + p + w + x + a + b + y + i + j;
+                int k = a + b + c + d + e + f + g + h + i + j;
                 int l = (11 - k % 11) % 11;
 
                 if (l != int.Parse(cuit.Substring(10, 1)))

@@ -218,10 +218,10 @@ namespace MileLio.AsientosCommon
             //con este codigo netea. Para eso junto las que tengo q netear por auxiliar
             //reemplazor el debe que venia en falso por positivos y negativos.
 
-            List<AsientoContableLN> lineasACTARedondeo = lineasNueva.Where(x => { return CuentasANetear.Contains(x.Cta); }).ToList();
+            List<AsientoContableLN> lineasCuentasANetear = lineasNueva.Where(x => { return CuentasANetear.Contains(x.Cta); }).ToList();
             lineasNueva.RemoveAll(x => CuentasANetear.Contains(x.Cta));
 
-            List<AsientoContableLN> lineasANetear = lineasACTARedondeo.GroupBy(x => new { x.Cta, x.NombreAuxiliar, x.Auxiliar, x.CC, x.CodMoneda }).
+            List<AsientoContableLN> lineasANetear = lineasCuentasANetear.GroupBy(x => new { x.Cta, x.NombreAuxiliar, x.Auxiliar, x.CC, x.CodMoneda }).
                 Select(g => new AsientoContableLN
                 {
                     Cta = g.Key.Cta,

@@ -89,9 +89,7 @@ namespace MileLio.Commons.ClassExplorerUtils
                     if (mi == null)
                         throw new RulesParserMainException("Method " + methodName + " with params = " + 
                             PrintArray(methodParams) +" not found in " + o.GetType().Name);
-                    Object[] p = parameters;
-                    Object value = mi.Invoke(o, p);
-                    return value;
+                    return mi.Invoke(o, parameters);
                 }
                 catch (System.ArgumentException ex1)
                 {
