@@ -3924,10 +3924,10 @@ namespace MileLio.Entities
 
         public void RemoveAllPromociones(TipoPromocionComision tipoPromocionComision)
         {
-            List<PromocionAplicada> ppp = PromocionesAplicadas.Where(x => x.GetTipoPromocionComision() == tipoPromocionComision).ToList();
-            foreach (PromocionAplicada p in ppp)
+            List<PromocionAplicada> lstPromAplicadas = PromocionesAplicadas.Where(x => x.GetTipoPromocionComision() == tipoPromocionComision).ToList();
+            foreach (PromocionAplicada p in lstPromAplicadas)
                 PromocionesAplicadas.Remove(p);
-            ppp = null;
+            lstPromAplicadas = null;
 
         }
 

@@ -1225,11 +1225,11 @@ namespace MileLio.Entities
 				for (int i = 0; i < arrLoteCant.Count(); i++)
 				{
 					LoteCantidad lc = new LoteCantidad();
-					string[] orrCanLote = arrLoteCant[i].Split(new string[] { " L: " }, StringSplitOptions.None);
-					if (orrCanLote != null && orrCanLote.Count() == 2)
+					string[] cantYLote = arrLoteCant[i].Split(new string[] { " L: " }, StringSplitOptions.None);
+					if (cantYLote != null && cantYLote.Count() == 2)
 					{
-						lc.Cantidad = int.Parse(orrCanLote[0]);
-						lc.Lote = orrCanLote[1];
+						lc.Cantidad = int.Parse(cantYLote[0]);
+						lc.Lote = cantYLote[1];
 						loteCantidad.Add(lc);
 					}
 				}

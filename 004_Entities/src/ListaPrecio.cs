@@ -87,8 +87,8 @@ namespace MileLio.Entities
             get
             {
                 if (ColorFondo == null) return Color.FromRgb(0, 0, 0);
-                var MediaColor = ColorFondo.Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                return Color.FromRgb(Convert.ToByte(MediaColor[0]), Convert.ToByte(MediaColor[1]), Convert.ToByte(MediaColor[2]));
+                var rgb = ColorFondo.Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                return Color.FromRgb(Convert.ToByte(rgb[0]), Convert.ToByte(rgb[1]), Convert.ToByte(rgb[2]));
             }
             set
             {
@@ -102,8 +102,8 @@ namespace MileLio.Entities
             get
             {
                 if (ColorFuente == null) return Color.FromRgb(0, 0, 0);
-                var MediaColor = ColorFuente.Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                return Color.FromRgb(Convert.ToByte(MediaColor[0]), Convert.ToByte(MediaColor[1]), Convert.ToByte(MediaColor[2]));
+                var rgb = ColorFuente.Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                return Color.FromRgb(Convert.ToByte(rgb[0]), Convert.ToByte(rgb[1]), Convert.ToByte(rgb[2]));
             }
             set
             {

@@ -410,7 +410,7 @@ namespace MileLio.Entities
                     sqlCommand.Parameters.Add(parameter.CreateEntityParameter());
 
             if (this.Connection.State == ConnectionState.Closed) this.Connection.Open();
-            int ret = sqlCommand.ExecuteNonQuery();
+            sqlCommand.ExecuteNonQuery();
             return sqlCommand;
         }
 
@@ -428,8 +428,7 @@ namespace MileLio.Entities
 
         public string GetPropiedadSucursal(string key, long? idSucursal, long? idPos, bool recursivo)
         {
-            String r = ApplicationHelper.GetPropiedadSucursal(key, idSucursal, idPos, recursivo, this.Connection);
-            return r;
+            return ApplicationHelper.GetPropiedadSucursal(key, idSucursal, idPos, recursivo, this.Connection);
         }
 
         public void SavePropiedadSucursal(string key, string value, long? idSucursal, long? idPos)
@@ -445,8 +444,7 @@ namespace MileLio.Entities
         public DbConnection GetSqlConnection()
         {
             EntityConnection eConnection = (EntityConnection)this.Connection;
-            DbConnection sqlConnection = eConnection.StoreConnection;
-            return sqlConnection;
+            return eConnection.StoreConnection;
         }
 
         

@@ -387,8 +387,8 @@ namespace MileLio.Entities
                         _sKUsEmpresa.CollectionChanged -= FixupSKUsEmpresa;
                         foreach (var item in _sKUsEmpresa)
                         {
-                            var habsoluteDestinoValor = item;
-                            ChangeTracker.ObjectStateChanging -= habsoluteDestinoValor.HandleCascadeDelete;
+                            var localItem = item;
+                            ChangeTracker.ObjectStateChanging -= localItem.HandleCascadeDelete;
                         }
                     }
                     _sKUsEmpresa = value;
@@ -397,8 +397,8 @@ namespace MileLio.Entities
                         _sKUsEmpresa.CollectionChanged += FixupSKUsEmpresa;
                         foreach (var item in _sKUsEmpresa)
                         {
-                            var habsoluteDestinoValor = item;
-                            ChangeTracker.ObjectStateChanging += habsoluteDestinoValor.HandleCascadeDelete;
+                            var localItem = item;
+                            ChangeTracker.ObjectStateChanging += localItem.HandleCascadeDelete;
                         }
                     }
                     if (!ChangeTracker.ManualPropertySet)

@@ -187,8 +187,7 @@ namespace MileLio.Entities.PresentationModelDefinitions
                     continue;
                 }
                 
-                var LineaNuevaAGregar = new FacturaLineaGroup(grupo.ToList());
-                salida.Add(LineaNuevaAGregar);
+                salida.Add(new FacturaLineaGroup(grupo.ToList()));
             }
 
             return salida;

@@ -252,7 +252,7 @@ namespace MileLio.Entities.Utils.DataImportFormatTypes
 
 		protected override List<DataImportFormatField> GetFieldList(List<CategoriaProducto> allCategoriasProducto)
 		{
-			List<DataImportFormatField> list = new List<DataImportFormatField>
+			return new List<DataImportFormatField>
 			{
 				  new DataImportFormatField("ProductoCodigo", "SkuEmpresa.ProductoCodigo", true, ""),
 				  new DataImportFormatField("CodigoCalidad", "SkuEmpresa.CalidadCod", true, ""),
@@ -264,8 +264,6 @@ namespace MileLio.Entities.Utils.DataImportFormatTypes
 				  new DataImportFormatField("PrecioLista5", "PrecioLista5", false, ""),
 				  new DataImportFormatField("PrecioLista6", "PrecioLista6", false, "")
 			};
-
-			return list;
 		}
 
 		public override List<EntitySelectionData> GetData(List<string> orderedFields, List<string[]> tokenList, List<CategoriaProducto> allCategoriasProducto)

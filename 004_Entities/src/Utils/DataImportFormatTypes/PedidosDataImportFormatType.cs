@@ -14,12 +14,11 @@ namespace MileLio.Entities.Utils.DataImportFormatTypes
 
         protected override List<DataImportFormatField> GetFieldList(List<CategoriaProducto> allCategoriasProducto)
         {
-            List<DataImportFormatField> orderedFields = new List<DataImportFormatField>()
+            return new List<DataImportFormatField>()
             {
                 new DataImportFormatField("CodigoBarras", "CodigoSKU", true, "Código de barras del artículo completo"),
                 new DataImportFormatField("Cantidad", "Cantidad", true)
             };
-            return orderedFields;
         }
 
         public override List<EntitySelectionData> GetData(List<string> orderedFields, List<String[]> tokenList, List<CategoriaProducto> allCategoriasProducto)

@@ -16,7 +16,7 @@ namespace MileLio.Entities.Utils.DataImportFormatTypes
 
         protected override List<DataImportFormatField> GetFieldList(List<CategoriaProducto> allCategoriasProducto)
         {
-            List<DataImportFormatField> orderedFields = new List<DataImportFormatField>() {
+            return new List<DataImportFormatField>() {
                 new DataImportFormatField("NumeroDocumento", "SerieYNroInterno", true, ""),
                 new DataImportFormatField("TotalArticulosRemito", "CantidadTotalEnviada", false, ""),
                 new DataImportFormatField("SucursalOrigen", "SucursalOrigen", true, ""),
@@ -31,7 +31,6 @@ namespace MileLio.Entities.Utils.DataImportFormatTypes
                 new DataImportFormatField("Cantidad", "TotalArticulos", true, ""),
                 new DataImportFormatField("PrecioUnitarioSinImp", "PrecioUnitario", false, "")
             };
-            return orderedFields;
         }
 
         public override List<EntitySelectionData> GetData(List<string> orderedFields, List<String[]> tokenList, List<CategoriaProducto> allCategoriasProducto)
