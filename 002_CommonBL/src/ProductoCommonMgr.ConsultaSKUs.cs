@@ -93,8 +93,6 @@ namespace MileLio.Common.BL
             int codBarrasOffset = 0;
             List<long> idsSkuEmpresaToFilter = null;
             List<string> codBarrasToFilter = null;
-            bool filterByListOfIds = true;
-            bool filterByListOfCodigosBarras = true;
             bool booleanCheck = false;
             int idsSkuEmpresaAndCodigosCount = 0;
 
@@ -114,14 +112,12 @@ namespace MileLio.Common.BL
                 idsSkuEmpresaOffset++;
                 if (idsSkuEmpresaToFilter != null && idsSkuEmpresaToFilter.Any())
                     prodQueryCp = prodQueryCp.Where(x => idsSkuEmpresaToFilter.Contains(x.ID_SKU_Empresa));
-                else filterByListOfIds = false;
 
                 if (filterByListOfCodeBarsForced)
 	                codBarrasToFilter = filter.CodigosBarras.Skip((codBarrasOffset % codBarrasBatchCount) * cantCodBarrasMaxBatch).Take(cantCodBarrasMaxBatch).ToList();
                 codBarrasOffset++;
                 if (codBarrasToFilter != null && codBarrasToFilter.Any())
                     prodQueryCp = prodQueryCp.Where(x => codBarrasToFilter.Contains(x.Codigo_Barras));
-                else filterByListOfCodigosBarras = false;
 
                 if (idsSkuEmpresaOffset > idsBatchCount * codBarrasBatchCount && booleanCheck)
                 {
