@@ -94,6 +94,15 @@ namespace MileLio.Common.BL
                     nroSeriesNumeros.Add(new SerieNumero { Serie = documentoFormulario.SeriePreImp, Numero = documentoFormulario.NumeroPreImp, NumeroVia = documentoFormulario.NroVia, IDFormulario = documentoFormulario.IDFormulario });
                 }
 
+                //Obtengo caja, si la caja no fue cerrada no hay problema. El arqueo de la caja es el mismo
+                //y la fecha es la misma sumado a que las anulaciones se registran en la fecha de arqueo
+                var fecha = DateTime.Now;
+                var cajaApertura = new FacturacionCommonMgr(Context, CallerUser, Empresa, Sucursal).GetAperturaCajaActual(pos);
+                if (cajaApertura == null)
+                {
+                    throw new BusinessException(ExceptionsMsgs.Caja_Cerrada);
+                }
+
                 //Quito sus formularios
                 //Envio comentario de anulacion a los formularios del doc
                 var formAFactura = doc.Formularios.ToList();
@@ -103,15 +112,6 @@ namespace MileLio.Common.BL
 
                 Context.SaveChanges();
 
-
-                //Obtengo caja, si la caja no fue cerrada no hay problema. El arqueo de la caja es el mismo
-                //y la fecha es la misma sumado a que las anulaciones se registran en la fecha de arqueo
-                var fecha = DateTime.Now;
-                var cajaApertura = new FacturacionCommonMgr(Context, CallerUser, Empresa, Sucursal).GetAperturaCajaActual(pos);
-                if (cajaApertura == null)
-                {
-                    throw new BusinessException(ExceptionsMsgs.Caja_Cerrada);
-                }
 
         
                 //Registro la anulacion de los formularios en alguna tabla

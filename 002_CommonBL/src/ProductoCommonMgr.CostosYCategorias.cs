@@ -76,7 +76,7 @@ namespace MileLio.Common.BL
 
             IQueryable<long> listAllIDSKUEmpresaOfProductos = (from p in Context.EmptyProductoEmpresaSet
                                                                from s in p.SKUsEmpresa
-                                                               where ((idEmpresa == 1 || p.IDEmpresa == idEmpresa) && listIdsProductos.Contains(p.IDProducto))
+                                                               where ((idEmpresa == -1 || p.IDEmpresa == idEmpresa) && listIdsProductos.Contains(p.IDProducto))
                                                             select s.IDSKUEmpresa);
             
             return listAllIDSKUEmpresaOfProductos.ToList();
