@@ -445,8 +445,14 @@ namespace MileLio.Server.BL
                     erroresRegInfo.Add(StringUtils.FormatString("Error al validar el Código de Alicuota: El Documento Documento {0}-{1} Debe tener codigo de alicuota 3", errorClientesSinTipoDocumentoMapeado[1], errorClientesSinTipoDocumentoMapeado[2]));
                 }
 
-                var docTXTOutPut = documentosRegInfo.Select(x => string.Concat(x.Select((y, i) => Convert.ToString(y).PadLeft(documentosFieldLength[i], ' ')))).ToList();
-                var alicuotaTXTOutPut = alicuotasRegInfo.Select(x => string.Concat(x.Select((y, i) => Convert.ToString(y).PadLeft(alicuotasFieldLength[i], ' ')))).ToList();
+                // cada campo en su ancho fijo: fechas AAAAMMDD, importes con dos decimales, textos largos recortados
+                Func<object, int, string> campoTXT = (valor, largo) =>
+                {
+                    var texto = valor is DateTime ? ((DateTime)valor).ToString("yyyyMMdd") : valor is decimal ? ((decimal)valor).ToString("F2", formateador) : Convert.ToString(valor, formateador);
+                    return texto.Length > largo ? texto.Substring(0, largo) : texto.PadLeft(largo, ' ');
+                };
+                var docTXTOutPut = documentosRegInfo.Select(x => string.Concat(x.Select((y, i) => campoTXT(y, documentosFieldLength[i])))).ToList();
+                var alicuotaTXTOutPut = alicuotasRegInfo.Select(x => string.Concat(x.Select((y, i) => campoTXT(y, alicuotasFieldLength[i])))).ToList();
 
                 File.WriteAllLines(Path.Combine(outputDirectory, docNomInput + ".TXT"), docTXTOutPut);
                 File.WriteAllLines(Path.Combine(outputDirectory, alicuotasNomInput + ".TXT"), alicuotaTXTOutPut);

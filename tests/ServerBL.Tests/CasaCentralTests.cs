@@ -61,6 +61,59 @@ namespace MileLio.Tests.ServerBL
             }
         }
 
+        // El registro de ventas de una empresa argentina para la AFIP: el archivo de comprobantes de texto tiene cada campo en su ancho,
+        // la fecha como AAAAMMDD y la razon social larga recortada a sus 30 caracteres.
+        [Fact]
+        public void RegistroDeVentasAFIPConCamposDeAnchoFijo()
+        {
+            string carpeta = Path.Combine(Path.GetTempPath(), "reginfo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(carpeta);
+            using (var ctx = new MileLioEntities(Conexion))
+                ctx.ExecuteStoreCommand(@"
+                    INSERT INTO dbo.impuesto (id_impuesto, codigo, nombre, tasa, id_impuesto_implementacion, borrado, usr_creacion, fecha_creacion) VALUES (9301, 'IVA21', 'IVA 21', 21, 1, false, 1, now());
+                    INSERT INTO dbo.empresa (id_empresa, nombre, nro_reg_impositivo, id_moneda_local, id_pais, id_impuestoiva, id_grupo_comercial, borrado, usr_creacion, fecha_creacion)
+                    VALUES (9301, 'MileLio Argentina', '30700000001', 1, 1, 9301, 1, false, 1, now());
+                    INSERT INTO dbo.sistema_externo (id_sistema_externo, nombre, id_empresa, usr_creacion, fecha_creacion) VALUES (9301, 'AFIP', 9301, 1, now());
+                    INSERT INTO dbo.mapeo_codigos_sistema (id_sistema_externo, codigo_externo, codigo_milelio, entidad, usr_creacion, fecha_creacion)
+                    VALUES (9301, '082', 'TCO', " + (int)MapeCodigosSistemaTipoEntidad.TipoDocumento + @", 1, now()), (9301, 'PES', 'UYU', " + (int)MapeCodigosSistemaTipoEntidad.Moneda + @", 1, now());
+                    INSERT INTO dbo.caja (id_caja, nombre_caja, id_sucursal, borrado, usr_creacion, fecha_creacion) VALUES (9301, 'Caja 9301', 1, false, 1, now());
+                    WITH a AS (INSERT INTO dbo.arqueo_caja (fecha, monto_diferencia, tipo_arqueo, id_caja, id_usr_responsable, estado_auditoria, active_for_replication, usr_creacion, fecha_creacion)
+                               VALUES ('2032-03-10 08:00', 0, 0, 9301, 2, 0, false, 2, now()) RETURNING id_arqueo_caja),
+                         d AS (INSERT INTO dbo.documento (fecha_documento, id_tipo_documento, id_empresa, id_moneda, id_sucursal_emision, id_pos, serie_interna, numero_interno, usr_creacion, fecha_creacion, borrado, renumerando)
+                               VALUES ('2032-03-10 10:30', 1, 9301, 1, 1, 1, '3', 77001, 2, now(), false, false) RETURNING id_documento)
+                    INSERT INTO dbo.factura (id_documento, empresa_cliente, monto, total_final_iva_incl, total_neto_sin_iva, total_impuestos, total_descuentos, redondeo, descuento, extornada, ingreso_manual,
+                                             suspendida, tipo, fecha_vencimiento, id_usuario_cajero, id_usuario_vendedor, total_descuentos_sin_iva, recargo, valor_cotizacion, id_arqueo_apertura,
+                                             total_dto_usuario_sin_iva, total_dto_promo_financieras_iva_inc, total_dto_promo_reglas_sin_iva, total_dto_promo_reglas_iva_inc, dto_promo_reglas,
+                                             ptaje_dto_total, factor_puntos_generados, comision_vendedor, id_sucursal_factura, active_for_replication)
+                    SELECT d.id_documento, 'Compania de Distribucion Mayorista del Litoral', 1234.5, 1234.5, 1020.25, 214.25, 0, 0, 0, false, false, false, 0, '2032-03-10', 2, 2, 0, 0, 1,
+                           a.id_arqueo_caja, 0, 0, 0, 0, 0, 0, 0, 0, 1, false
+                    FROM d, a;");
+            try
+            {
+                new ServerFacade("admin", "admin", new Empresa { IDEmpresa = 9301 }, null, true, Conexion)
+                    .GenerateVentasMinoristasReport(new DateTime(2032, 3, 10), new DateTime(2032, 3, 11), carpeta);
+
+                string comprobante = Assert.Single(File.ReadAllLines(Path.Combine(carpeta, "REGINFO_CV_VENTAS_CBTE.TXT")));
+                Assert.Equal(266, comprobante.Length);
+                Assert.StartsWith("20320310082    3", comprobante);
+                Assert.Contains("Compania de Distribucion Mayor        1234.50", comprobante);
+            }
+            finally
+            {
+                Directory.Delete(carpeta, true);
+                using (var ctx = new MileLioEntities(Conexion))
+                    ctx.ExecuteStoreCommand(@"
+                        DELETE FROM dbo.factura WHERE id_documento IN (SELECT id_documento FROM dbo.documento WHERE id_empresa = 9301);
+                        DELETE FROM dbo.documento WHERE id_empresa = 9301;
+                        DELETE FROM dbo.arqueo_caja WHERE id_caja = 9301;
+                        DELETE FROM dbo.caja WHERE id_caja = 9301;
+                        DELETE FROM dbo.mapeo_codigos_sistema WHERE id_sistema_externo = 9301;
+                        DELETE FROM dbo.sistema_externo WHERE id_sistema_externo = 9301;
+                        DELETE FROM dbo.empresa WHERE id_empresa = 9301;
+                        DELETE FROM dbo.impuesto WHERE id_impuesto = 9301;");
+            }
+        }
+
         // La liquidacion de la tarjeta (dos cupones en un archivo de texto) la lee el lector de la carpeta de extensiones;
         // un cupon se concilia a mano y el otro queda sin conciliar.
         [Fact]
