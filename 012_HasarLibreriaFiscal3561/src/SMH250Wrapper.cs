@@ -179,7 +179,7 @@ namespace MileLio.ImpresionFiscal
             if (estado_fiscal.getErrorEstado()) fisStatus = StatusFiscal.COMANDO_NO_VALIDO;
             if (estado_fiscal.getErrorGeneral()) fisStatus = StatusFiscal.DATOS_INVALIDOS;
             if (estado_fiscal.getErrorMemoriaAuditoria()) fisStatus = StatusFiscal.MEMORIA_FISCAL_LLENA;
-            if (estado_fiscal.getErrorMemoriaFiscal()) fisStatus = StatusFiscal.MEMORIA_FISCAL_POR_LLENARSE;
+            if (estado_fiscal.getErrorMemoriaFiscal()) fisStatus = StatusFiscal.ERROR_MEMORIA_FISCAL;
             if (estado_fiscal.getErrorMemoriaTrabajo()) fisStatus = StatusFiscal.ERROR_MEMORIA_TRABAJO;
             if (estado_fiscal.getErrorParametro()) fisStatus = StatusFiscal.DATOS_INVALIDOS;
             RespuestaConsultarAcumuladosMemoriaDeTrabajo datos_memoria = impr.ConsultarAcumuladosMemoriaDeTrabajo();

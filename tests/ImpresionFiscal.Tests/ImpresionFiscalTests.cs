@@ -64,5 +64,17 @@ namespace MileLio.Tests.ImpresionFiscal
 
             Assert.Contains("Error en impresora Fiscal: SIN_PAPEL_TICKETS", error.Message);
         }
+
+        [Fact]
+        public void UnErrorDeMemoriaFiscalSeInformaComoTal()
+        {
+            ImpresoraHasar impresora = ImpresoraHasar.En("memoria-fiscal");
+            while (impresora.Zetas.Count < ImpresoraHasar.CAPACIDAD_ZETAS)
+                impresora.Zetas.Add(Tuple.Create(impresora.Zetas.Count + 1, DateTime.Today, 0m));
+
+            var status = new global::MileLio.ImpresionFiscal.ImpresionFiscal().StatusRequest(Impresora("memoria-fiscal"));
+
+            Assert.Equal(Hasar.StatusFiscal.ERROR_MEMORIA_FISCAL, status.StatusFiscal);
+        }
     }
 }
