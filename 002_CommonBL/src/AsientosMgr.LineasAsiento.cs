@@ -31,10 +31,11 @@ namespace MileLio.Common.BL
                     if (!recibosClientesElim.Contains(reciboXML))
                         recibosClientesElim.Add(reciboXML);
                 }
-                catch
+                catch (Exception ex)
                 {
                     if (System.Diagnostics.Debugger.IsAttached)
                         System.Diagnostics.Debugger.Break();
+                    throw new BusinessException(StringUtils.FormatString("No se pudieron leer los datos del recibo eliminado del movimiento de caja [{0}]", recibo.ID), ex);
                 }
             }
 

@@ -114,6 +114,43 @@ namespace MileLio.Tests.ServerBL
             }
         }
 
+        // El asiento de un cierre de caja con un recibo eliminado cuyos datos guardados no se pueden leer no sale sin su linea: el cierre queda con error.
+        [Fact]
+        public void AsientoDeCierreConReciboEliminadoIlegibleQuedaConError()
+        {
+            string carpeta = Path.Combine(Path.GetTempPath(), "asientos-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(carpeta);
+            using (var ctx = new MileLioEntities(Conexion))
+                ctx.ExecuteStoreCommand(@"
+                    UPDATE dbo.sucursal SET cont_nro_aux = '01', cont_nro_cc = 'CC1' WHERE id_sucursal = 1;
+                    INSERT INTO dbo.conf_contable_empresa (id_empresa, usr_creacion, fecha_creacion) VALUES (1, 1, now());
+                    INSERT INTO dbo.caja (id_caja, nombre_caja, id_sucursal, borrado, usr_creacion, fecha_creacion) VALUES (9401, 'Caja 9401', 1, false, 1, now());
+                    INSERT INTO dbo.arqueo_caja (id_arqueo_caja, fecha, monto_diferencia, tipo_arqueo, id_caja, id_usr_responsable, estado_auditoria, active_for_replication, usr_creacion, fecha_creacion, id_apertura_caja)
+                    VALUES (9401, '2033-04-05 08:00', 0, 0, 9401, 2, 0, false, 2, now(), null), (9402, '2033-04-05 20:00', 0, 1, 9401, 2, 0, false, 2, now(), 9401);
+                    INSERT INTO dbo.movimiento_caja (fecha_hora, monto, id_caja, id_tipo_movimiento_caja, id_tipo_medio_pago, id_moneda, usr_creacion, fecha_creacion, dato6, manual, extornado, cotizacion, id_arqueo_apertura)
+                    VALUES ('2033-04-05 10:00', 100, 9401, 1, 1, 1, 2, now(), '<ReciboXML><IDCliente>', false, false, 1, 9401);");
+            try
+            {
+                var resultado = Ingresar().GenerarAsientos(new EntityID<ArqueoCaja>(9402), true, carpeta, Path.Combine(carpeta, "asientos.log"), false, ';', true, 1);
+
+                Assert.Equal(0, resultado.Item1);
+                Assert.Equal(1, resultado.Item2);
+                Assert.Contains("No se pudieron leer los datos del recibo eliminado", resultado.Item3);
+            }
+            finally
+            {
+                Directory.Delete(carpeta, true);
+                using (var ctx = new MileLioEntities(Conexion))
+                    ctx.ExecuteStoreCommand(@"
+                        DELETE FROM dbo.movimiento_caja WHERE id_caja = 9401;
+                        DELETE FROM dbo.arqueo_caja WHERE id_arqueo_caja = 9402;
+                        DELETE FROM dbo.arqueo_caja WHERE id_arqueo_caja = 9401;
+                        DELETE FROM dbo.caja WHERE id_caja = 9401;
+                        DELETE FROM dbo.conf_contable_empresa WHERE id_empresa = 1;
+                        UPDATE dbo.sucursal SET cont_nro_aux = null, cont_nro_cc = null WHERE id_sucursal = 1;");
+            }
+        }
+
         // La liquidacion de la tarjeta (dos cupones en un archivo de texto) la lee el lector de la carpeta de extensiones;
         // un cupon se concilia a mano y el otro queda sin conciliar.
         [Fact]
